@@ -107,11 +107,10 @@ namespace Startron
             // Find the 10011001s
             bool found1001 = false;
             // The scan starts at the midpoint and walks down. Systems are numbered in creation
-            // order, so this favours earlier, inner gens. It can land on the same system the
-            // Lintorian scan picked if no later one matched.
+            // order, so this favours earlier, inner gens. The Lintorian system is passed over.
             for (int i = systemIndex / 2; i > 0 && !found1001; i--)
             {
-                if (systems[i] != null)
+                if (systems[i] != null && !(foundLintorians && i == GameState.lintorianSystem))
                 {
                     foreach (Entity e in systems[i].entities)
                     {
@@ -134,7 +133,7 @@ namespace Startron
             // rocky planets (type 3). Only that system is renamed and given type 1.
             for (int i = systemIndex / 2; i < systemIndex && !foundGrog; i++)
             {
-                if (systems[i] != null)
+                if (systems[i] != null && !(foundLintorians && i == GameState.lintorianSystem) && !(found1001 && i == GameState.beeboopSystem))
                 {
                     // A byte counter is enough here because a system holds at most 11 generated
                     // entities plus one extra.
@@ -240,7 +239,7 @@ namespace Startron
             // The readout is built from the generation counters. Text pieces come from the
             // localised text table; the lines appended below are fixed English.
             GameState.cosmosReadout = ProgramState.text.GetText("generationReadoutTitle") +
-            (systemIndex + 1).ToString() +
+            systemIndex.ToString() +
             ProgramState.text.GetText("generationReadoutSystems") +
             wormholeCount.ToString() + ProgramState.text.GetText("generationReadoutWormholes") +
             totalRockyPlanetCount.ToString() + ProgramState.text.GetText("generationReadoutRockyPlanets") +
@@ -780,9 +779,9 @@ namespace Startron
                         {
                             int xPos = (int)(centerX + Math.Cos((double)circle * (Math.PI / 180d)) * radius);
                             int yPos = (int)(centerY + Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                            // The bounds stop at 62 and 30, so the y + 32 write stays within row
-                            // 62.
-                            if (xPos >= 0 && xPos < 63 && yPos >= 0 && yPos < 31)
+                            // The bounds stop at 63 and 31, so the y + 32 write stays within row
+                            // 63.
+                            if (xPos >= 0 && xPos < 64 && yPos >= 0 && yPos < 32)
                             {
                                 int m = random.Next(160);
                                 // Per tile, out of 160: 1 gives base 98 with overlay 103; 19 give
@@ -1244,8 +1243,8 @@ namespace Startron
             // The start planet always gets a station in one corner. Other planets get one 1 in 10.
             if (random.Next(10) == 0 || first)
             {
-                // Next(4, 7) gives 4..6, which picks one of the first three corners.
-                int station = random.Next(4, 7);
+                // Next(4, 8) gives 4..7, which picks one of the four corners.
+                int station = random.Next(4, 8);
                 switch(station)
                 {
                     case 4:

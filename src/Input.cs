@@ -258,7 +258,7 @@ namespace Startron
         /// </summary>
         public bool GetKeyLock()
         {
-            return aKey || bKey || cKey || dKey || eKey || fKey || gKey || hKey || iKey || jKey || kKey || lKey || mKey || oKey || pKey || qKey || rKey || sKey || tKey || uKey || vKey || wKey || yKey || zKey || spaceKey || plusKey || minusKey || enterKey || backSpaceKey || escapeKey || gravKey || upKey || downKey || leftKey || rightKey;
+            return aKey || bKey || cKey || dKey || eKey || fKey || gKey || hKey || iKey || jKey || kKey || lKey || mKey || nKey || oKey || pKey || qKey || rKey || sKey || tKey || uKey || vKey || wKey || yKey || zKey || spaceKey || plusKey || minusKey || enterKey || backSpaceKey || escapeKey || gravKey || upKey || downKey || leftKey || rightKey;
         }
         /// <summary>
         /// Leaves enter, escape, grave, F1, F3 and the arrow flags untouched.

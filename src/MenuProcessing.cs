@@ -1,5 +1,5 @@
 namespace Startron {
-  using System.Threading.Tasks;
+  using global::System.Threading.Tasks;
 
   /// <summary>
   /// Drives the title screen state machine: menuMode 0 is the main menu, 1 credits, 2 options. Key
@@ -127,13 +127,15 @@ namespace Startron {
                 ProgramState.picture[ProgramState.cursorX, ProgramState.cursorY] = ProgramState.drawColour;
               }
               else if (input.oKey) {
-                // Builds each row as comma separated colour values; the string is discarded at the
-                // end of every row.
+                // Writes each row as comma separated colour values to picture.txt, the format
+                // ReadUtil.LoadImage reads.
+                using global::System.IO.StreamWriter file = new global::System.IO.StreamWriter("picture.txt");
                 for (int y = 0; y < 32; y++) {
                   string row = "";
                   for (int x = 0; x < 32; x++) {
                     row += ProgramState.picture[x, y] + ",";
                   }
+                  file.WriteLine(row);
                 }
               }
               else if (input.fKey) {
@@ -233,75 +235,75 @@ namespace Startron {
                   // back. Left moves one step back. Colours outside the cycle, and Black, go to
                   // Magenta. For example, DarkGreen becomes DarkBlue.
                   switch (GameState.neutralInterfaceColour) {
-                    case System.ConsoleColor.DarkBlue:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Black;
+                    case (short)global::System.ConsoleColor.DarkBlue:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Black;
                       break;
-                    case System.ConsoleColor.DarkGreen:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkBlue;
+                    case (short)global::System.ConsoleColor.DarkGreen:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkBlue;
                       break;
-                    case System.ConsoleColor.DarkCyan:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkGreen;
+                    case (short)global::System.ConsoleColor.DarkCyan:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkGreen;
                       break;
-                    case System.ConsoleColor.DarkMagenta:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkCyan;
+                    case (short)global::System.ConsoleColor.DarkMagenta:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkCyan;
                       break;
-                    case System.ConsoleColor.DarkYellow:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkMagenta;
+                    case (short)global::System.ConsoleColor.DarkYellow:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkMagenta;
                       break;
-                    case System.ConsoleColor.DarkGray:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkYellow;
+                    case (short)global::System.ConsoleColor.DarkGray:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkYellow;
                       break;
-                    case System.ConsoleColor.Blue:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkGray;
+                    case (short)global::System.ConsoleColor.Blue:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkGray;
                       break;
-                    case System.ConsoleColor.Green:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Blue;
+                    case (short)global::System.ConsoleColor.Green:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Blue;
                       break;
-                    case System.ConsoleColor.Cyan:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Green;
+                    case (short)global::System.ConsoleColor.Cyan:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Green;
                       break;
-                    case System.ConsoleColor.Magenta:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Cyan;
+                    case (short)global::System.ConsoleColor.Magenta:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Cyan;
                       break;
                     default:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Magenta;
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Magenta;
                       break;
                   }
                   break;
                 case "actionInterfaceColour":
                   switch (GameState.actionInterfaceColour) {
-                    case System.ConsoleColor.DarkBlue:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Black;
+                    case (short)global::System.ConsoleColor.DarkBlue:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Black;
                       break;
-                    case System.ConsoleColor.DarkGreen:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkBlue;
+                    case (short)global::System.ConsoleColor.DarkGreen:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkBlue;
                       break;
-                    case System.ConsoleColor.DarkCyan:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkGreen;
+                    case (short)global::System.ConsoleColor.DarkCyan:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkGreen;
                       break;
-                    case System.ConsoleColor.DarkMagenta:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkCyan;
+                    case (short)global::System.ConsoleColor.DarkMagenta:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkCyan;
                       break;
-                    case System.ConsoleColor.DarkYellow:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkMagenta;
+                    case (short)global::System.ConsoleColor.DarkYellow:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkMagenta;
                       break;
-                    case System.ConsoleColor.DarkGray:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkYellow;
+                    case (short)global::System.ConsoleColor.DarkGray:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkYellow;
                       break;
-                    case System.ConsoleColor.Blue:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkGray;
+                    case (short)global::System.ConsoleColor.Blue:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkGray;
                       break;
-                    case System.ConsoleColor.Green:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Blue;
+                    case (short)global::System.ConsoleColor.Green:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Blue;
                       break;
-                    case System.ConsoleColor.Cyan:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Green;
+                    case (short)global::System.ConsoleColor.Cyan:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Green;
                       break;
-                    case System.ConsoleColor.Magenta:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Cyan;
+                    case (short)global::System.ConsoleColor.Magenta:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Cyan;
                       break;
                     default:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Magenta;
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Magenta;
                       break;
                   }
                   break;
@@ -340,75 +342,75 @@ namespace Startron {
                   // Right moves one step forward; Magenta wraps to Black, and Black or any colour
                   // outside the cycle goes to DarkBlue.
                   switch (GameState.neutralInterfaceColour) {
-                    case System.ConsoleColor.DarkBlue:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkGreen;
+                    case (short)global::System.ConsoleColor.DarkBlue:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkGreen;
                       break;
-                    case System.ConsoleColor.DarkGreen:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkCyan;
+                    case (short)global::System.ConsoleColor.DarkGreen:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkCyan;
                       break;
-                    case System.ConsoleColor.DarkCyan:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkMagenta;
+                    case (short)global::System.ConsoleColor.DarkCyan:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkMagenta;
                       break;
-                    case System.ConsoleColor.DarkMagenta:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkYellow;
+                    case (short)global::System.ConsoleColor.DarkMagenta:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkYellow;
                       break;
-                    case System.ConsoleColor.DarkYellow:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkGray;
+                    case (short)global::System.ConsoleColor.DarkYellow:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkGray;
                       break;
-                    case System.ConsoleColor.DarkGray:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Blue;
+                    case (short)global::System.ConsoleColor.DarkGray:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Blue;
                       break;
-                    case System.ConsoleColor.Blue:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Green;
+                    case (short)global::System.ConsoleColor.Blue:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Green;
                       break;
-                    case System.ConsoleColor.Green:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Cyan;
+                    case (short)global::System.ConsoleColor.Green:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Cyan;
                       break;
-                    case System.ConsoleColor.Cyan:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Magenta;
+                    case (short)global::System.ConsoleColor.Cyan:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Magenta;
                       break;
-                    case System.ConsoleColor.Magenta:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.Black;
+                    case (short)global::System.ConsoleColor.Magenta:
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.Black;
                       break;
                     default:
-                      GameState.neutralInterfaceColour = System.ConsoleColor.DarkBlue;
+                      GameState.neutralInterfaceColour = (short)global::System.ConsoleColor.DarkBlue;
                       break;
                   }
                   break;
                 case "actionInterfaceColour":
                   switch (GameState.actionInterfaceColour) {
-                    case System.ConsoleColor.DarkBlue:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkGreen;
+                    case (short)global::System.ConsoleColor.DarkBlue:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkGreen;
                       break;
-                    case System.ConsoleColor.DarkGreen:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkCyan;
+                    case (short)global::System.ConsoleColor.DarkGreen:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkCyan;
                       break;
-                    case System.ConsoleColor.DarkCyan:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkMagenta;
+                    case (short)global::System.ConsoleColor.DarkCyan:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkMagenta;
                       break;
-                    case System.ConsoleColor.DarkMagenta:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkYellow;
+                    case (short)global::System.ConsoleColor.DarkMagenta:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkYellow;
                       break;
-                    case System.ConsoleColor.DarkYellow:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkGray;
+                    case (short)global::System.ConsoleColor.DarkYellow:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkGray;
                       break;
-                    case System.ConsoleColor.DarkGray:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Blue;
+                    case (short)global::System.ConsoleColor.DarkGray:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Blue;
                       break;
-                    case System.ConsoleColor.Blue:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Green;
+                    case (short)global::System.ConsoleColor.Blue:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Green;
                       break;
-                    case System.ConsoleColor.Green:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Cyan;
+                    case (short)global::System.ConsoleColor.Green:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Cyan;
                       break;
-                    case System.ConsoleColor.Cyan:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Magenta;
+                    case (short)global::System.ConsoleColor.Cyan:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Magenta;
                       break;
-                    case System.ConsoleColor.Magenta:
-                      GameState.actionInterfaceColour = System.ConsoleColor.Black;
+                    case (short)global::System.ConsoleColor.Magenta:
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.Black;
                       break;
                     default:
-                      GameState.actionInterfaceColour = System.ConsoleColor.DarkBlue;
+                      GameState.actionInterfaceColour = (short)global::System.ConsoleColor.DarkBlue;
                       break;
                   }
                   break;
@@ -453,16 +455,16 @@ namespace Startron {
       }
 
       if (millis >= lastCloudsUpdate + 100) {
-        // The 320 by 80 cloud map shifts left one column every 100 ms. Column 319 copies column 0
-        // after column 0 has already been overwritten by column 1. So the wrapped column is the
-        // old column 1, not the old column 0.
+        // The 320 by 80 cloud map shifts left one column every 100 ms, and the old column 0
+        // wraps round to column 319.
         for (int y = 0; y < 80; y++) {
+          bool column0 = GameState.cloudMap[0, y];
           for (int x = 0; x < 320; x++) {
             if (x < 319) {
               GameState.cloudMap[x, y] = GameState.cloudMap[x + 1, y];
             }
             else {
-              GameState.cloudMap[319, y] = GameState.cloudMap[0, y];
+              GameState.cloudMap[319, y] = column0;
             }
           }
         }

@@ -48,8 +48,8 @@ namespace Startron {
 
             // The lit band spans 180 degrees of the 256-column map, for example angle 90 gives
             // minPos 128 and maxPos 256.
-            int minPos = (int) (((360 - entity.angle - 90) / 360) * mapWidth);
-            int maxPos = (int) (((360 - entity.angle + 90) / 360) * mapWidth);
+            int minPos = (int) (((360 - entity.angle - 90) / 360f) * mapWidth);
+            int maxPos = (int) (((360 - entity.angle + 90) / 360f) * mapWidth);
 
             if (entity.type == 3) {
                 switch (entity.subType) {
@@ -124,8 +124,8 @@ namespace Startron {
             int frontX = ProgramState.midScreenX + 128 - 6 - 80 - GameState.camPosX - mapHeight;
             int frontY = ProgramState.midScreenY + 32 - 40 - GameState.camPosY;
 
-            int minPos = (int) (((360 - entity.angle - 90)/360) * mapWidth);
-            int maxPos = (int) (((360 - entity.angle + 90)/360) * mapWidth);
+            int minPos = (int) (((360 - entity.angle - 90)/360f) * mapWidth);
+            int maxPos = (int) (((360 - entity.angle + 90)/360f) * mapWidth);
 
             // The lit band for clouds is offset and widened compared with the planet's.
             minPos += 20;

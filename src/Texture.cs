@@ -1,0 +1,31 @@
+namespace Startron
+{
+    /// <summary>
+    /// A wall picture of the 3D views, indexed [x, y], 16 transparent. bufferType is the depth
+    /// layer it is drawn in: 0 solid, 1 and 2 see-through.
+    /// </summary>
+    class Texture
+    {
+        public short[,] bitmap;
+        public int width;
+        public int height;
+        public byte bufferType;
+        public bool drawCeiling;
+        public bool drawFloor;
+        public bool useFloorOverride;
+        public short lightFloor;
+        public short darkFloor;
+        public short lightCeiling;
+        public short darkCeiling;
+
+        public Texture(short[,] bitmap, int width, int height, byte bufferType, bool drawCeiling, bool drawFloor)
+        {
+            this.bitmap = bitmap;
+            this.width = width;
+            this.height = height;
+            this.bufferType = bufferType;
+            this.drawCeiling = drawCeiling;
+            this.drawFloor = drawFloor;
+        }
+    }
+}
