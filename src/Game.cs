@@ -92,6 +92,30 @@ namespace Startron
 
         void ProcessPlaying(Input input, Beeper beeper)
         {
+            switch (GameState.perspective)
+            {
+                case 0:
+                    OverviewProcessing.Process(input, beeper);
+                    switch (GameState.location)
+                    {
+                        case 0: CosmosProcessing.Process(input, beeper); break;
+                        case 1: SystemProcessing.Process(input, beeper); break;
+                        case 2: BodyProcessing.Process(input, beeper); break;
+                    }
+                    break;
+                case 1: EngineeringProcessing.Process(input, beeper); break;
+                case 2: CargoBayProcessing.Process(input, beeper); break;
+                case 4: BridgeProcessing.Process(input, beeper); break;
+                case 6: ReadyroomProcessing.Process(input, beeper); break;
+            }
+            if (GameState.transmissionsOpen) { TransmissionsProcessing.Process(input, beeper); }
+            if (GameState.captainsLogOpen) { CaptainsLogProcessing.Process(input, beeper); }
+
+            SystemProcessing.Animate();
+            SurfaceProcessing.Process();
+            EventsProcessing.Process();
+            StoryProcessing.Process();
+
             if (!ProgramState.keyLock && input.qKey)
             {
                 beeper.BeepAcknowledge();
@@ -99,6 +123,28 @@ namespace Startron
                 WriteUtil.saveThread.Start();
                 GameState.mode = GameState.Mode.MainMenu;
             }
+        }
+
+        void DrawPlaying()
+        {
+            switch (GameState.perspective)
+            {
+                case 0:
+                    switch (GameState.location)
+                    {
+                        case 0: CosmosRendering.Draw(); break;
+                        case 1: SystemRendering.Draw(); break;
+                        case 2: BodyRendering.Draw(); break;
+                    }
+                    OverviewRendering.Draw();
+                    break;
+                case 1: EngineeringRendering.Draw(); break;
+                case 2: CargoBayRendering.Draw(); break;
+                case 4: BridgeRendering.Draw(); break;
+                case 6: ReadyroomRendering.Draw(); break;
+            }
+            if (GameState.transmissionsOpen) { TransmissionsRendering.Draw(); }
+            if (GameState.captainsLogOpen) { CaptainsLogRendering.Draw(); }
         }
 
         public void Draw()
@@ -116,6 +162,9 @@ namespace Startron
                     break;
                 case GameState.Mode.Cutscene:
                     CutsceneRendering.Draw();
+                    break;
+                case GameState.Mode.Playing:
+                    DrawPlaying();
                     break;
             }
         }
