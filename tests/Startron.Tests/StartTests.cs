@@ -67,6 +67,19 @@ namespace Startron.Tests
         }
 
         [Fact]
+        public void CreditsOpenAndCloseAndQuitEndsTheGame()
+        {
+            GameState.mode = GameState.Mode.MainMenu;
+            ProgramState.menuMode = 0;
+            TestGame.Press(i => i.cKey = true);
+            Assert.Contains(ProgramState.text.GetText("credits3"), TestGame.ScreenText());
+            TestGame.Press(i => i.escapeKey = true);
+            Assert.Equal(0, ProgramState.menuMode);
+            TestGame.Press(i => i.qKey = true);
+            Assert.Equal(GameState.Mode.Quit, GameState.mode);
+        }
+
+        [Fact]
         public void WithoutAConfigFileTheDefaultsStay()
         {
             ReadUtil.LoadConfig();
