@@ -100,6 +100,52 @@ namespace Startron
             { 130, 4, 30 }, { 132, 4, 55 }, { 47, 6, 75 }, { 135, 3, 90 }, { 137, 2, 100 }
         };
 
+        /// <summary>
+        /// The add-ons shop: [add-on, price], in the order the shop lists them (3, 5 and 4 are the
+        /// pink, mint and cyan thruster trails).
+        /// </summary>
+        public static readonly short[,] ADDONS_MENU = {
+            { 1, 800 }, { 2, 1500 }, { 3, 100 }, { 5, 100 }, { 4, 100 }, { 6, 2000 }, { 7, 1200 }
+        };
+
+        /// <summary>
+        /// What the bar's delegates ask for: [resource, amount, character, reward, rating (1
+        /// tourism, 2 production, 0 science)].
+        /// </summary>
+        public static readonly short[,] WORK_OPTIONS = {
+            { 128, 5, 2, 90, 1 }, { 132, 6, 3, 200, 2 }, { 139, 4, 4, 150, 0 }, { 137, 2, 5, 350, 1 }, { 135, 5, 6, 220, 2 }, { 97, 3, 7, 180, 0 }
+        };
+
+        /// <summary>
+        /// The shops' stock: [item, buy price (-1 not for sale), sell price]. The bar sells food
+        /// and life forms, the parts shop products, the scrapyard buys raw and refined resources,
+        /// the pirates deal in rarities.
+        /// </summary>
+        public static readonly short[,] BAR_MENU = {
+            { 128, 20, 8 }, { 129, 30, 12 }, { 133, 25, 10 }, { 97, 50, 20 }, { 96, 10, 4 }
+        };
+
+        public static readonly short[,] PARTS_MENU = {
+            { 136, 40, 16 }, { 141, 30, 12 }, { 130, 40, 16 }, { 132, 30, 12 }, { 134, 50, 20 }, { 135, 45, 18 },
+            { 139, 35, 14 }, { 143, 70, 28 }, { 144, 60, 24 }, { 131, 80, 32 }, { 138, 15, 6 }
+        };
+
+        public static readonly short[,] SCRAP_MENU = {
+            { 3, -1, 6 }, { 4, -1, 10 }, { 5, -1, 8 }, { 6, -1, 8 }, { 7, -1, 12 }, { 8, -1, 12 }, { 9, -1, 15 }, { 10, -1, 20 },
+            { 12, -1, 15 }, { 14, -1, 25 }, { 16, -1, 40 }, { 36, -1, 25 }, { 38, -1, 35 }, { 41, -1, 50 }, { 45, -1, 60 },
+            { 47, -1, 30 }, { 64, -1, 45 }, { 65, -1, 45 }, { 130, 50, 14 }, { 132, 40, 10 }
+        };
+
+        public static readonly short[,] PIRATE_MENU = {
+            { 137, 150, 90 }, { 140, 40, 30 }, { 97, 30, 35 }, { 142, 120, 80 }, { 131, 60, 50 }
+        };
+
+        /// <summary>
+        /// A station's floor, light and dark, chosen by its system and body.
+        /// </summary>
+        public static readonly short[] STATION_FLOOR_LIGHT_COLOURS = { 9, 10, 11, 12, 13, 14 };
+        public static readonly short[] STATION_FLOOR_DARK_COLOURS = { 1, 2, 3, 4, 5, 6 };
+
         private static Dictionary<byte, char> NewCentreCharacters()
         {
             Dictionary<byte, char> characters = new Dictionary<byte, char> {

@@ -25,6 +25,7 @@ namespace Startron
             ProgramState.drawOffsetY = ProgramState.midScreenY;
 
             Resource.Load();
+            Graphics3DUtil.SetUp(width, height);
 
             GameState.menuSystem = new System("", 12, 0, 0, 0);
             GameState.menuPlanet = new Entity("", 3, (byte)random.Next(4), 80, 0);
@@ -106,6 +107,7 @@ namespace Startron
                 case 1: EngineeringProcessing.Process(input, beeper); break;
                 case 2: CargoBayProcessing.Process(input, beeper); break;
                 case 4: BridgeProcessing.Process(input, beeper); break;
+                case 5: StationProcessing.Process(input, beeper); break;
                 case 6: ReadyroomProcessing.Process(input, beeper); break;
             }
             if (GameState.transmissionsOpen) { TransmissionsProcessing.Process(input, beeper); }
@@ -141,6 +143,7 @@ namespace Startron
                 case 1: EngineeringRendering.Draw(); break;
                 case 2: CargoBayRendering.Draw(); break;
                 case 4: BridgeRendering.Draw(); break;
+                case 5: StationRendering.Draw(); break;
                 case 6: ReadyroomRendering.Draw(); break;
             }
             if (GameState.transmissionsOpen) { TransmissionsRendering.Draw(); }

@@ -130,7 +130,7 @@ namespace Startron
         public static double evasionAngle;
         public static double stationTorusAngle;
         public static double cam3DX;
-        public static double cam3DY;
+        public static double cam3DY = 5;
         public static double cam3DZ;
         public static double cam3DAX;
         public static double cam3DAY;
@@ -159,6 +159,10 @@ namespace Startron
         public static Transmission conversation;
 
         public static short[,] currentMenu;
+
+        public static Map3D currentMap;
+        public static Map3D spaceStationMap = InitialisationUtil.NewSpaceStationMap(false);
+        public static Map3D pirateSpaceStationMap = InitialisationUtil.NewSpaceStationMap(true);
 
         public static Particle[] particles = new Particle[64];
         public static DustParticle[] dustParticles = new DustParticle[64];

@@ -248,5 +248,21 @@ namespace Startron
         {
             return room == 7 || room == 9 || room == 11 ? (byte)1 : room;
         }
+
+        /// <summary>
+        /// The stock of a station room's shop: 1 bar, 3 parts shop, 6 scrapyard, 8 pirate
+        /// hideout; null for a room without one.
+        /// </summary>
+        public static short[,] GetCurrentMenuFromRoom(byte room)
+        {
+            switch (room)
+            {
+                case 1: return Constant.BAR_MENU;
+                case 3: return Constant.PARTS_MENU;
+                case 6: return Constant.SCRAP_MENU;
+                case 8: return Constant.PIRATE_MENU;
+                default: return null;
+            }
+        }
     }
 }

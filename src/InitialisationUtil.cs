@@ -43,5 +43,52 @@ namespace Startron
             }
             return field;
         }
+
+        /// <summary>
+        /// The outer wall's nodes, as angles round the ring (the camera's, on radius 20: x =
+        /// -r cos, z = r sin). Nodes 21, 23, 9, 15 and 17 start the doors of the shop, bank,
+        /// scrapyard, exit and bar, a little ahead of where the ring's walk offers them.
+        /// </summary>
+        private static readonly double[] STATION_OUTER_ANGLES = { 94, 98, 101, 105, 108, 111, 115, 118, 121, 124, 136, 161, 186, 211, 236, 261, 273, 304, 316, 342, 8, 34, 46, 82 };
+
+        /// <summary>
+        /// The promenade ring of a space station: an outer wall of doors (nodes 0-23), an inner
+        /// wall of windows (24-41) and two database displays standing in the corridor (42-43 and
+        /// 44-45). A pirate port's is scratched.
+        /// </summary>
+        public static Map3D NewSpaceStationMap(bool pirate)
+        {
+            Map3D map = new Map3D(46, 46, 0, false, true);
+            int outerCount = STATION_OUTER_ANGLES.Length;
+            foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26); }
+            for (int i = 0; i < 18; i++) { AddRingNode(map, i * 20, 17); }
+            AddRingNode(map, 3, 18.5);
+            AddRingNode(map, 3, 16.5);
+            AddRingNode(map, 183, 18.5);
+            AddRingNode(map, 183, 16.5);
+
+            byte door = pirate ? (byte)15 : (byte)5;
+            byte window = pirate ? (byte)14 : (byte)6;
+            byte display = pirate ? (byte)16 : (byte)8;
+            for (int i = 0; i < outerCount; i++)
+            {
+                byte texture = 0;
+                if (i == 9 || i == 15 || i == 17 || i == 21) { texture = door; }
+                if (i == 23) { texture = 13; }
+                map.AddFace(i, (i + 1) % outerCount, texture);
+            }
+            // Seen from the corridor the inner wall runs right to left.
+            for (int i = 0; i < 18; i++) { map.AddFace(outerCount + (i + 1) % 18, outerCount + i, i % 2 == 0 ? window : (byte)0); }
+            map.AddFace(42, 43, display);
+            map.AddFace(43, 42, display);
+            map.AddFace(44, 45, display);
+            map.AddFace(45, 44, display);
+            return map;
+        }
+
+        private static void AddRingNode(Map3D map, double angle, double radius)
+        {
+            map.AddNode(-radius * Math.Cos(angle * Math.PI / 180), 0, radius * Math.Sin(angle * Math.PI / 180));
+        }
     }
 }

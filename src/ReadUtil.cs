@@ -92,6 +92,7 @@ namespace Startron
                 GameState.location = byte.Parse(values["location"]);
                 GameState.perspective = byte.Parse(values["perspective"]);
                 GameState.room = byte.Parse(values["room"]);
+                GameState.currentMenu = GameUtil.GetCurrentMenuFromRoom(GameState.room);
                 GameState.flipSide = values["flipSide"] == "1";
                 GameState.cosmosPosX = int.Parse(values["cosmosX"]);
                 GameState.cosmosPosY = int.Parse(values["cosmosY"]);

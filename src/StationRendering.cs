@@ -114,10 +114,8 @@ namespace Startron
 
                             if (GameState.stationTorusAngle >= 282 && GameState.stationTorusAngle <= 312)
                             {
-                                // The bar's name comes from one of five texts chosen by inEntity %
-                                // 5, while the bar room itself uses inEntity % 6, so the two names
-                                // can differ for the same station.
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bar" + (GameState.inEntity % 5).ToString()), GameState.actionInterfaceColour, (GameState.currentMap.nodes[17].drawX + ProgramState.midScreenX), (int)(ProgramState.midScreenY), 1, 'b');
+                                // The bar's name, as the bar room names it.
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bar" + (GameState.inEntity % 6).ToString()), GameState.actionInterfaceColour, (GameState.currentMap.nodes[17].drawX + ProgramState.midScreenX), (int)(ProgramState.midScreenY), 1, 'b');
                             }
 
                             if (GameState.stationTorusAngle >= 340 && GameState.stationTorusAngle <= 360)
@@ -410,11 +408,11 @@ namespace Startron
             // currentMap.nodes[...].drawX for its buttons after this call, so the button positions
             // depend on the map and node positions chosen and computed here.
             GameState.currentMap = isPiratePort ? GameState.pirateSpaceStationMap : GameState.spaceStationMap;
-            // The index is taken modulo Length - 1, so the last entry of each colour table is
-            // never chosen; with 8 entries and inSystem + inEntity = 17, 17 % 7 = 3 picks the
-            // fourth colour.
-            GameState.stationFloorDarkColourOverride = Constant.STATION_FLOOR_DARK_COLOURS[(GameState.inSystem + GameState.inEntity) % (Constant.STATION_FLOOR_DARK_COLOURS.Length - 1)];
-            GameState.stationFloorLightColourOverride = Constant.STATION_FLOOR_LIGHT_COLOURS[(GameState.inSystem + GameState.inEntity) % (Constant.STATION_FLOOR_LIGHT_COLOURS.Length - 1)];
+            // The index is taken modulo Length, so every entry of each colour table can be
+            // chosen; with 8 entries and inSystem + inEntity = 17, 17 % 8 = 1 picks the second
+            // colour.
+            GameState.stationFloorDarkColourOverride = Constant.STATION_FLOOR_DARK_COLOURS[(GameState.inSystem + GameState.inEntity) % Constant.STATION_FLOOR_DARK_COLOURS.Length];
+            GameState.stationFloorLightColourOverride = Constant.STATION_FLOOR_LIGHT_COLOURS[(GameState.inSystem + GameState.inEntity) % Constant.STATION_FLOOR_LIGHT_COLOURS.Length];
 
             // Clear buffers
             Graphics3DUtil.ClearBuffers();

@@ -27,7 +27,7 @@ namespace Startron
                     InventoryUtil.GetAmount(GameState.inventory, 128) >= 1 &&
                     InventoryUtil.GetAmount(GameState.inventory, 129) >= 1 &&
                     InventoryUtil.GetAmount(GameState.inventory, 136) >= 4 &&
-                    InventoryUtil.GetAmount(GameState.inventory, 141) >= 7)
+                    InventoryUtil.GetAmount(GameState.inventory, 141) >= 2)
                 {
                     GameUtil.SendTransmission(0, ProgramState.text.GetText("story3"));
                     GameState.storyPoint++;

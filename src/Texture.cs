@@ -20,7 +20,8 @@ namespace Startron
 
         public Texture(short[,] bitmap, int width, int height, byte bufferType, bool drawCeiling, bool drawFloor)
         {
-            this.bitmap = bitmap;
+            // A missing picture loads smaller than the texture: it gets a blank one of its size.
+            this.bitmap = bitmap.GetLength(0) < width || bitmap.GetLength(1) < height ? ReadUtil.Blank(width, height) : bitmap;
             this.width = width;
             this.height = height;
             this.bufferType = bufferType;
