@@ -88,24 +88,18 @@ namespace Startron
 
         /// <summary>
         /// The ship is in a system: it counts as visited, and the Lintorians, the 10011001s and
-        /// the Grog greet the ship in their own.
+        /// the Grog greet the ship in their own, unless their greeting is the last transmission.
         /// </summary>
         public static void Arrive(int systemIndex)
         {
             GameState.inSystem = systemIndex;
             GameState.systemAvailable = true;
             GameState.visitedSystems++;
-            if (systemIndex == GameState.lintorianSystem)
+            string welcome = systemIndex == GameState.lintorianSystem ? "lintorianWelcome" : systemIndex == GameState.beeboopSystem ? "beeboopWelcome" : systemIndex == GameState.grogSystem ? "grogWelcome" : null;
+            byte character = systemIndex == GameState.lintorianSystem ? (byte)4 : systemIndex == GameState.beeboopSystem ? (byte)2 : (byte)5;
+            if (welcome != null && (GameState.GetLastTransmission() == null || GameState.GetLastTransmission().text != ProgramState.text.GetText(welcome)))
             {
-                GameUtil.SendTransmission(GameUtil.GetRandomFrame(4), systemIndex, ProgramState.text.GetText("lintorianWelcome"));
-            }
-            else if (systemIndex == GameState.beeboopSystem)
-            {
-                GameUtil.SendTransmission(GameUtil.GetRandomFrame(2), systemIndex, ProgramState.text.GetText("beeboopWelcome"));
-            }
-            else if (systemIndex == GameState.grogSystem)
-            {
-                GameUtil.SendTransmission(GameUtil.GetRandomFrame(5), systemIndex, ProgramState.text.GetText("grogWelcome"));
+                GameUtil.SendTransmission(GameUtil.GetRandomFrame(character), systemIndex, ProgramState.text.GetText(welcome));
             }
         }
     }

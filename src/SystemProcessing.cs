@@ -133,8 +133,8 @@ namespace Startron
         {
             autopilot = false;
             ClearParticles();
-            GameState.systemPosX = new int[] { 0, -60, 0, 60 }[GameState.shipDirection % 4];
-            GameState.systemPosY = new int[] { 30, 0, -30, 0 }[GameState.shipDirection % 4];
+            GameState.systemPosX = new int[] { 0, -40, 0, 40 }[GameState.shipDirection % 4];
+            GameState.systemPosY = new int[] { 20, 0, -20, 0 }[GameState.shipDirection % 4];
             GameState.shipDirection = (byte)(GameState.shipDirection % 4 * 3);
             GameState.inEntity = -1;
             GameState.targetEntity = -1;

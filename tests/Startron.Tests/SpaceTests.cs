@@ -83,12 +83,16 @@ namespace Startron.Tests
         }
 
         [Fact]
-        public void ArrivingInTheLintorianSystemBringsTheirWelcome()
+        public void ArrivingInTheLintorianSystemBringsTheirWelcomeButNotTwiceInARow()
         {
             System neighbour = GameState.systems.First(s => s != null && new[] { s.n, s.e, s.s, s.w }.Contains(GameState.lintorianSystem));
-            OnMap(Array.IndexOf(GameState.systems, neighbour));
-            Arrow(new[] { neighbour.n, neighbour.e, neighbour.s, neighbour.w }.ToList().IndexOf(GameState.lintorianSystem));
-            TestGame.FramesUntil(() => GameState.systemAvailable, 10);
+            for (int n = 0; n < 2; n++)
+            {
+                OnMap(Array.IndexOf(GameState.systems, neighbour));
+                Arrow(new[] { neighbour.n, neighbour.e, neighbour.s, neighbour.w }.ToList().IndexOf(GameState.lintorianSystem));
+                TestGame.FramesUntil(() => GameState.systemAvailable, 10);
+            }
+            Assert.Single(GameState.transmissions);
             Assert.Equal(ProgramState.text.GetText("lintorianWelcome"), GameState.GetLastTransmission().text);
             Assert.Equal(GameState.lintorianSystem, GameState.GetLastTransmission().systemIndex);
         }
