@@ -68,8 +68,8 @@ namespace Startron
             GameState.targetEntity = 0;
             GameState.cosmosPosX = 0;
             GameState.cosmosPosY = 0;
-            GameState.systemPosX = 0;
-            GameState.systemPosY = 0;
+            GameState.systemPosX = GameState.systems[0].entities[0].x;
+            GameState.systemPosY = GameState.systems[0].entities[0].y;
             GameState.bodyPosX = 0;
             GameState.bodyPosY = 0;
             GameState.flipSide = false;
@@ -222,8 +222,8 @@ namespace Startron
             GameState.targetEntity = 0;
             GameState.cosmosPosX = GameState.systems[0].x;
             GameState.cosmosPosY = GameState.systems[0].y;
-            GameState.systemPosX = 0;
-            GameState.systemPosY = 0;
+            GameState.systemPosX = GameState.systems[0].entities[0].x;
+            GameState.systemPosY = GameState.systems[0].entities[0].y;
             GameState.location = GameState.seekingLocation = 1;
             GameState.perspective = GameState.seekingPerspective = 0;
             ResetBridge();
