@@ -1,3 +1,5 @@
+using System;
+
 namespace Startron
 {
     /// <summary>
@@ -75,8 +77,8 @@ namespace Startron
             if (travelSystem > -1 && !GameState.systemAvailable && millis >= lastTravelTime + 30)
             {
                 System target = GameState.systems[travelSystem];
-                GameState.cosmosPosX += global::System.Math.Sign(target.x - GameState.cosmosPosX);
-                GameState.cosmosPosY += global::System.Math.Sign(target.y - GameState.cosmosPosY);
+                GameState.cosmosPosX += Math.Sign(target.x - GameState.cosmosPosX);
+                GameState.cosmosPosY += Math.Sign(target.y - GameState.cosmosPosY);
                 if (GameState.cosmosPosX == target.x && GameState.cosmosPosY == target.y)
                 {
                     Arrive(travelSystem);
