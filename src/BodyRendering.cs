@@ -319,21 +319,20 @@ namespace Startron {
                                         bool showLight;
                                         switch (type) {
                                             default:
-                                                // Bounds here use halfWidth on columnOffset. When
-                                                // flipSide is set, columnOffset is always at least
-                                                // halfWidth, so the edge test never matches on that
-                                                // side. The inverted light below mirrors the sun
-                                                // direction for that half.
-                                                showLight = columnOffset == halfWidth - 1 || entity.map[columnOffset + 1, row + height] != 93;
+                                                // The edge tests use the visible column, so the
+                                                // neighbour is never read across the seam to the
+                                                // other half. The inverted light below mirrors the
+                                                // sun direction for the far half.
+                                                showLight = column == halfWidth - 1 || entity.map[columnOffset + 1, row + height] != 93;
                                                 break;
                                             case 1:
-                                                showLight = columnOffset != 0 && entity.map[columnOffset - 1, row + height] == 93;
+                                                showLight = column != 0 && entity.map[columnOffset - 1, row + height] == 93;
                                                 break;
                                             case 2:
-                                                showLight = columnOffset != halfWidth - 1 && entity.map[columnOffset + 1, row + height] == 93;
+                                                showLight = column != halfWidth - 1 && entity.map[columnOffset + 1, row + height] == 93;
                                                 break;
                                             case 3:
-                                                showLight = columnOffset == 0 || entity.map[columnOffset - 1, row + height] != 93;
+                                                showLight = column == 0 || entity.map[columnOffset - 1, row + height] != 93;
                                                 break;
                                         }
                                         if (GameState.flipSide) {
@@ -477,13 +476,6 @@ namespace Startron {
             switch (GameState.userInterface) {
                 default:
                     GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, 0, ProgramState.screenHeight - 11, 16, ProgramState.screenHeight);
-                    // Air tiles 215 to 217 are the only ones that offer the interface key.
-                    if (GameState.levelAir == 215 || GameState.levelAir == 216 || GameState.levelAir == 217) {
-                        GeneralDrawUtil.DrawText(ProgramState.text.GetText("interface"), 1, ProgramState.screenHeight - 10, 'i');
-                    }
-                    if (inEntity.type == 2 || inEntity.type == 3) {
-                        GeneralDrawUtil.DrawText(ProgramState.text.GetText("flip"), 1, ProgramState.screenHeight - 9, 'f');
-                    }
                     // Building is allowed only on landable body types, outside the starting
                     // location (both indices 0), and outside the three special systems.
                     if ((inEntity.type == 2 || inEntity.type == 3 || inEntity.type == 1 || inEntity.type == 4) && (GameState.inSystem != 0 || GameState.inEntity != 0) && GameState.inSystem != GameState.lintorianSystem && GameState.inSystem != GameState.beeboopSystem && GameState.inSystem != GameState.grogSystem) {
@@ -500,6 +492,13 @@ namespace Startron {
                     else {
                         // This redraws the command box two rows taller over the one drawn above.
                         GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, 0, ProgramState.screenHeight - 13, 16, ProgramState.screenHeight);
+                    }
+                    // Air tiles 215 to 217 are the only ones that offer the interface key.
+                    if (GameState.levelAir == 215 || GameState.levelAir == 216 || GameState.levelAir == 217) {
+                        GeneralDrawUtil.DrawText(ProgramState.text.GetText("interface"), 1, ProgramState.screenHeight - 10, 'i');
+                    }
+                    if (inEntity.type == 2 || inEntity.type == 3) {
+                        GeneralDrawUtil.DrawText(ProgramState.text.GetText("flip"), 1, ProgramState.screenHeight - 9, 'f');
                     }
                     if (GameState.inSystem != 0 || GameState.inEntity != 0) {
                         if (GameState.inSystem != GameState.lintorianSystem && GameState.inSystem != GameState.beeboopSystem && GameState.inSystem != GameState.grogSystem) {

@@ -40,7 +40,9 @@ namespace Startron
 
         /// <summary>
         /// What the build menu offers on a body, and what each costs from the cargo: rows of
-        /// [resource, amount].
+        /// [resource, amount]. The starting cargo (GameUtil.ResetPlayer) and story2's shopping
+        /// list build a mine, a dwelling, a sunlight absorber and ten each of road and conduit;
+        /// conveyors, the refinery and the storage yard need more bought or mined.
         /// </summary>
         public static readonly BuildTemplate[] BUILD_MENU = {
             new BuildTemplate(192, new byte[,] { { 130, 1 } }),
@@ -56,14 +58,14 @@ namespace Startron
             new BuildTemplate(107, new byte[,] { { 134, 2 }, { 139, 2 }, { 135, 2 } }),
             new BuildTemplate(108, new byte[,] { { 134, 4 }, { 135, 2 }, { 137, 1 } }),
             new BuildTemplate(109, new byte[,] { { 134, 2 }, { 132, 2 } }),
-            new BuildTemplate(112, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(113, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(114, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(115, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(116, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(117, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(118, new byte[,] { { 130, 1 } }),
-            new BuildTemplate(119, new byte[,] { { 130, 1 } }),
+            new BuildTemplate(112, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(113, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(114, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(115, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(116, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(117, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(118, new byte[,] { { 132, 1 } }),
+            new BuildTemplate(119, new byte[,] { { 132, 1 } }),
             new BuildTemplate(120, new byte[,] { { 135, 2 }, { 137, 1 } }),
             new BuildTemplate(122, new byte[,] { { 139, 4 }, { 97, 1 } }),
             new BuildTemplate(123, new byte[,] { { 129, 2 }, { 128, 2 }, { 134, 2 } }),

@@ -92,6 +92,12 @@ namespace Startron
             GameState.captainsLog = GameState.NewCaptainsLog();
             GameState.captainsLogLine = 0;
             GameState.inventory = new short[30, 2];
+            // Hard metal for the mine and roads, conductors for the absorber and conduits, metal
+            // for the dwelling and the life forms to live in it; Space Dock 1 sells the rest.
+            InventoryUtil.Give(GameState.inventory, 130, 12);
+            InventoryUtil.Give(GameState.inventory, 135, 11);
+            InventoryUtil.Give(GameState.inventory, 132, 2);
+            InventoryUtil.Give(GameState.inventory, 97, 1);
             GameState.crew = new byte[12, 2];
             GameState.crew[0, 0] = 1;
             GameState.crew[0, 1] = 1;

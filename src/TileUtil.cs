@@ -91,6 +91,24 @@ namespace Startron
             }
         }
 
+        /// <summary>
+        /// Whether the tile is laid in the ground layer when built: roads, monorails, conduits,
+        /// conveyors and controllers, which what stands above can lie on or join up with.
+        /// </summary>
+        public static bool IsGroundStructure(byte tile)
+        {
+            return (tile >= 112 && tile <= 120) || (tile >= 184 && tile <= 203);
+        }
+
+        /// <summary>
+        /// Whether the tile is a resource lying on the surface that can be beamed into the cargo.
+        /// Oxorine (15) above ground is a planet's atmosphere, not a resource.
+        /// </summary>
+        public static bool IsResource(byte tile)
+        {
+            return (tile >= 1 && tile <= 16 && tile != 15) || (tile >= 32 && tile <= 47) || tile == 64 || tile == 65 || tile == 96 || tile == 97 || (tile >= 128 && tile <= 144);
+        }
+
         private static bool InGround(Entity entity, int x, int y)
         {
             return x >= 0 && y >= 0 && x < entity.width && y < entity.height / 2;
