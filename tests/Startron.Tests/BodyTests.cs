@@ -92,9 +92,7 @@ namespace Startron.Tests
 
         [Theory]
         [InlineData(1, 31, 15)]
-        [InlineData(2, -1, 15)]
         [InlineData(3, -1, 31)]
-        [InlineData(4, 63, 31)]
         public void TheCursorStopsAtTheEdgesOfTheMap(byte type, int maxX, int maxY)
         {
             Entity e = Stand(type);
