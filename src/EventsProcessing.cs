@@ -47,7 +47,7 @@ namespace Startron
 
                     Entity entity = system.entities[ei];
 
-                    if (entity.type >= 1 && entity.type <= 4)
+                    if (entity != null && entity.type >= 1 && entity.type <= 4)
                     {
                         for (int failsafe2 = 128; !countImpact && failsafe2 > 0; failsafe2--)
                         {

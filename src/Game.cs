@@ -11,7 +11,16 @@ namespace Startron
     {
         static readonly Random random = new Random();
 
+        /// <summary>
+        /// Plays the in-game music on Windows; the track is a placeholder.
+        /// </summary>
+        public static readonly WMPLib.WindowsMediaPlayer musicPlayer = new WMPLib.WindowsMediaPlayer();
+
         long lastFrame;
+        long lastClockTime;
+        long lastFlashTime;
+        long lastMessageTime;
+        long lastDoorTime;
 
         public Game(short width, short height)
         {
@@ -92,6 +101,9 @@ namespace Startron
 
         void ProcessPlaying(Input input, Beeper beeper)
         {
+            // Keys are locked while the doors move.
+            if (ProgramState.transitionStage != 0) { ProgramState.keyLock = true; }
+
             switch (GameState.perspective)
             {
                 case 0:
@@ -111,6 +123,34 @@ namespace Startron
             if (GameState.transmissionsOpen) { TransmissionsProcessing.Process(input, beeper); }
             if (GameState.captainsLogOpen) { CaptainsLogProcessing.Process(input, beeper); }
 
+            if (!ProgramState.keyLock && input.gravKey)
+            {
+                // The line being edited is kept in typedString while the log is open.
+                if (GameState.captainsLogOpen) { GameState.captainsLog[GameState.captainsLogLine] = ProgramState.typedString; }
+                else { ProgramState.typedString = GameState.captainsLog[GameState.captainsLogLine]; }
+                GameState.captainsLogOpen = !GameState.captainsLogOpen;
+            }
+            if (!ProgramState.keyLock && input.f1Key)
+            {
+                ProgramState.showUi = !ProgramState.showUi;
+            }
+            if (ProgramUtil.isWindows)
+            {
+                if (!ProgramState.keyLock && input.mKey) { ProgramState.playMusic = !ProgramState.playMusic; }
+                if (ProgramState.playMusic != ProgramState.lastPlayMusic)
+                {
+                    if (ProgramState.playMusic)
+                    {
+                        musicPlayer.URL = "music/startron.mp3";
+                        musicPlayer.controls.play();
+                    }
+                    else { musicPlayer.controls.stop(); }
+                    ProgramState.lastPlayMusic = ProgramState.playMusic;
+                }
+            }
+
+            ProcessTimers();
+
             SystemProcessing.Animate();
             SurfaceProcessing.Process();
             EventsProcessing.Process();
@@ -122,6 +162,71 @@ namespace Startron
                 WriteUtil.saveThread = WriteUtil.GetNewSaveThread();
                 WriteUtil.saveThread.Start();
                 GameState.mode = GameState.Mode.MainMenu;
+                // The music is the game's, not the menu's: it starts again with play.
+                musicPlayer.controls.stop();
+                ProgramState.lastPlayMusic = false;
+            }
+        }
+
+        /// <summary>
+        /// The doors of a transition, the game clock (a second a tick) with its autosave, the
+        /// blinking of flash and flashTransmission, and the message countdown (100 ms a tick).
+        /// </summary>
+        void ProcessTimers()
+        {
+            long millis = ProgramUtil.GetMillis();
+
+            // The doors close, the move is made behind them, and they open again.
+            if (ProgramState.transitionStage != 0 && millis >= lastDoorTime + 20)
+            {
+                if (ProgramState.transitionStage == 1)
+                {
+                    ProgramState.transitionDoor = Math.Min(ProgramState.transitionDoor + 3, ProgramState.midScreenY);
+                    if (ProgramState.transitionDoor == ProgramState.midScreenY)
+                    {
+                        GameState.location = GameState.seekingLocation;
+                        GameState.perspective = GameState.seekingPerspective;
+                        ProgramState.transitionStage = 2;
+                    }
+                }
+                else
+                {
+                    ProgramState.transitionDoor = Math.Max(ProgramState.transitionDoor - 3, 0);
+                    if (ProgramState.transitionDoor == 0) { ProgramState.transitionStage = 0; }
+                }
+                lastDoorTime = millis;
+            }
+
+            if (millis >= lastClockTime + 1000)
+            {
+                GameState.cosmosClock++;
+                // An autosave interval of 10000 or less is the option's "Off".
+                if (ProgramState.autosaveInterval > 10000 && GameState.cosmosClock * 1000 % ProgramState.autosaveInterval == 0)
+                {
+                    WriteUtil.saveThread = WriteUtil.GetNewSaveThread();
+                    WriteUtil.saveThread.Start();
+                    GameUtil.SetMessage(ProgramState.text.GetText("autosaving"));
+                }
+                lastClockTime = millis;
+            }
+
+            if (millis >= lastFlashTime + 500)
+            {
+                ProgramState.flash = !ProgramState.flash;
+                Transmission last = GameState.GetLastTransmission();
+                GameState.flashTransmission = ProgramState.flash && last != null && !last.seen;
+                lastFlashTime = millis;
+            }
+
+            if (millis >= lastMessageTime + 100)
+            {
+                if (ProgramState.messageTick > 0) { ProgramState.messageTick--; }
+                else
+                {
+                    ProgramState.message = null;
+                    ProgramState.warning = null;
+                }
+                lastMessageTime = millis;
             }
         }
 
@@ -145,6 +250,32 @@ namespace Startron
             }
             if (GameState.transmissionsOpen) { TransmissionsRendering.Draw(); }
             if (GameState.captainsLogOpen) { CaptainsLogRendering.Draw(); }
+            if (ProgramState.transitionStage != 0) { DrawTransitionDoors(); }
+        }
+
+        /// <summary>
+        /// The top door down to row transitionDoor and the bottom door up to it, their pictures
+        /// repeated across and back from the edges where they meet. A door hides what is behind
+        /// it, so its transparent parts are drawn black.
+        /// </summary>
+        static void DrawTransitionDoors()
+        {
+            short[,] top = Resource.transitionDoorTop;
+            short[,] bottom = Resource.transitionDoorBottom;
+            for (int d = 0; d < ProgramState.transitionDoor; d++)
+            {
+                for (int x = 0; x < ProgramState.screenWidth; x++)
+                {
+                    DrawDoorCell(top[x % top.GetLength(0), top.GetLength(1) - 1 - d % top.GetLength(1)], x, ProgramState.transitionDoor - 1 - d);
+                    DrawDoorCell(bottom[x % bottom.GetLength(0), d % bottom.GetLength(1)], x, ProgramState.screenHeight - ProgramState.transitionDoor + d);
+                }
+            }
+        }
+
+        static void DrawDoorCell(short colour, int x, int y)
+        {
+            if (colour >= 16) { colour = 0; }
+            GeneralDrawUtil.DrawCharacter(colour, colour, '█', x, y);
         }
 
         public void Draw()

@@ -27,7 +27,7 @@ namespace Startron
                     InventoryUtil.GetAmount(GameState.inventory, 128) >= 1 &&
                     InventoryUtil.GetAmount(GameState.inventory, 129) >= 1 &&
                     InventoryUtil.GetAmount(GameState.inventory, 136) >= 4 &&
-                    InventoryUtil.GetAmount(GameState.inventory, 141) >= 7)
+                    InventoryUtil.GetAmount(GameState.inventory, 141) >= 2)
                 {
                     GameUtil.SendTransmission(0, ProgramState.text.GetText("story3"));
                     GameState.storyPoint++;
@@ -57,10 +57,10 @@ namespace Startron
                             GameUtil.SendTransmission(0, ProgramState.text.GetText("story4"));
                             GameState.storyPoint++;
                         }
-                        else
+                        else if (GameState.GetLastTransmission() == null || !GameState.GetLastTransmission().text.Equals(ProgramState.text.GetText("story4N")))
                         {
                             // With gold but no crabs, a hint is sent and storyPoint stays the
-                            // same, so the hint repeats while the player stays at such a world.
+                            // same; it is not sent again while it is the last transmission.
                             GameUtil.SendTransmission(0, ProgramState.text.GetText("story4N"));
                         }
                     }
@@ -83,8 +83,8 @@ namespace Startron
                 {
                     int height = entity.height / 2;
 
-                    // Only the upper layer is searched for tile 107.
-                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y] == 107) { hasCOreProcessor = true; } } }
+                    // Only the lower layer, where buildings stand, is searched for tile 107.
+                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 107) { hasCOreProcessor = true; } } }
 
                     if (hasCOreProcessor)
                     {
