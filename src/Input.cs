@@ -238,8 +238,8 @@ namespace Startron
                             case ConsoleKey.DownArrow: break;
                             default:
                                 // Caps the typed text at 48 characters and drops any keys beyond
-                                // that.
-                                if(ProgramState.typedString.Length < 48)
+                                // that, and keys such as F1 and Tab that type no character.
+                                if(ProgramState.typedString.Length < 48 && !char.IsControl(typedKey))
                                 ProgramState.typedString += typedKey.ToString();
                                 break;
                         }
