@@ -138,11 +138,12 @@ namespace Startron
 
         /// <summary>
         /// A new, unseen transmission from the character of the frame, pointing at a system and
-        /// a body of it (-1 for none).
+        /// a body of it (-1 for none). The transmissions panel opens on it.
         /// </summary>
         public static void SendTransmission(byte frame, int systemIndex, int entityIndex, string text)
         {
             GameState.transmissions.Add(new Transmission(frame, systemIndex, entityIndex, -1, -1, text));
+            GameState.viewingTransmission = GameState.transmissions.Count - 1;
         }
 
         /// <summary>

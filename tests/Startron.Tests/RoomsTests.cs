@@ -92,6 +92,7 @@ namespace Startron.Tests
             TestGame.Press(i => i.gravKey = true);
             Assert.False(GameState.captainsLogOpen);
 
+            GameUtil.SendTransmission(0, "Old news");
             GameUtil.SendTransmission(0, "Hello captain");
             TestGame.Press(i => i.rKey = true);
             Assert.True(GameState.transmissionsOpen);
