@@ -1119,97 +1119,11 @@ namespace Startron
                     }
                 }
 
-                // A cone sits in the overlay half, so initialPoint (height / 2, 64 for a planet)
-                // maps it back to its base tile. The loops assume 256 by 128.
-                int initialPoint = entity.height / 2;
                 // 8 passes let the road and monorail values step down from 195 and 191 outward
-                // from each cone. Cells written earlier in a pass can be read again later in the
-                // same pass, so spread per pass depends on scan order.
+                // from each cone.
                 for (int iterations = 0; iterations < 8; iterations++)
                 {
-                    for (int x = 0; x < 256; x++)
-                    {
-                        for (int y = 0; y < 128; y++)
-                        {
-                            byte tile = entity.tempMap[x, y];
-                            if (tile == 121) /* Cone */
-                            {
-                                if (TileUtil.IsRoad(entity, x - 1, y - initialPoint))
-                                {
-                                    entity.tempMap[x - 1, y - initialPoint] = 195;
-                                }
-                                if (TileUtil.IsRoad(entity, x + 1, y - initialPoint))
-                                {
-                                    entity.tempMap[x + 1, y - initialPoint] = 195;
-                                }
-                                if (TileUtil.IsRoad(entity, x, y - 1 - initialPoint))
-                                {
-                                    entity.tempMap[x, y - 1 - initialPoint] = 195;
-                                }
-                                if (TileUtil.IsRoad(entity, x, y + 1 - initialPoint))
-                                {
-                                    entity.tempMap[x, y + 1 - initialPoint] = 195;
-                                }
-
-                                if (TileUtil.IsMonorail(entity, x - 1, y - initialPoint))
-                                {
-                                    entity.tempMap[x - 1, y - initialPoint] = 191;
-                                }
-                                if (TileUtil.IsMonorail(entity, x + 1, y - initialPoint))
-                                {
-                                    entity.tempMap[x + 1, y - initialPoint] = 191;
-                                }
-                                if (TileUtil.IsMonorail(entity, x, y - 1 - initialPoint))
-                                {
-                                    entity.tempMap[x, y - 1 - initialPoint] = 191;
-                                }
-                                if (TileUtil.IsMonorail(entity, x, y + 1 - initialPoint))
-                                {
-                                    entity.tempMap[x, y + 1 - initialPoint] = 191;
-                                }
-                            }
-                            else if (tile >= 193 && tile <= 195) /* Road */
-                            {
-                                // Neighbours are set one below the current road value, so roads
-                                // grade 195 to 194 to 193 away from a cone.
-                                if (TileUtil.IsLesserRoad(entity, x - 1, y, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x - 1, y] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserRoad(entity, x + 1, y, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x + 1, y] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserRoad(entity, x, y - 1, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x, y - 1] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserRoad(entity, x, y + 1, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x, y + 1] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                            }
-                            else if (tile >= 185 && tile <= 191) /* Monorail */
-                            {
-                                if (TileUtil.IsLesserMonorail(entity, x - 1, y, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x - 1, y] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserMonorail(entity, x + 1, y, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x + 1, y] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserMonorail(entity, x, y - 1, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x, y - 1] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                                if (TileUtil.IsLesserMonorail(entity, x, y + 1, entity.tempMap[x, y]))
-                                {
-                                    entity.tempMap[x, y + 1] = (byte)(entity.tempMap[x, y] - 1);
-                                }
-                            }
-                        }
-                    }
+                    SurfaceProcessing.SupplyPass(entity, true);
                 }
 
                 for (int i = 0; i < entity.width; i++)

@@ -83,8 +83,8 @@ namespace Startron
                 {
                     int height = entity.height / 2;
 
-                    // Only the upper layer is searched for tile 107.
-                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y] == 107) { hasCOreProcessor = true; } } }
+                    // Only the lower layer, where buildings stand, is searched for tile 107.
+                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 107) { hasCOreProcessor = true; } } }
 
                     if (hasCOreProcessor)
                     {

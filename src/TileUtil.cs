@@ -52,6 +52,14 @@ namespace Startron
         }
 
         /// <summary>
+        /// Whether the cell is a conduit with less power than the value, one step lower, can pass on.
+        /// </summary>
+        public static bool IsLesserConduit(Entity entity, int x, int y, byte value)
+        {
+            return InGround(entity, x, y) && entity.tempMap[x, y] >= 196 && entity.tempMap[x, y] <= 203 && entity.tempMap[x, y] < value - 1;
+        }
+
+        /// <summary>
         /// The raw deposits that the ship's laser can mine.
         /// </summary>
         public static bool TileIsMinable(byte tile)
