@@ -54,18 +54,20 @@ namespace Startron
         /// <summary>
         /// The promenade ring of a space station: an outer wall of doors (nodes 0-23), an inner
         /// wall of windows (24-41) and two database displays standing in the corridor (42-43 and
-        /// 44-45). A pirate port's is scratched.
+        /// 44-45); above the outer wall runs the rim of its roof (46-69), drawn as lines. A pirate
+        /// port's is scratched.
         /// </summary>
         public static Map3D NewSpaceStationMap(bool pirate)
         {
-            Map3D map = new Map3D(46, 46, 0, false, true);
+            Map3D map = new Map3D(46 + STATION_OUTER_ANGLES.Length, 46, STATION_OUTER_ANGLES.Length, false, true);
             int outerCount = STATION_OUTER_ANGLES.Length;
-            foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26); }
-            for (int i = 0; i < 18; i++) { AddRingNode(map, i * 20, 17); }
-            AddRingNode(map, 3, 18.5);
-            AddRingNode(map, 3, 16.5);
-            AddRingNode(map, 183, 18.5);
-            AddRingNode(map, 183, 16.5);
+            foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26, 0); }
+            for (int i = 0; i < 18; i++) { AddRingNode(map, i * 20, 17, 0); }
+            AddRingNode(map, 3, 18.5, 0);
+            AddRingNode(map, 3, 16.5, 0);
+            AddRingNode(map, 183, 18.5, 0);
+            AddRingNode(map, 183, 16.5, 0);
+            foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26, 4); }
 
             byte door = pirate ? (byte)15 : (byte)5;
             byte window = pirate ? (byte)14 : (byte)6;
@@ -76,6 +78,7 @@ namespace Startron
                 if (i == 9 || i == 15 || i == 17 || i == 21) { texture = door; }
                 if (i == 23) { texture = 13; }
                 map.AddFace(i, (i + 1) % outerCount, texture);
+                map.AddLine(46 + i, 46 + (i + 1) % outerCount, true, 15, 8);
             }
             // Seen from the corridor the inner wall runs right to left.
             for (int i = 0; i < 18; i++) { map.AddFace(outerCount + (i + 1) % 18, outerCount + i, i % 2 == 0 ? window : (byte)0); }
@@ -86,9 +89,9 @@ namespace Startron
             return map;
         }
 
-        private static void AddRingNode(Map3D map, double angle, double radius)
+        private static void AddRingNode(Map3D map, double angle, double radius, double height)
         {
-            map.AddNode(-radius * Math.Cos(angle * Math.PI / 180), 0, radius * Math.Sin(angle * Math.PI / 180));
+            map.AddNode(-radius * Math.Cos(angle * Math.PI / 180), height, radius * Math.Sin(angle * Math.PI / 180));
         }
     }
 }

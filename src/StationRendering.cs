@@ -571,17 +571,16 @@ namespace Startron
                                 }
 
                                 // Three passes offset by one column lay a light line between two
-                                // dark ones. The right ends use the screen width, not
-                                // nodeRight.drawX, so each line runs to the right edge of the
-                                // screen.
-                                Graphics3DUtil.DrawLine(line.lightColour, nodeLeft.drawX - 1, (int)(Graphics3DUtil.midScreenY - (nodeLeft.drawY + leftYOffset - GameState.cam3DY) * 2), 
-                                                                Graphics3DUtil.screenWidth - 1, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
-
-                                Graphics3DUtil.DrawLine(line.darkColour, nodeLeft.drawX, (int)(Graphics3DUtil.midScreenY - (nodeLeft.drawY + leftYOffset - GameState.cam3DY) * 2), 
-                                                                Graphics3DUtil.screenWidth, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
+                                // dark ones, the light one drawn last so the dark ones do not
+                                // cover it.
+                                Graphics3DUtil.DrawLine(line.darkColour, nodeLeft.drawX - 1, (int)(Graphics3DUtil.midScreenY - (nodeLeft.drawY + leftYOffset - GameState.cam3DY) * 2), 
+                                                                nodeRight.drawX - 1, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
 
                                 Graphics3DUtil.DrawLine(line.darkColour, nodeLeft.drawX + 1, (int)(Graphics3DUtil.midScreenY - (nodeLeft.drawY + leftYOffset - GameState.cam3DY) * 2), 
-                                                                Graphics3DUtil.screenWidth + 1, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
+                                                                nodeRight.drawX + 1, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
+
+                                Graphics3DUtil.DrawLine(line.lightColour, nodeLeft.drawX, (int)(Graphics3DUtil.midScreenY - (nodeLeft.drawY + leftYOffset - GameState.cam3DY) * 2), 
+                                                                nodeRight.drawX, (int)(Graphics3DUtil.midScreenY - (nodeRight.drawY + rightYOffset - GameState.cam3DY) * 2));
                             }
                         }
                     }
