@@ -110,10 +110,10 @@ namespace Startron
 
         /// <summary>
         /// What the bar's delegates ask for: [resource, amount, character, reward, rating (1
-        /// tourism, 2 production, 0 science)].
+        /// tourism, 2 production, 0 science)]. A reward is less than the goods cost in a shop.
         /// </summary>
         public static readonly short[,] WORK_OPTIONS = {
-            { 128, 5, 2, 90, 1 }, { 132, 6, 3, 200, 2 }, { 139, 4, 4, 150, 0 }, { 137, 2, 5, 350, 1 }, { 135, 5, 6, 220, 2 }, { 97, 3, 7, 180, 0 }
+            { 128, 5, 2, 90, 1 }, { 132, 6, 3, 110, 2 }, { 139, 4, 4, 120, 0 }, { 137, 2, 5, 280, 1 }, { 135, 5, 6, 200, 2 }, { 97, 3, 7, 80, 0 }
         };
 
         /// <summary>
