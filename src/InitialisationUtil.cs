@@ -47,9 +47,10 @@ namespace Startron
         /// <summary>
         /// The outer wall's nodes, as angles round the ring (the camera's, on radius 20: x =
         /// -r cos, z = r sin). Nodes 21, 23, 9, 15 and 17 start the doors of the shop, bank,
-        /// scrapyard, exit and bar, a little ahead of where the ring's walk offers them.
+        /// scrapyard, exit and bar, far enough ahead of where the ring's walk offers them that
+        /// their buttons stay on the screen.
         /// </summary>
-        private static readonly double[] STATION_OUTER_ANGLES = { 94, 98, 101, 105, 108, 111, 115, 118, 121, 124, 136, 161, 186, 211, 236, 261, 273, 304, 316, 342, 8, 34, 46, 82 };
+        private static readonly double[] STATION_OUTER_ANGLES = { 106, 109, 112, 115, 118, 121, 124, 127, 130, 133, 148, 172, 196, 221, 245, 269, 284, 313, 328, 353, 18, 43, 58, 91 };
 
         /// <summary>
         /// The promenade ring of a space station: an outer wall of doors (nodes 0-23), an inner
@@ -63,10 +64,10 @@ namespace Startron
             int outerCount = STATION_OUTER_ANGLES.Length;
             foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26, 0); }
             for (int i = 0; i < 18; i++) { AddRingNode(map, i * 20, 17, 0); }
-            AddRingNode(map, 3, 18.5, 0);
-            AddRingNode(map, 3, 16.5, 0);
-            AddRingNode(map, 183, 18.5, 0);
-            AddRingNode(map, 183, 16.5, 0);
+            AddRingNode(map, 15, 18.5, 0);
+            AddRingNode(map, 15, 16.5, 0);
+            AddRingNode(map, 195, 18.5, 0);
+            AddRingNode(map, 195, 16.5, 0);
             foreach (double angle in STATION_OUTER_ANGLES) { AddRingNode(map, angle, 26, 4); }
 
             byte door = pirate ? (byte)15 : (byte)5;
