@@ -112,10 +112,10 @@ namespace Startron
 
         /// <summary>
         /// What the bar's delegates ask for: [resource, amount, character, reward, rating (1
-        /// tourism, 2 production, 0 science)].
+        /// tourism, 2 production, 0 science)]. A reward is less than the goods cost in a shop.
         /// </summary>
         public static readonly short[,] WORK_OPTIONS = {
-            { 128, 5, 2, 90, 1 }, { 132, 6, 3, 200, 2 }, { 139, 4, 4, 150, 0 }, { 137, 2, 5, 350, 1 }, { 135, 5, 6, 220, 2 }, { 97, 3, 7, 180, 0 }
+            { 128, 5, 2, 90, 1 }, { 132, 6, 3, 110, 2 }, { 139, 4, 4, 120, 0 }, { 137, 2, 5, 280, 1 }, { 135, 5, 6, 200, 2 }, { 97, 3, 7, 80, 0 }
         };
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace Startron
         public static readonly short[,] SCRAP_MENU = {
             { 3, -1, 6 }, { 4, -1, 10 }, { 5, -1, 8 }, { 6, -1, 8 }, { 7, -1, 12 }, { 8, -1, 12 }, { 9, -1, 15 }, { 10, -1, 20 },
             { 12, -1, 15 }, { 14, -1, 25 }, { 16, -1, 40 }, { 36, -1, 25 }, { 38, -1, 35 }, { 41, -1, 50 }, { 45, -1, 60 },
-            { 47, -1, 30 }, { 64, -1, 45 }, { 65, -1, 45 }, { 130, 50, 14 }, { 132, 40, 10 }
+            { 47, -1, 30 }, { 64, -1, 45 }, { 65, -1, 45 }, { 130, 30, 14 }, { 132, 20, 10 }
         };
 
         public static readonly short[,] PIRATE_MENU = {
