@@ -149,6 +149,7 @@ namespace Startron.Tests
         [Fact]
         public void ARepairTakesItsResourcesAndClearsTheDamage()
         {
+            GameState.inventory = new short[30, 2];
             GameState.perspective = 1;
             GameState.damages[0] = 2;
             TestGame.Press(i => i.pKey = true);
@@ -231,6 +232,7 @@ namespace Startron.Tests
             GameState.bodyPosY = 0;
             GameState.flipSide = false;
             planet.map[128, 32 + 64] = 0;
+            GameState.inventory = new short[30, 2];
             GameState.cargoChoice = 0;
             InventoryUtil.Give(GameState.inventory, 131, 2);
             TestGame.Press(i => i.rightKey = true);
@@ -286,17 +288,17 @@ namespace Startron.Tests
         public void AutosaveComesEveryIntervalOfTheClockWhenOn()
         {
             ProgramState.autosaveInterval = 600000;
+            ProgramState.savingTick = 0;
             GameState.cosmosClock = 599;
             TestGame.FramesUntil(() => GameState.cosmosClock == 600, 3);
-            Assert.Equal(ProgramState.text.GetText("autosaving"), ProgramState.message);
+            Assert.True(ProgramState.savingTick > 0);
             FrameWaitsForSave();
 
-            ProgramState.messageTick = 1;
-            TestGame.FramesUntil(() => ProgramState.message == null, 2);
+            ProgramState.savingTick = 0;
             ProgramState.autosaveInterval = 10000;
             GameState.cosmosClock = 9;
             TestGame.FramesUntil(() => GameState.cosmosClock == 10, 3);
-            Assert.Null(ProgramState.message);
+            Assert.Equal(0, ProgramState.savingTick);
         }
     }
 }
