@@ -54,6 +54,9 @@ namespace Startron
                 }
             }
             SetLevels(entity);
+            // The body keeps the cursor, so a save made here brings the player back to it.
+            entity.lastPlayerX = GameState.bodyPosX;
+            entity.lastPlayerY = GameState.bodyPosY;
         }
 
         /// <summary>

@@ -74,6 +74,21 @@ namespace Startron.Tests
         }
 
         [Fact]
+        public void QuitAndPlayBringThePlayerBackToTheCursorOnTheBody()
+        {
+            Stand(3);
+            TestGame.Press(i => i.rightKey = true);
+            int x = GameState.bodyPosX;
+            TestGame.Press(i => i.qKey = true);
+            TestGame.FramesUntil(() => GameState.cosmosExists, 20);
+            GameState.bodyPosX = 0;
+            TestGame.Press(i => i.pKey = true);
+            Assert.Equal(2, GameState.location);
+            Assert.Equal(x, GameState.bodyPosX);
+            cosmos = GameState.systems;
+        }
+
+        [Fact]
         public void ArrowsMoveTheCursorAndFlipShowsTheOtherHalf()
         {
             Entity e = Stand(3);
