@@ -81,6 +81,9 @@ namespace Startron
             GameState.systems = systems;
             GameUtil.ResetPlayer();
 
+            // A special system that is not found stays -1.
+            GameState.lintorianSystem = GameState.beeboopSystem = GameState.grogSystem = -1;
+
             // Find the Lintorians
             bool foundLintorians = false;
             // The scan starts at systemIndex, which is one past the last filled slot and so holds

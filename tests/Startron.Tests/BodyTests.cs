@@ -80,7 +80,8 @@ namespace Startron.Tests
             TestGame.Press(i => i.rightKey = true);
             int x = GameState.bodyPosX;
             TestGame.Press(i => i.qKey = true);
-            TestGame.FramesUntil(() => GameState.cosmosExists, 20);
+            global::System.Threading.Tasks.Task save = WriteUtil.saveThread;
+            TestGame.FramesUntil(() => save.IsCompleted && GameState.cosmosExists, 20);
             GameState.bodyPosX = 0;
             TestGame.Press(i => i.pKey = true);
             Assert.Equal(2, GameState.location);

@@ -41,7 +41,8 @@ namespace Startron.Tests
 
         static void FrameWaitsForSave()
         {
-            TestGame.FramesUntil(() => WriteUtil.saveThread.Status != TaskStatus.Running, 20);
+            Task save = WriteUtil.saveThread;
+            TestGame.FramesUntil(() => save.IsCompleted || save.Status == TaskStatus.Created, 20);
         }
 
         [Fact]
