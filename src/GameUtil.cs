@@ -78,7 +78,7 @@ namespace Startron
             GameState.chits = 1000;
             GameState.bankChits = 0;
             GameState.visitedSystems = 1;
-            GameState.rockBlasterHighScore = 0;
+            GameState.rockBlasterHighScore = RockBlaster.RockBlasterConstant.ROCK_BLASTER_START_HIGH_SCORE;
             GameState.maxPetroop = 10;
             GameState.petroop = 10;
             GameState.galaxyAngle = 0;

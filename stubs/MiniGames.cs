@@ -1,14 +1,6 @@
-// Stand-ins for the bar's arcade games (src/MazeBase, RockBlaster, Spacejack, MiniGame*.cs),
-// which are out of the build until their issue: the station's rooms 7, 9 and 11 call them. They
-// do nothing and draw nothing; the arcade's issue deletes this file when it brings the games in.
-namespace Startron
-{
-    class MiniGameUtil
-    {
-        public static void ResetSpacejack() { }
-    }
-}
-
+// Stand-in for the bar's maze game (src/MazeBase), which is out of the build until its issue:
+// the station's room 11 calls it. It does nothing and draws nothing; the arcade's issue deletes
+// this file when it brings the maze in.
 namespace Startron.MazeBase
 {
     class MazeBaseGameState
@@ -22,32 +14,6 @@ namespace Startron.MazeBase
     }
 
     class MazeBaseRendering
-    {
-        public static void Draw() { }
-    }
-}
-
-namespace Startron.RockBlaster
-{
-    class RockBlasterProcessing
-    {
-        public static void Process(Input input) { }
-    }
-
-    class RockBlasterRendering
-    {
-        public static void Draw() { }
-    }
-}
-
-namespace Startron.Spacejack
-{
-    class SpacejackProcessing
-    {
-        public static void Process(Input input) { }
-    }
-
-    class SpacejackRendering
     {
         public static void Draw() { }
     }

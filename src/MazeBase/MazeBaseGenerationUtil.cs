@@ -1,7 +1,6 @@
 namespace Startron.MazeBase
 {
     using System;
-    using Startron.Core;
 
     internal class MazeBaseGenerationUtil
     {
