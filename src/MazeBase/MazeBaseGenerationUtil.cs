@@ -1,7 +1,7 @@
+using System;
+
 namespace Startron.MazeBase
 {
-    using System;
-
     internal class MazeBaseGenerationUtil
     {
         private static bool goalPlaced;

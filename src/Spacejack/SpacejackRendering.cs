@@ -15,7 +15,7 @@ namespace Startron.Spacejack
             ImageDrawUtil.DrawScene(Resource.tableScene);
 
             ImageDrawUtil.DrawCharacterFrame(SpacejackGameState.leftFrame, midX - 49, midY - 21);
-            ImageDrawUtil.DrawCharacterFrame(SpacejackGameState.topFrame, midX + 28, midY - 19);
+            ImageDrawUtil.DrawCharacterFrame(SpacejackGameState.topFrame, midX + 31, midY - 19);
             ImageDrawUtil.DrawCharacterFrame(SpacejackGameState.rightFrame, midX + 42, midY - 21);
 
             MiniGameDrawUtil.DrawingPlayingCardBack(midX, midY, false);
