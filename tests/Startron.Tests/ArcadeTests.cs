@@ -1,4 +1,5 @@
 using System;
+using Startron.MazeBase;
 using Startron.RockBlaster;
 using Startron.Spacejack;
 using Xunit;
@@ -6,77 +7,94 @@ using Xunit;
 namespace Startron.Tests
 {
     /// <summary>
-    /// The bar's arcade: Rock Blaster (room 7), Spacejack (room 9) and Maze Base (room 11).
+    /// The bar's arcade at Space Dock 1 (system 0): Rock Blaster (room 7), Spacejack (room 9) and
+    /// Maze Base (room 11), opened and played with the keys a player presses.
     /// </summary>
-    public class ArcadeTests
+    public class ArcadeTests : IDisposable
     {
         public ArcadeTests()
         {
-            _ = TestGame.game;
-            GameState.captainsLogOpen = false;
+            if (GameState.mode != GameState.Mode.Playing || GameState.systems == null)
+            {
+                GameState.cosmosName = "arcade-cosmos";
+                TestGame.NewCosmos();
+                ProgramState.savingTick = 0;
+                TestGame.Press(i => i.pKey = true);
+            }
+            GameState.transitionCinematics = false;
+            GameState.location = 2;
+            GameState.inSystem = 0;
+            GameState.perspective = 5;
+            GameState.room = 1;
+            GameState.storyPoint = 1;
             GameState.chits = 100;
+            GameState.conversation = null;
+            GameState.captainsLogOpen = false;
+            GameState.transmissionsOpen = false;
         }
 
-        static void RockBlasterPress(Action<Input> keys)
+        /// <summary>
+        /// Leaves the game for the bar as a player does, which gives the maze's 3D view back to
+        /// the station.
+        /// </summary>
+        public void Dispose()
         {
-            Input input = new Input();
-            keys(input);
-            RockBlasterProcessing.Process(input);
+            TestGame.Press(i => i.lKey = true);
+        }
+
+        /// <summary>
+        /// Opens a bar game with its key; the bar's entity number picks Rock Blaster (0) or Maze
+        /// Base (1) for A.
+        /// </summary>
+        static void Open(byte entity, Action<Input> key, byte room)
+        {
+            GameState.inEntity = entity;
+            TestGame.Press(key);
+            Assert.Equal(room, GameState.room);
         }
 
         [Fact]
         public void RockBlasterShotBreaksARockAndScores()
         {
-            RockBlasterPress(i => i.spaceKey = true);
+            Open(0, i => i.aKey = true, 7);
+            TestGame.Press(i => i.spaceKey = true);
             Assert.True(RockBlasterGameState.alive);
             Rock rock = new Rock(40, 8, 0, 0, 6);
             RockBlasterGameState.rocks[0] = rock;
-            RockBlasterPress(i => i.spaceKey = true);
-            for (int n = 0; n < 10; n++) { RockBlasterPress(i => { }); }
+            TestGame.Press(i => i.spaceKey = true);
+            TestGame.FramesUntil(() => RockBlasterGameState.points > 0, 2);
 
             Assert.Equal(100, RockBlasterGameState.points);
             Assert.Equal(5, rock.health);
-            RockBlasterPress(i => i.spaceKey = true);
-            for (int n = 0; n < 10; n++) { RockBlasterPress(i => { }); }
+            TestGame.Press(i => i.spaceKey = true);
+            TestGame.FramesUntil(() => RockBlasterGameState.points > 100, 2);
             Assert.Equal(110, RockBlasterGameState.points);
+            Assert.Contains(ProgramState.text.GetText("score") + "110", TestGame.ScreenText());
+            TestGame.Press(i => i.lKey = true);
+            Assert.Equal(1, GameState.room);
         }
 
         [Fact]
         public void RockBlasterCrashEndsTheGameAndKeepsTheHighScore()
         {
             GameState.rockBlasterHighScore = RockBlasterConstant.ROCK_BLASTER_START_HIGH_SCORE;
-            RockBlasterPress(i => i.spaceKey = true);
-            RockBlasterPress(i => i.leftKey = true);
+            Open(0, i => i.aKey = true, 7);
+            TestGame.Press(i => i.spaceKey = true);
+            TestGame.Press(i => i.leftKey = true);
             Assert.Equal(39, RockBlasterGameState.shipX);
             Assert.Equal(3, RockBlasterGameState.shipDirection);
             RockBlasterGameState.points = 2000;
             RockBlasterGameState.rocks[0] = new Rock(44, 21, 0, 0, 8);
-            RockBlasterPress(i => { });
+            TestGame.Frame(new Input());
 
             Assert.False(RockBlasterGameState.alive);
             Assert.Equal(2000, GameState.rockBlasterHighScore);
-            RockBlasterPress(i => i.spaceKey = true);
+            Assert.Contains(ProgramState.text.GetText("gameOver"), TestGame.ScreenText());
+            TestGame.Press(i => i.spaceKey = true);
             RockBlasterGameState.points = 10;
             RockBlasterGameState.rocks[0] = new Rock(40, 20, 0, 0, 2);
-            RockBlasterPress(i => { });
+            TestGame.Frame(new Input());
             Assert.Equal(2000, GameState.rockBlasterHighScore);
-        }
-
-        static void SpacejackPress(Action<Input> keys)
-        {
-            Input input = new Input();
-            keys(input);
-            SpacejackProcessing.Process(input);
-        }
-
-        static void SpacejackFramesUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                SpacejackPress(i => { });
-            }
         }
 
         static Card[] Hand(params byte[] faces)
@@ -87,14 +105,14 @@ namespace Startron.Tests
         }
 
         /// <summary>
-        /// A new round with the player's cards given and the others holding 17, 18 and 18, so
-        /// they draw no more and only call.
+        /// Opens Spacejack and deals, then gives the player the cards named and the others 17, 18
+        /// and 18, so they draw no more and only call.
         /// </summary>
         static void SpacejackRound(params byte[] playerCards)
         {
-            MiniGameUtil.ResetSpacejack();
-            SpacejackPress(i => i.dKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 2);
+            Open(1, i => i.pKey = true, 9);
+            TestGame.Press(i => i.dKey = true);
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 2, 5);
             SpacejackGameState.playerBottomHand = Hand(playerCards);
             SpacejackGameState.playerBottomLastCard = playerCards.Length;
             SpacejackGameState.playerLeftHand = Hand(MiniGameConstant.CLUBS_KING, MiniGameConstant.CLUBS_7);
@@ -102,42 +120,47 @@ namespace Startron.Tests
             SpacejackGameState.playerRightHand = Hand(MiniGameConstant.DIAMONDS_QUEEN, MiniGameConstant.DIAMONDS_8);
         }
 
+        static void UntilYourBet()
+        {
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 4 && SpacejackGameState.playerBetting == 0, 5);
+        }
+
         [Fact]
-        public void SpacejackRoundPaysTheWinnerTheRaisedPot()
+        public void SpacejackRoundPaysTheWinnerThePot()
         {
             SpacejackRound(MiniGameConstant.HEARTS_ACE, MiniGameConstant.HEARTS_KING);
-            Assert.Equal(2, SpacejackGameState.playerBottomLastCard);
-            SpacejackPress(i => i.bKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 4 && SpacejackGameState.playerBetting == 0);
-            SpacejackPress(i => i.upKey = true);
-            SpacejackPress(i => i.upKey = true);
-            SpacejackPress(i => i.pKey = true);
+            TestGame.Press(i => i.bKey = true);
+            UntilYourBet();
+            TestGame.Press(i => i.upKey = true);
+            TestGame.Press(i => i.upKey = true);
+            TestGame.Press(i => i.pKey = true);
             Assert.Equal(97, GameState.chits);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 5);
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 5, 5);
 
             Assert.Equal(0, SpacejackGameState.playerWon);
             Assert.Equal(12, SpacejackGameState.pot);
             Assert.Equal(109, GameState.chits);
-            SpacejackRendering.Draw();
             Assert.Contains(ProgramState.text.GetText("youWin"), TestGame.ScreenText());
-            SpacejackPress(i => i.pKey = true);
+            TestGame.Press(i => i.pKey = true);
             Assert.Equal(0, SpacejackGameState.mode);
+            TestGame.Press(i => i.lKey = true);
+            Assert.Equal(1, GameState.room);
         }
 
         [Fact]
         public void SpacejackFoldLosesTheChitsAlreadyBet()
         {
             SpacejackRound(MiniGameConstant.HEARTS_10, MiniGameConstant.HEARTS_9);
-            SpacejackPress(i => i.bKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 4 && SpacejackGameState.playerBetting == 0);
-            SpacejackPress(i => i.pKey = true);
+            TestGame.Press(i => i.bKey = true);
+            UntilYourBet();
+            TestGame.Press(i => i.pKey = true);
             // The left player raises to 5, so the turn comes back round.
             SpacejackGameState.playerLeftBet = 5;
             SpacejackGameState.lastHighestBet = 5;
-            SpacejackFramesUntil(() => SpacejackGameState.playerBetting == 0 || SpacejackGameState.mode == 5);
+            UntilYourBet();
             Assert.Equal(4, SpacejackProcessing.stake);
-            SpacejackPress(i => i.fKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 5);
+            TestGame.Press(i => i.fKey = true);
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 5, 5);
 
             Assert.True(SpacejackGameState.playerBottomFold);
             Assert.Equal(99, GameState.chits);
@@ -148,22 +171,102 @@ namespace Startron.Tests
         public void SpacejackAceCountsOneOrElevenAndABustHandFolds()
         {
             SpacejackRound(MiniGameConstant.HEARTS_ACE, MiniGameConstant.HEARTS_9, MiniGameConstant.CLUBS_9);
-            SpacejackPress(i => { });
+            TestGame.Frame(new Input());
             Assert.Equal(2, SpacejackGameState.mode);
-            SpacejackPress(i => i.bKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 4 && SpacejackGameState.playerBetting == 0);
-            SpacejackPress(i => i.pKey = true);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 5);
+            TestGame.Press(i => i.bKey = true);
+            UntilYourBet();
+            TestGame.Press(i => i.pKey = true);
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 5, 5);
             Assert.Equal(0, SpacejackGameState.playerWon);
 
             SpacejackRound(MiniGameConstant.HEARTS_KING, MiniGameConstant.HEARTS_QUEEN);
-            SpacejackPress(i => i.dKey = true);
-            SpacejackGameState.playerBottomHand[2].face = MiniGameConstant.HEARTS_5;
-            SpacejackPress(i => { });
+            SpacejackGameState.cardsInPlay = new bool[MiniGameConstant.CARDS_IN_DECK];
+            for (int n = 0; n < MiniGameConstant.CARDS_IN_DECK; n++) { SpacejackGameState.cardsInPlay[n] = n != MiniGameConstant.HEARTS_5; }
+            TestGame.Press(i => i.dKey = true);
+            Assert.Equal(MiniGameConstant.HEARTS_5, SpacejackGameState.playerBottomHand[2].face);
             Assert.Equal(3, SpacejackGameState.mode);
-            SpacejackFramesUntil(() => SpacejackGameState.mode == 5);
+            TestGame.FramesUntil(() => SpacejackGameState.mode == 5, 5);
             Assert.True(SpacejackGameState.playerBottomFold);
             Assert.Equal(2, SpacejackGameState.playerWon);
+        }
+
+        /// <summary>
+        /// Opens Maze Base, starts a new game facing +Z, and puts the tile given in front.
+        /// </summary>
+        static void MazeWithAhead(byte tile)
+        {
+            Open(1, i => i.aKey = true, 11);
+            TestGame.Press(i => i.nKey = true);
+            Assert.Equal(MazeBaseConstant.STATE_GAME, MazeBaseGameState.state);
+            MazeBaseGameState.direction = 0;
+            MazeBaseGameState.camAngle = 0;
+            Ahead(tile);
+        }
+
+        static void Ahead(byte tile)
+        {
+            MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = tile;
+            MazeBaseGenerationUtil.CalculateGeometry();
+        }
+
+        static void Settle()
+        {
+            TestGame.FramesUntil(() => ProgramUtil.IsSimilar(GameState.cam3DZ, 4.0 * MazeBaseGameState.positionZ * MazeBaseGameState.wallSize), 5);
+        }
+
+        [Fact]
+        public void MazeStepCollectsPointsAndAWallBlocksIt()
+        {
+            MazeWithAhead(MazeBaseConstant.ITEM);
+            int z = MazeBaseGameState.positionZ;
+            TestGame.Press(i => i.upKey = true);
+            Assert.Equal(z + 1, MazeBaseGameState.positionZ);
+            Assert.Equal(1, MazeBaseGameState.points);
+            Settle();
+
+            Ahead(MazeBaseConstant.WALL_TILE);
+            TestGame.Press(i => i.upKey = true);
+            Assert.Equal(z + 1, MazeBaseGameState.positionZ);
+            TestGame.Press(i => i.lKey = true);
+            Assert.Equal(1, GameState.room);
+            Assert.Equal(ProgramState.screenWidth, Graphics3DUtil.screenWidth);
+        }
+
+        [Fact]
+        public void MazeKeyOpensADoorThatStaysShutWithout()
+        {
+            MazeWithAhead(MazeBaseConstant.DOOR);
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(MazeBaseConstant.DOOR, MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1]);
+            Assert.Equal(ProgramState.text.GetText("mazeBaseKey"), ProgramState.message);
+
+            Ahead(MazeBaseConstant.KEY);
+            TestGame.Press(i => i.upKey = true);
+            Assert.Equal(1, MazeBaseGameState.keys);
+            Settle();
+            Ahead(MazeBaseConstant.DOOR);
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(MazeBaseConstant.WERID, MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1]);
+            Assert.Equal(0, MazeBaseGameState.keys);
+            int z = MazeBaseGameState.positionZ;
+            TestGame.Press(i => i.upKey = true);
+            Assert.Equal(z + 1, MazeBaseGameState.positionZ);
+        }
+
+        [Fact]
+        public void MazeGoalGoesToTheNextLevelAndAfterTheLastWins()
+        {
+            MazeWithAhead(MazeBaseConstant.EXIT);
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(1, MazeBaseGameState.level);
+            Assert.Equal(MazeBaseGameState.halfMapSize, MazeBaseGameState.positionZ);
+
+            MazeBaseGameState.level = 4;
+            Ahead(MazeBaseConstant.EXIT);
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(MazeBaseConstant.STATE_WIN, MazeBaseGameState.state);
+            TestGame.Press(i => i.bKey = true);
+            Assert.Equal(MazeBaseConstant.STATE_MENU, MazeBaseGameState.state);
         }
     }
 }
