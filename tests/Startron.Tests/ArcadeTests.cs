@@ -265,6 +265,7 @@ namespace Startron.Tests
             Ahead(MazeBaseConstant.EXIT);
             TestGame.Press(i => i.spaceKey = true);
             Assert.Equal(MazeBaseConstant.STATE_WIN, MazeBaseGameState.state);
+            Assert.Contains(ProgramState.text.GetText("mazeBaseAliensSaved"), TestGame.ScreenText());
             TestGame.Press(i => i.bKey = true);
             Assert.Equal(MazeBaseConstant.STATE_MENU, MazeBaseGameState.state);
         }
