@@ -1,8 +1,7 @@
+using System;
+
 namespace Startron.MazeBase
 {
-    using System;
-    using Startron.Core;
-
     internal class MazeBaseGenerationUtil
     {
         private static bool goalPlaced;
