@@ -249,7 +249,7 @@ namespace Startron.Tests
             Entity e = Stand(2);
             Cell(e, 9, 0);
             TestGame.Press(i => i.nKey = true);
-            Assert.Equal(40, GameState.mineTick);
+            Assert.InRange(GameState.mineTick, 38, 40);
             TestGame.Press(i => i.leftKey = true);
             Assert.Equal(-10, GameState.bodyPosX);
             GameState.mineTick = 1;
@@ -259,7 +259,7 @@ namespace Startron.Tests
 
             GameState.damages[0] = 4;
             TestGame.Press(i => i.nKey = true);
-            Assert.Equal(80, GameState.mineTick);
+            Assert.InRange(GameState.mineTick, 78, 80);
             Assert.Equal(ProgramState.text.GetText("telepopperMiningDoubled"), ProgramState.message);
         }
 

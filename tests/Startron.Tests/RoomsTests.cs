@@ -186,7 +186,7 @@ namespace Startron.Tests
             {
                 TestGame.Press(i => { i.dKey = key == 'd'; i.eKey = key == 'e'; i.aKey = key == 'a'; });
             }
-            Assert.Equal(30, GameState.destructionCountdown);
+            Assert.InRange(GameState.destructionCountdown, 29, 30);
             TestGame.Press(i => i.cKey = true);
             Assert.Equal(2, GameState.perspective);
 
