@@ -229,8 +229,10 @@ namespace Startron
             GameState.targetEntity = 0;
             GameState.cosmosPosX = GameState.systems[0].x;
             GameState.cosmosPosY = GameState.systems[0].y;
-            GameState.systemPosX = GameState.systems[0].entities[0].x;
-            GameState.systemPosY = GameState.systems[0].entities[0].y;
+            // The new ship waits at Cattus Prime, or at the star once the planet is gone.
+            Entity home = GameState.systems[0].entities[0];
+            GameState.systemPosX = home == null ? 0 : home.x;
+            GameState.systemPosY = home == null ? 0 : home.y;
             GameState.location = GameState.seekingLocation = 1;
             GameState.perspective = GameState.seekingPerspective = 0;
             ResetBridge();

@@ -202,6 +202,18 @@ namespace Startron.Tests
         }
 
         [Fact]
+        public void WithTheHomeworldGoneTheNewShipWaitsAtTheStar()
+        {
+            Entity home = GameState.systems[0].entities[0];
+            GameState.systems[0].entities[0] = null;
+            GameState.destructionCountdown = 1;
+            TestGame.FramesUntil(() => GameState.mode == GameState.Mode.Cutscene, 3);
+            GameState.systems[0].entities[0] = home;
+            Assert.Equal(0, GameState.systemPosX);
+            Assert.Equal(0, GameState.inSystem);
+        }
+
+        [Fact]
         public void ActionStationsScanAndGrabMaterial()
         {
             System system = GameUtil.GetCurrentSystem();
