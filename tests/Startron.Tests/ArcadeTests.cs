@@ -14,13 +14,7 @@ namespace Startron.Tests
     {
         public ArcadeTests()
         {
-            if (GameState.mode != GameState.Mode.Playing || GameState.systems == null)
-            {
-                GameState.cosmosName = "arcade-cosmos";
-                TestGame.NewCosmos();
-                ProgramState.savingTick = 0;
-                TestGame.Press(i => i.pKey = true);
-            }
+            TestGame.PlayNewCosmos("arcade-cosmos");
             GameState.transitionCinematics = false;
             GameState.location = 2;
             GameState.inSystem = 0;

@@ -11,13 +11,7 @@ namespace Startron.Tests
     {
         public StationTests()
         {
-            if (GameState.mode != GameState.Mode.Playing || GameState.systems == null)
-            {
-                GameState.cosmosName = "station-cosmos";
-                TestGame.NewCosmos();
-                ProgramState.savingTick = 0;
-                TestGame.Press(i => i.pKey = true);
-            }
+            TestGame.PlayNewCosmos("station-cosmos");
             GameState.transitionCinematics = false;
             GameState.location = 2;
             GameState.inSystem = 0;

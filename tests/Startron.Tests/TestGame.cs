@@ -67,6 +67,20 @@ namespace Startron.Tests
         }
 
         /// <summary>
+        /// Unless a cosmos is already being played, generates one and plays it with the menu's p.
+        /// </summary>
+        public static void PlayNewCosmos(string name)
+        {
+            if (GameState.mode != GameState.Mode.Playing || GameState.systems == null)
+            {
+                GameState.cosmosName = name;
+                NewCosmos();
+                ProgramState.savingTick = 0;
+                Press(i => i.pKey = true);
+            }
+        }
+
+        /// <summary>
         /// Generates a cosmos with the menu's g key and waits until it is saved.
         /// </summary>
         public static void NewCosmos()
