@@ -535,6 +535,7 @@ namespace Startron.MazeBase
         private static void AttemptToPlacePoints(int i, int k)
         {
             if (MazeBaseGameState.tiles[i, k] == MazeBaseConstant.EMPTY_TILE && MazeBaseGameState.secondaryTiles[i, k] == MazeBaseConstant.EMPTY_TILE
+                && (i != MazeBaseGameState.positionX || k != MazeBaseGameState.positionZ)
                 && random.Next(10) == 0 && placedPoints < MazeBaseConstant.POINTS_PER_LEVEL[MazeBaseGameState.level])
             {
                 MazeBaseGameState.secondaryTiles[i, k] = MazeBaseConstant.ITEM;
@@ -579,27 +580,35 @@ namespace Startron.MazeBase
                 goalPlaced = true;
 
                 // On level 0 the one enemy is placed on the open side of the exit's dead end, so
-                // the player must pass it to reach the exit.
+                // the player must pass it to reach the exit. A point it lands on is placed again.
                 if (MazeBaseGameState.level == 0)
                 {
                     if (MazeBaseGameState.tiles[i, k - 1] == MazeBaseConstant.WALL_TILE
                         && MazeBaseGameState.tiles[i, k + 1] != MazeBaseConstant.WALL_TILE)
                     {
+                        if (MazeBaseGameState.secondaryTiles[i, k + 1] == MazeBaseConstant.ITEM)
+                            placedPoints--;
                         MazeBaseGameState.secondaryTiles[i, k + 1] = MazeBaseConstant.BADDIE;
                     }
                     else if (MazeBaseGameState.tiles[i, k - 1] != MazeBaseConstant.WALL_TILE
                              && MazeBaseGameState.tiles[i, k + 1] == MazeBaseConstant.WALL_TILE)
                     {
+                        if (MazeBaseGameState.secondaryTiles[i, k - 1] == MazeBaseConstant.ITEM)
+                            placedPoints--;
                         MazeBaseGameState.secondaryTiles[i, k - 1] = MazeBaseConstant.BADDIE;
                     }
                     else if (MazeBaseGameState.tiles[i - 1, k] == MazeBaseConstant.WALL_TILE
                              && MazeBaseGameState.tiles[i + 1, k] != MazeBaseConstant.WALL_TILE)
                     {
+                        if (MazeBaseGameState.secondaryTiles[i + 1, k] == MazeBaseConstant.ITEM)
+                            placedPoints--;
                         MazeBaseGameState.secondaryTiles[i + 1, k] = MazeBaseConstant.BADDIE;
                     }
                     else if (MazeBaseGameState.tiles[i - 1, k] != MazeBaseConstant.WALL_TILE
                              && MazeBaseGameState.tiles[i + 1, k] == MazeBaseConstant.WALL_TILE)
                     {
+                        if (MazeBaseGameState.secondaryTiles[i - 1, k] == MazeBaseConstant.ITEM)
+                            placedPoints--;
                         MazeBaseGameState.secondaryTiles[i - 1, k] = MazeBaseConstant.BADDIE;
                     }
                 }
