@@ -263,5 +263,26 @@ namespace Startron.Tests
             TestGame.Press(i => i.bKey = true);
             Assert.Equal(MazeBaseConstant.STATE_MENU, MazeBaseGameState.state);
         }
+
+        /// <summary>
+        /// Every new level-0 map holds all its points where they can be picked up: none on the
+        /// start cell, which is cleared, and none under the enemy beside the goal.
+        /// </summary>
+        [Fact]
+        public void NewMapsHoldEveryPointOfTheLevel()
+        {
+            Open(1, i => i.aKey = true, 11);
+            for (int n = 0; n < 300; n++)
+            {
+                MazeBaseGameState.state = MazeBaseConstant.STATE_MENU;
+                TestGame.Press(i => i.nKey = true);
+                int points = 0;
+                foreach (byte tile in MazeBaseGameState.tiles)
+                {
+                    if (tile == MazeBaseConstant.ITEM) { points++; }
+                }
+                Assert.Equal(MazeBaseConstant.POINTS_PER_LEVEL[0], points);
+            }
+        }
     }
 }
