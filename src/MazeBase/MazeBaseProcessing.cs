@@ -330,8 +330,9 @@ namespace Startron.MazeBase {
         }
         lastMoveTime = now;
       }
-      // Turning rotates 1° per 2 ms tick, so a quarter turn takes about 180 ms.
-      if(now >= lastTurnTime + 2) {
+      // Turning rotates 1° per 2 ms tick, so a quarter turn takes about 180 ms. A frame takes
+      // every tick that has passed since the last, up to a quarter turn.
+      for(long tick = Math.Min((now - lastTurnTime) / 2, 90); tick > 0; tick--) {
         switch(MazeBaseGameState.direction) {
           case 0:
             // Facing 0 uses the short way round: from 270..359 it counts up toward 360, which
@@ -412,8 +413,8 @@ namespace Startron.MazeBase {
         lastBaddyAttackTime = now;
       }
       // The sword lowers one unit and the vignette fades one tick every 5 ms. From 20, the sword
-      // is fully down after about 100 ms.
-      if(now >= lastPlayerAttackTime + 5) {
+      // is fully down after about 100 ms. A frame takes every tick that has passed since the last.
+      for(long tick = Math.Min((now - lastPlayerAttackTime) / 5, 25); tick > 0; tick--) {
         if(MazeBaseGameState.swordPosition > 0) {
           MazeBaseGameState.swordPosition--;
         }

@@ -226,6 +226,30 @@ namespace Startron.Tests
             Assert.Equal(ProgramState.screenWidth, Graphics3DUtil.screenWidth);
         }
 
+        /// <summary>
+        /// The maze's timers step every 2 and 5 ms while frames come each 16 ms at the most, so a
+        /// frame takes every step that has passed: a quarter turn (90 steps), the sword (20) and
+        /// the hurt vignette (25) end within a dozen frames, not a step a frame.
+        /// </summary>
+        [Fact]
+        public void MazeTurnSwordAndVignetteKeepTheirPaceAtTheFrameRate()
+        {
+            MazeWithAhead(MazeBaseConstant.EMPTY_TILE);
+            int frames = 0;
+            TestGame.Press(i => i.rightKey = true);
+            TestGame.FramesUntil(() => ++frames > 0 && MazeBaseGameState.camAngle == 90, 5);
+            Assert.InRange(frames, 1, 15);
+
+            MazeBaseGameState.direction = 0;
+            MazeBaseGameState.camAngle = 0;
+            Ahead(MazeBaseConstant.BADDIE1);
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(9, MazeBaseGameState.health);
+            frames = 0;
+            TestGame.FramesUntil(() => ++frames > 0 && MazeBaseGameState.swordPosition == 0 && MazeBaseGameState.vignetteTicks == 0, 5);
+            Assert.InRange(frames, 1, 12);
+        }
+
         [Fact]
         public void MazeKeyOpensADoorThatStaysShutWithout()
         {
