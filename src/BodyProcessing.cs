@@ -293,8 +293,9 @@ namespace Startron
                 GameUtil.SetWarning(ProgramState.text.GetText("buildWarningInvalid"));
                 return;
             }
+            // What is laid in the ground can go under a resource lying there; a building cannot.
             byte air = entity.map[x, y + entity.height / 2];
-            if ((air != 0 && air != 15 && air != 17) || TileUtil.IsGroundStructure(entity.map[x, y]))
+            if ((air != 0 && air != 15 && air != 17 && !(TileUtil.IsGroundStructure(template.tile) && TileUtil.IsResource(air))) || TileUtil.IsGroundStructure(entity.map[x, y]))
             {
                 beeper.BeepError();
                 GameUtil.SetWarning(ProgramState.text.GetText("buildWarningNotClear"));

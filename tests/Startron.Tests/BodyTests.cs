@@ -180,6 +180,27 @@ namespace Startron.Tests
         }
 
         [Fact]
+        public void AConveyorIsLaidUnderAResourceLyingThereAndCarriesItButABuildingWaits()
+        {
+            Entity e = Stand(1);
+            GameState.buildMenuOpen = true;
+            GameState.buildUnlimited = true;
+            Cell(e, 98, 5);
+            Cell(e, 98, 0, 0, -1);
+            GameState.buildChoice = 8;
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(ProgramState.text.GetText("buildWarningNotClear"), ProgramState.warning);
+            Assert.Equal(5, GameState.levelAir);
+
+            GameState.buildChoice = 13;
+            TestGame.Press(i => i.spaceKey = true);
+            Assert.Equal(112, GameState.levelGround);
+            TestGame.FramesUntil(() => GameState.levelAir != 5, 3);
+            TestGame.Press(i => i.upKey = true);
+            Assert.Equal(5, GameState.levelAir);
+        }
+
+        [Fact]
         public void DeconstructTakesDownABuildingThenTheRoadUnderItAndGivesTheCostBack()
         {
             Entity e = Stand(3);
