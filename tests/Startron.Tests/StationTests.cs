@@ -232,7 +232,7 @@ namespace Startron.Tests
         }
 
         [Fact]
-        public void APiratePortHasTheHideoutAndItsDatabaseSendsTheGrogSignal()
+        public void APiratePortHasTheHideoutWhichBuysBackForLessAndItsDatabaseSendsTheGrogSignal()
         {
             System system = GameState.systems[0];
             int n = system.n, s = system.s, e = system.e, w = system.w;
@@ -249,6 +249,10 @@ namespace Startron.Tests
                 Assert.Equal(8, GameState.room);
                 Assert.True(AttributeUtil.Contains(GameState.collectibles, 253));
                 Assert.Same(Constant.PIRATE_MENU, GameState.currentMenu);
+                Buy(2, 1);
+                TestGame.Press(i => i.backSpaceKey = true);
+                Assert.Equal(0, InventoryUtil.GetAmount(GameState.inventory, 97));
+                Assert.InRange(GameState.chits, 0, 999);
                 TestGame.Press(i => i.lKey = true);
 
                 Enter(180, i => i.dKey = true);
