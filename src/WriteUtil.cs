@@ -15,13 +15,14 @@ namespace Startron
 
         /// <summary>
         /// These Tasks are created but not started. A Task can run only once, so repeat saves use
-        /// GetNewSaveThread instead of restarting saveThread.
+        /// GetNewSaveThread instead of restarting saveThread. A save runs on a thread of its own, so
+        /// it begins at once while the input and beeper loops hold the thread pool's threads.
         /// </summary>
         static WriteUtil()
         {
             generationThread = new Task(CosmosGenerator.Generate);
 
-            saveThread = new Task(new Action(() => { SaveCosmos(GameState.systems, GameState.cosmosName); }));
+            saveThread = new Task(new Action(() => { SaveCosmos(GameState.systems, GameState.cosmosName); }), TaskCreationOptions.LongRunning);
         }
 
         /// <summary>
@@ -32,7 +33,7 @@ namespace Startron
         {
             ProgramState.savingTick = (short)(ProgramUtil.isWindows ? 15 : 40);
 
-            return new Task(new Action(() => { SaveCosmos(GameState.systems, GameState.cosmosName); }));
+            return new Task(new Action(() => { SaveCosmos(GameState.systems, GameState.cosmosName); }), TaskCreationOptions.LongRunning);
         }
 
         public static void SaveConfig()

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -276,6 +278,34 @@ namespace Startron.Tests
             TestGame.Press(i => i.pKey = true);
             Assert.Equal(GameState.Mode.Playing, GameState.mode);
             Assert.Equal(2, GameState.perspective);
+        }
+
+        /// <summary>
+        /// The program's input and beeper loops never end and hold the thread pool's threads;
+        /// loops like them here. The save still begins as play is left, so the menu's quit right
+        /// after is refused while it runs, or comes once the file is written.
+        /// </summary>
+        [Fact]
+        public void QuitOnTheMenuRightAfterPlayWaitsForTheSaveWhileLoopsHoldThePool()
+        {
+            CancellationTokenSource stop = new CancellationTokenSource();
+            Task[] loops = new Task[Environment.ProcessorCount * 2];
+            for (int n = 0; n < loops.Length; n++)
+            {
+                loops[n] = Task.Run(() => { while (!stop.IsCancellationRequested) { Thread.Sleep(1); } });
+            }
+            try
+            {
+                ProgramState.menuMode = 0;
+                ProgramState.devMode = false;
+                TestGame.Press(i => i.qKey = true);
+                TestGame.Press(i => i.qKey = true);
+                Assert.True(GameState.mode == GameState.Mode.MainMenu || WriteUtil.saveThread.IsCompleted);
+            }
+            finally
+            {
+                stop.Cancel();
+            }
         }
 
         [Fact]
