@@ -56,7 +56,9 @@ namespace Startron {
                 }
               }
               else {
-                if (input.gKey) {
+                // A Task starts only once: g waits until the generation poll below has put a fresh
+                // one in place of the one started last.
+                if (input.gKey && WriteUtil.generationThread.Status == TaskStatus.Created) {
                   beeper.BeepAcknowledge();
                   ProgramState.menuButtonPosition = -8;
                   GameState.cosmosReadout = null;

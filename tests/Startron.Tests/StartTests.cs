@@ -97,6 +97,14 @@ namespace Startron.Tests
             GameState.cosmosName = "test-cosmos";
             TestGame.NewCosmos();
             Assert.Contains("playerDataObfuscated:" + obfuscated, File.ReadAllText("test-cosmos.cms"));
+            // g again while the new cosmos is still being made, once its save tick has run out, is
+            // passed over.
+            ProgramState.savingTick = 0;
+            TestGame.Press(i => i.gKey = true);
+            Assert.False(GameState.cosmosExists);
+            ProgramState.savingTick = 0;
+            TestGame.Press(i => i.gKey = true);
+            TestGame.FramesUntil(() => GameState.cosmosExists && GameState.cosmosReadout != null, 120);
             string before = Cosmos();
             GameState.transmissions.Add(new Transmission(0, 1, 2, -1, -1, "Hello, there<br/>again"));
             GameState.captainsLog[3] = "log: line";
