@@ -149,9 +149,14 @@ namespace Startron
                             // (column 1).
                             if (GameState.inventory[GameState.cargoChoice, 0] != 0 && GameState.inventory[GameState.cargoChoice, 1] > 0)
                             {
+                                // A beam point outside the map, read above as 0, has no site.
+                                if (x < 0 || x >= e.width || y < 0 || y + pipeYOffset >= e.height)
+                                {
+                                    GameUtil.SetWarning(ProgramState.text.GetText("noBeamSite"));
+                                }
                                 // Resource 97 placed on tile 103 turns it into a supply ship, and
                                 // only there; elsewhere it follows the normal placement rule.
-                                if (GameState.inventory[GameState.cargoChoice, 0] == 97 && e.map[x, y + pipeYOffset] == 103)
+                                else if (GameState.inventory[GameState.cargoChoice, 0] == 97 && e.map[x, y + pipeYOffset] == 103)
                                 {
                                     e.map[x, y + pipeYOffset] = 121; // supplyship
                                     InventoryUtil.Take(GameState.inventory, (byte)GameState.inventory[GameState.cargoChoice, 0]); // essential for beaming supply ships
