@@ -317,7 +317,7 @@ namespace Startron
                                 // The marker sits on the same offset as the sphere drawn just
                                 // before it and alternates between colours 3 and 9 as flash
                                 // toggles.
-                                GeneralDrawUtil.DrawCharacter(ProgramState.flash ? (short)3 : (short)9, '☼', x + 3, (int)(y + Math.Sin((GameState.wormHoleAngle + 20) * (Math.PI / 180)) + 0.5));
+                                GeneralDrawUtil.DrawCharacter(ProgramState.flash ? (short)3 : (short)9, '☼', x + 6, (int)(y + Math.Sin((GameState.wormHoleAngle + 20) * (Math.PI / 180)) + 0.5));
                                 SpaceDrawUtil.DrawSphere(8, 9, x + 9, (int)(y + Math.Sin((GameState.wormHoleAngle + 30) * (Math.PI / 180)) + 0.5), 2, entity.angle, entity.distance / 10);
                                 SpaceDrawUtil.DrawSphere(8, 5, x + 12, (int)(y + Math.Sin((GameState.wormHoleAngle + 40) * (Math.PI / 180)) + 0.5), 2, entity.angle, entity.distance / 10);
                                 break;
