@@ -82,7 +82,7 @@ namespace Startron {
                     break;
 
                 default:
-                    GeneralDrawUtil.DrawText(ProgramState.text.GetText("invalid"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY);
+                    GeneralDrawUtil.DrawText(ProgramState.text.GetText("invalid"), ProgramState.midScreenX, ProgramState.midScreenY);
                     break;
             }
 
@@ -359,7 +359,7 @@ namespace Startron {
                     break;
 
                 default:
-                    GeneralDrawUtil.DrawText(ProgramState.text.GetText("invalid"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY);
+                    GeneralDrawUtil.DrawText(ProgramState.text.GetText("invalid"), ProgramState.midScreenX, ProgramState.midScreenY);
                     break;
             }
         }

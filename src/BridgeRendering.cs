@@ -470,7 +470,7 @@ namespace Startron
             GeneralDrawUtil.DrawText(ProgramState.text.GetText("beamOut") + targetName, ProgramState.midScreenX - 27, ProgramState.midScreenY + 14, 'o');
             // Grab is offered only with a target of type 5, an available body and addon 1 fitted.
             // Otherwise the menu keeps its gap at that row.
-            if (target != null && GameState.bodyAvailable && AttributeUtil.Contains(GameState.addons, (byte)1) && target.type == 5)
+            if (target != null && GameState.bodyAvailable && AttributeUtil.Contains(GameState.addons, 1) && target.type == 5)
             {
                 GeneralDrawUtil.DrawText(ProgramState.text.GetText("grab") + targetName, ProgramState.midScreenX - 27, ProgramState.midScreenY + 15, 'g');
             }

@@ -635,12 +635,12 @@ namespace Startron
             switch (placeExtra)
             {
                 case 8: // Lintorian MegaCore
-                    system.entities[systemEntityCount] = new Entity(LanguageUtil.GenerateUnknownName(), 8, (byte)0, random.Next(40, 180), random.Next(36) * 10, true, (byte)30, (byte)4, (byte)100);
+                    system.entities[systemEntityCount] = new Entity(LanguageUtil.GenerateUnknownName(), 8, 0, random.Next(40, 180), random.Next(36) * 10, true, 30, 4, 100);
                     // The queue is cleared only when an extra is actually placed.
                     placeExtraNextTime = 0;
                     break;
                 case 9: // Space Castle
-                    system.entities[systemEntityCount] = new Entity(LanguageUtil.GenerateUnknownName(), 9, (byte)0, random.Next(40, 180), random.Next(36) * 10, false, (byte)20, (byte)100, (byte)25);
+                    system.entities[systemEntityCount] = new Entity(LanguageUtil.GenerateUnknownName(), 9, 0, random.Next(40, 180), random.Next(36) * 10, false, 20, 100, 25);
                     placeExtraNextTime = 0;
                     break;
             }
@@ -780,8 +780,8 @@ namespace Startron
                         // random rather than being fixed per ring.
                         for (int radius = 1; radius < random.Next(10); radius++)
                         {
-                            int xPos = (int)(centerX + Math.Cos((double)circle * (Math.PI / 180d)) * radius);
-                            int yPos = (int)(centerY + Math.Sin((double)circle * (Math.PI / 180d)) * radius);
+                            int xPos = (int)(centerX + Math.Cos(circle * (Math.PI / 180d)) * radius);
+                            int yPos = (int)(centerY + Math.Sin(circle * (Math.PI / 180d)) * radius);
                             // The bounds stop at 63 and 31, so the y + 32 write stays within row
                             // 63.
                             if (xPos >= 0 && xPos < 64 && yPos >= 0 && yPos < 32)
@@ -847,8 +847,8 @@ namespace Startron
                 {
                     // Y is halved, so the disc is an ellipse 31 wide and 15 tall around (32, 16).
                     // It fits in x 1..63 and y 1..31.
-                    int xPosPlus = (int)(Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                    int yPosPlus = (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * radius * 0.5);
+                    int xPosPlus = (int)(Math.Sin(circle * (Math.PI / 180d)) * radius);
+                    int yPosPlus = (int)(-Math.Cos(circle * (Math.PI / 180d)) * radius * 0.5);
 
                     byte tile = 98;
 
@@ -943,8 +943,8 @@ namespace Startron
                 int mountainSpread = random.Next(3, 12);
                 for (int circle = 0; circle < 360; circle += 5)
                 {
-                    int xPos = (int)(mountainX + Math.Cos((double)circle * (Math.PI / 180d)) * mountainSpread);
-                    int yPos = (int)(mountainY + 0.5 * Math.Sin((double)circle * (Math.PI / 180d)) * mountainSpread);
+                    int xPos = (int)(mountainX + Math.Cos(circle * (Math.PI / 180d)) * mountainSpread);
+                    int yPos = (int)(mountainY + 0.5 * Math.Sin(circle * (Math.PI / 180d)) * mountainSpread);
                     // Mountain rings are drawn on the overlay (y + 32) as tile 93, only over base
                     // 98 or 99 and only inside the 1..126 by 1..30 interior.
                     if (xPos > 0 && yPos > 0 && xPos < 127 && yPos < 31)
@@ -975,8 +975,8 @@ namespace Startron
             {
                 for (int radius = 1; radius < 64; radius++)
                 {
-                    int xPosPlus = (int)(Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                    int yPosPlus = (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * radius * 0.5);
+                    int xPosPlus = (int)(Math.Sin(circle * (Math.PI / 180d)) * radius);
+                    int yPosPlus = (int)(-Math.Cos(circle * (Math.PI / 180d)) * radius * 0.5);
 
                     byte tile = 99;
 
@@ -1147,8 +1147,8 @@ namespace Startron
                 int mountainSpread = random.Next(3, 12);
                 for (int circle = 0; circle < 360; circle += 5)
                 {
-                    int xPos = (int)(mountainX + Math.Cos((double)circle * (Math.PI / 180d)) * mountainSpread);
-                    int yPos = (int)(mountainY + 0.5 * Math.Sin((double)circle * (Math.PI / 180d)) * mountainSpread);
+                    int xPos = (int)(mountainX + Math.Cos(circle * (Math.PI / 180d)) * mountainSpread);
+                    int yPos = (int)(mountainY + 0.5 * Math.Sin(circle * (Math.PI / 180d)) * mountainSpread);
                     if (xPos > 0 && yPos > 0 && xPos < 255 && yPos < 63)
                     {
                         if (entity.map[xPos, yPos] == 98 || entity.map[xPos, yPos] == 99)
@@ -1288,8 +1288,8 @@ namespace Startron
                         for (int radius = 10; radius < 14; radius++)
                         {
                             // Y is halved, so a ring of radius up to 13 spans y 2..14 and x 3..29.
-                            int xPosPlus = (int)(Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                            int yPosPlus = (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * radius * 0.5);
+                            int xPosPlus = (int)(Math.Sin(circle * (Math.PI / 180d)) * radius);
+                            int yPosPlus = (int)(-Math.Cos(circle * (Math.PI / 180d)) * radius * 0.5);
                             entity.map[centerX + xPosPlus, centerY + yPosPlus] = 134;
                         }
                     }
@@ -1312,8 +1312,8 @@ namespace Startron
                     {
                         for (int radius = 1; radius < 16; radius++)
                         {
-                            int xPosPlus = (int)(Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                            int yPosPlus = (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * radius * 0.5);
+                            int xPosPlus = (int)(Math.Sin(circle * (Math.PI / 180d)) * radius);
+                            int yPosPlus = (int)(-Math.Cos(circle * (Math.PI / 180d)) * radius * 0.5);
                             entity.map[centerX + xPosPlus, centerY + yPosPlus] = 134;
                         }
                     }
@@ -1329,8 +1329,8 @@ namespace Startron
                     {
                         for (int radius = 1; radius < roundRadius; radius++)
                         {
-                            int xPosPlus = (int)(Math.Sin((double)circle * (Math.PI / 180d)) * radius);
-                            int yPosPlus = (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * radius * 0.5);
+                            int xPosPlus = (int)(Math.Sin(circle * (Math.PI / 180d)) * radius);
+                            int yPosPlus = (int)(-Math.Cos(circle * (Math.PI / 180d)) * radius * 0.5);
                             entity.map[centerX + roundRadius + xPosPlus, centerY - center + yPosPlus] = 144;
                         }
                     }
@@ -1354,8 +1354,8 @@ namespace Startron
                     }
                     for (int circle = 0; circle < 360; circle += 5)
                     {
-                        int xPos = centerX + (int)(Math.Sin((double)circle * (Math.PI / 180d)) * outerRing);
-                        int yPos = centerY + (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * outerRing * 0.5);
+                        int xPos = centerX + (int)(Math.Sin(circle * (Math.PI / 180d)) * outerRing);
+                        int yPos = centerY + (int)(-Math.Cos(circle * (Math.PI / 180d)) * outerRing * 0.5);
                         // The wheel rim is clipped to rows 3..13, so spokes and rim meet at the
                         // docking points at rows 2 and 14.
                         if (yPos > armLength && yPos < lowerBorderSize)
@@ -1365,8 +1365,8 @@ namespace Startron
                     }
                     for (int circle = 0; circle < 360; circle += 5)
                     {
-                        int xPos = centerX + (int)(Math.Sin((double)circle * (Math.PI / 180d)) * outerRing * 0.5);
-                        int yPos = centerY + (int)(-Math.Cos((double)circle * (Math.PI / 180d)) * outerRing * 0.5);
+                        int xPos = centerX + (int)(Math.Sin(circle * (Math.PI / 180d)) * outerRing * 0.5);
+                        int yPos = centerY + (int)(-Math.Cos(circle * (Math.PI / 180d)) * outerRing * 0.5);
                         if (yPos > armLength && yPos < lowerBorderSize)
                         {
                             entity.map[xPos, yPos] = 144;

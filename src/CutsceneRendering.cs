@@ -22,9 +22,9 @@ namespace Startron
                         // Captions start 8 rows below centre and take three consecutive rows;
                         // pictures start 6 rows above centre, so a picture taller than 14 rows
                         // would run into the text.
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
 
                         break;
 
@@ -37,9 +37,9 @@ namespace Startron
                             ImageDrawUtil.DrawImage(GameState.cutsceneFrame % 2 == 0 ? slide.image1 : slide.image2, ProgramState.midScreenX - 16, ProgramState.midScreenY - 6);
                         }
 
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
 
                         break;
 
@@ -67,9 +67,9 @@ namespace Startron
                             }
                         }
 
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
 
                         break;
 
@@ -89,9 +89,9 @@ namespace Startron
                             ImageDrawUtil.DrawImage(slide.image1, ProgramState.midScreenX - 26, ProgramState.midScreenY - 6);
                         }
 
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int)ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
 
                         break;
                 }

@@ -72,7 +72,7 @@ namespace Startron
                                 {
                                     for (int j = 0; j < b.resources.GetLength(0); j++)
                                     {
-                                        InventoryUtil.Take(GameState.inventory, (byte)b.resources[j, 0], (short)b.resources[j, 1]);
+                                        InventoryUtil.Take(GameState.inventory, b.resources[j, 0], b.resources[j, 1]);
                                     }
                                 }
                             }

@@ -6,7 +6,7 @@ namespace Startron {
     class IntroRendering { 
         public static void Draw() {
             if (GameState.introSlide < Resource.introSlides.Length) {
-                Slide slide = Resource.introSlides[(int) GameState.introSlide];
+                Slide slide = Resource.introSlides[GameState.introSlide];
                 // Slide mode picks the image layout; any mode other than 1 to 3 falls to the
                 // default single-image layout.
                 switch (slide.mode) {
@@ -17,9 +17,9 @@ namespace Startron {
                             // shares one text block.
                             ImageDrawUtil.DrawImage(slide.image1, ProgramState.midScreenX - 16, ProgramState.midScreenY - 6);
                         }
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
                     case 1:
                         // Mode 1 alternates two images on even and odd intro frames, and draws no
@@ -27,9 +27,9 @@ namespace Startron {
                         if (slide.hasImage1 && slide.hasImage2) {
                             ImageDrawUtil.DrawImage(ProgramState.introFrame % 2 == 0 ? slide.image1 : slide.image2, ProgramState.midScreenX - 16, ProgramState.midScreenY - 6);
                         }
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
                     case 2:
                         // Mode 2 cycles three images by introFrame modulo 3, for example frame 7
@@ -47,9 +47,9 @@ namespace Startron {
                                     break;
                             }
                         }
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
                     case 3:
                         // Mode 3 shows two images side by side, image1 at 26 left of centre and
@@ -60,9 +60,9 @@ namespace Startron {
                         if (slide.hasImage1) {
                             ImageDrawUtil.DrawImage(slide.image1, ProgramState.midScreenX - 26, ProgramState.midScreenY - 6);
                         }
-                        GeneralDrawUtil.DrawCentreText(slide.topLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8);
-                        GeneralDrawUtil.DrawCentreText(slide.middleLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
-                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, (int) ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
+                        GeneralDrawUtil.DrawCentreText(slide.topLine, ProgramState.midScreenX, ProgramState.midScreenY + 8);
+                        GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
+                        GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
                 }
             }

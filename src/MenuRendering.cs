@@ -171,8 +171,8 @@ namespace Startron {
             }
             
             if (ProgramState.squished) {
-                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("squishedHelp1"), (int) ProgramState.midScreenX, ProgramState.screenHeight - 4);
-                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("squishedHelp2"), (int) ProgramState.midScreenX, ProgramState.screenHeight - 3);
+                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("squishedHelp1"), ProgramState.midScreenX, ProgramState.screenHeight - 4);
+                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("squishedHelp2"), ProgramState.midScreenX, ProgramState.screenHeight - 3);
             }
 
             // Regenerate and new game are offered only when no save is pending or running;
@@ -188,22 +188,22 @@ namespace Startron {
             }
             else {
                 if (GameState.cosmosExists) {
-                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("regenerate"), (short) 8, 1, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
+                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("regenerate"), 8, 1, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
                     GeneralDrawUtil.DrawButton(ProgramState.text.GetText("play"), GameState.actionInterfaceColour, 36, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4, 'p');
                 }
                 else {
-                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("regenerate"), (short) 8, 1, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
-                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("play"), (short) 8, 36, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
+                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("regenerate"), 8, 1, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
+                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("play"), 8, 36, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
                 }
             }
             
             // Quit is disabled while a save runs, so the program cannot close in the middle of
             // writing.
             if (WriteUtil.saveThread.Status == TaskStatus.Running) {
-                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("quit"), (short) 8, ProgramState.screenWidth - ProgramState.text.GetText("quit").Length - 11, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
+                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("quit"), 8, ProgramState.screenWidth - ProgramState.text.GetText("quit").Length - 11, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4);
             }
             else {
-                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("quit"), (short) 12, ProgramState.screenWidth - ProgramState.text.GetText("quit").Length - 11, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4, 'q');
+                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("quit"), 12, ProgramState.screenWidth - ProgramState.text.GetText("quit").Length - 11, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4, 'q');
             }
             
             GeneralDrawUtil.DrawButton(ProgramState.text.GetText("options"), GameState.neutralInterfaceColour, ProgramState.midScreenX - (ProgramState.text.GetText("options").Length / 2) - 4, ProgramState.screenHeight + (int) ProgramState.menuButtonPosition, 4, 'o');
@@ -226,7 +226,7 @@ namespace Startron {
                         GeneralDrawUtil.DrawCharacter(ProgramState.picture[x, y], ProgramState.picture[x, y], '█', DRAW_PAD_X + x, DRAW_PAD_Y + y);
                     }
                 }
-                GeneralDrawUtil.DrawCharacter((short) 4, (short) 0, '→', 0, 10 + ProgramState.drawColour);
+                GeneralDrawUtil.DrawCharacter(4, 0, '→', 0, 10 + ProgramState.drawColour);
                 // When flashing, the cursor colour is 15 minus the cell's colour, so it stays
                 // visible against the pixel beneath.
                 GeneralDrawUtil.DrawCharacter(ProgramState.flash ? (short) (15 - ProgramState.picture[ProgramState.cursorX, ProgramState.cursorY]) : ProgramState.drawColour, '►', DRAW_PAD_X + ProgramState.cursorX, DRAW_PAD_Y + ProgramState.cursorY);
@@ -243,26 +243,26 @@ namespace Startron {
                 }
             }
             if (ProgramState.message != null) {
-                GeneralDrawUtil.DrawButton(ProgramState.message, (short) 9, 1, 5, 4);
+                GeneralDrawUtil.DrawButton(ProgramState.message, 9, 1, 5, 4);
             }
             // The warning is drawn after the message at the same spot, so it covers the message
             // when both are set.
             if (ProgramState.warning != null) {
-                GeneralDrawUtil.DrawButton(ProgramState.warning, (short) 4, 1, 5, 4);
+                GeneralDrawUtil.DrawButton(ProgramState.warning, 4, 1, 5, 4);
             }
         }
 
         static void DrawCredits() {
             GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, ProgramState.halfMidScreenY, (int) ProgramState.menuTitlePosition, ProgramState.screenWidth - ProgramState.halfMidScreenY, (int) ProgramState.menuTitlePosition + 21);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits3"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 7);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits4"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 8);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits5"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 9);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits6"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 11);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits7"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 13);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits8"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 14);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits9"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 16);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits10"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 17);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits11"), (int) ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 19);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits3"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 7);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits4"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 8);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits5"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 9);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits6"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 11);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits7"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 13);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits8"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 14);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits9"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 16);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits10"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 17);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits11"), ProgramState.midScreenX, (int) ProgramState.menuTitlePosition + 19);
             
             ImageDrawUtil.DrawImage(Resource.title1, ProgramState.midScreenX - 32, (int) ProgramState.menuTitlePosition);
             ImageDrawUtil.DrawImage(Resource.title2, ProgramState.midScreenX - 16, (int) ProgramState.menuTitlePosition);
@@ -325,16 +325,16 @@ namespace Startron {
 
             // The arrow is placed just left of the selected option's right-aligned label, so it
             // moves with the label's length in the current language.
-            GeneralDrawUtil.DrawCharacter((short) 4, '→', ProgramState.midScreenX - 2 - ProgramState.text.GetText(ProgramUtil.isWindows ? Constant.WINDOWS_OPTIONS[ProgramState.optionsChoice] : Constant.LINUX_OPTIONS[ProgramState.optionsChoice]).Length, ProgramState.midScreenY + (ProgramState.optionsChoice * 2) - 8);
-            GeneralDrawUtil.DrawLine((short) 15, ProgramState.midScreenX + 1, ProgramState.midScreenY - 8, ProgramState.midScreenX + 1, ProgramState.midScreenY + 4);
+            GeneralDrawUtil.DrawCharacter(4, '→', ProgramState.midScreenX - 2 - ProgramState.text.GetText(ProgramUtil.isWindows ? Constant.WINDOWS_OPTIONS[ProgramState.optionsChoice] : Constant.LINUX_OPTIONS[ProgramState.optionsChoice]).Length, ProgramState.midScreenY + (ProgramState.optionsChoice * 2) - 8);
+            GeneralDrawUtil.DrawLine(15, ProgramState.midScreenX + 1, ProgramState.midScreenY - 8, ProgramState.midScreenX + 1, ProgramState.midScreenY + 4);
             GeneralDrawUtil.DrawText(ProgramState.text.GetText("optionsSelect"), ProgramState.halfMidScreenY + 1, ProgramState.midScreenY + 8);
             GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("leave"), ProgramState.screenWidth - ProgramState.halfMidScreenY - 2, ProgramState.midScreenY + 8, 'l');
 
             if (ProgramState.message != null) {
-                GeneralDrawUtil.DrawButton(ProgramState.message, (short) 9, 1, 5, 4);
+                GeneralDrawUtil.DrawButton(ProgramState.message, 9, 1, 5, 4);
             }
             if (ProgramState.warning != null) {
-                GeneralDrawUtil.DrawButton(ProgramState.warning, (short) 4, 1, 5, 4);
+                GeneralDrawUtil.DrawButton(ProgramState.warning, 4, 1, 5, 4);
             }
         }
 

@@ -362,7 +362,7 @@ namespace Startron
                 new Slide(0, "CATTO: HOW ARE YOU GENTLEMEN !!", "", "", introCatto, 20),
                 new Slide(0, "CATTO: I CAN HAS ALL YOUR BASES.", "", "", introCatto, 30),
                 new Slide(0, "CATTO: YOU ARE ON THE WAY TO", "DESTRUCTION.", "", introCatto, 30),
-                new Slide(3, "CAPTAIN: WHAT YOU SAY !!", "", "", (short[,])null, introCaptain1, 40),
+                new Slide(3, "CAPTAIN: WHAT YOU SAY !!", "", "", null, introCaptain1, 40),
                 new Slide(3, "CATTO: YOU HAVE NO CHANCE TO", "SURVIVE MAKE YOUR TIME.", "", introCatto, introCaptain1, 60),
                 new Slide(1, "CATTO: HA HA HA HA ....", "", "", introCockpit3, introCockpit4, 40),
                 new Slide(0, "", "", "", introCaptain2, 20),

@@ -17,8 +17,8 @@ namespace Startron {
             }
             // The box spans 16 columns and 5 rows around drawX, wrapping the two credit lines.
             GeneralDrawUtil.DrawBox(9, drawX - 7, ProgramState.midScreenY - 2, drawX + 8, ProgramState.midScreenY + 2);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits1"), (int) drawX, ProgramState.midScreenY - 1);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits2"), (int) drawX, (int) ProgramState.midScreenY);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits1"), drawX, ProgramState.midScreenY - 1);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("credits2"), drawX, ProgramState.midScreenY);
         }   
     }
 }

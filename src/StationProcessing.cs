@@ -418,7 +418,7 @@ namespace Startron
                         int iend = random.Next(25);
                         byte target = (byte)random.Next(16);
 
-                        if (iend == 0) { target = (byte)4; }
+                        if (iend == 0) { target = 4; }
 
                         GameState.conversation = new Transmission(target, -1, -1, -1, -1, ProgramState.text.GetText("patronConversation" + iend.ToString()));
                     }

@@ -75,7 +75,7 @@ namespace Startron
                             // on each side of the 0/360 wrap.
                             if (GameState.stationTorusAngle >= 0 && GameState.stationTorusAngle <= 20)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[42].drawX, (int)(ProgramState.midScreenY), 1, 'd');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[42].drawX, ProgramState.midScreenY, 1, 'd');
                             }
 
                             if (GameState.stationTorusAngle >= 12 && GameState.stationTorusAngle <= 42)
@@ -84,43 +84,43 @@ namespace Startron
                                 // sell parts.
                                 if (GameState.inEntity % 2 == 0)
                                 {
-                                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("addonsShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[21].drawX + ProgramState.midScreenX, (int)(ProgramState.midScreenY), 1, 'a');
+                                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("addonsShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[21].drawX + ProgramState.midScreenX, ProgramState.midScreenY, 1, 'a');
                                 }
                                 else
                                 {
-                                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("partsShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[21].drawX + ProgramState.midScreenX, (int)(ProgramState.midScreenY), 1, 'p');
+                                    GeneralDrawUtil.DrawButton(ProgramState.text.GetText("partsShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[21].drawX + ProgramState.midScreenX, ProgramState.midScreenY, 1, 'p');
                                 }
                             }
 
                             if (GameState.stationTorusAngle >= 60 && GameState.stationTorusAngle <= 90)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bank"), GameState.actionInterfaceColour, GameState.currentMap.nodes[23].drawX + ProgramState.midScreenX, (int)(ProgramState.midScreenY), 1, 'k');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bank"), GameState.actionInterfaceColour, GameState.currentMap.nodes[23].drawX + ProgramState.midScreenX, ProgramState.midScreenY, 1, 'k');
                             }
 
                             if (GameState.stationTorusAngle >= 102 && GameState.stationTorusAngle <= 132)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("scrapShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[9].drawX + ProgramState.midScreenX, (int)(ProgramState.midScreenY), 1, 'c');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("scrapShop"), GameState.actionInterfaceColour, GameState.currentMap.nodes[9].drawX + ProgramState.midScreenX, ProgramState.midScreenY, 1, 'c');
                             }
 
                             if (GameState.stationTorusAngle >= 160 && GameState.stationTorusAngle <= 200)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[44].drawX, (int)(ProgramState.midScreenY), 1, 'd');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[44].drawX, ProgramState.midScreenY, 1, 'd');
                             }
 
                             if (GameState.stationTorusAngle >= 238 && GameState.stationTorusAngle <= 270)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("leave"), GameState.actionInterfaceColour, GameState.currentMap.nodes[15].drawX + ProgramState.midScreenX, (int)(ProgramState.midScreenY), 1, 'l');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("leave"), GameState.actionInterfaceColour, GameState.currentMap.nodes[15].drawX + ProgramState.midScreenX, ProgramState.midScreenY, 1, 'l');
                             }
 
                             if (GameState.stationTorusAngle >= 282 && GameState.stationTorusAngle <= 312)
                             {
                                 // The bar's name, as the bar room names it.
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bar" + (GameState.inEntity % 6).ToString()), GameState.actionInterfaceColour, (GameState.currentMap.nodes[17].drawX + ProgramState.midScreenX), (int)(ProgramState.midScreenY), 1, 'b');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("bar" + (GameState.inEntity % 6).ToString()), GameState.actionInterfaceColour, (GameState.currentMap.nodes[17].drawX + ProgramState.midScreenX), ProgramState.midScreenY, 1, 'b');
                             }
 
                             if (GameState.stationTorusAngle >= 340 && GameState.stationTorusAngle <= 360)
                             {
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[42].drawX, (int)(ProgramState.midScreenY), 1, 'd');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("database"), GameState.actionInterfaceColour, GameState.currentMap.nodes[42].drawX, ProgramState.midScreenY, 1, 'd');
                             }
                         }
                     }
@@ -149,13 +149,13 @@ namespace Startron
                         {
                             ImageDrawUtil.DrawScene(Resource.barcadeScene);
                             if (ProgramState.showUi)
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("rockBlaster"), GameState.actionInterfaceColour, (int)ProgramState.screenWidth - 25, (int)ProgramState.midScreenY - 13, 0, 'a');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("rockBlaster"), GameState.actionInterfaceColour, ProgramState.screenWidth - 25, ProgramState.midScreenY - 13, 0, 'a');
                         }
                         else if (GameState.inEntity % 3 == 1)
                         {
                             ImageDrawUtil.DrawScene(Resource.barcadeScene);
                             if (ProgramState.showUi)
-                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("mazeBase"), GameState.actionInterfaceColour, (int)ProgramState.screenWidth - 25, (int)ProgramState.midScreenY - 13, 0, 'a');
+                                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("mazeBase"), GameState.actionInterfaceColour, ProgramState.screenWidth - 25, ProgramState.midScreenY - 13, 0, 'a');
                         }
                         else
                         {
@@ -170,9 +170,9 @@ namespace Startron
                             if (GameState.conversation == null)
                             {
                                 StationRendering.DrawShop(ProgramState.text.GetText("bar" + (GameState.inEntity % 6).ToString()));
-                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("talk"), (int)ProgramState.midScreenX - 39, ProgramState.midScreenY + 10, 't');
-                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("playSpacejack"), (int)ProgramState.midScreenX - 19, ProgramState.midScreenY + 10, 'p');
-                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("work"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 10, 'o');
+                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("talk"), ProgramState.midScreenX - 39, ProgramState.midScreenY + 10, 't');
+                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("playSpacejack"), ProgramState.midScreenX - 19, ProgramState.midScreenY + 10, 'p');
+                                GeneralDrawUtil.DrawText(ProgramState.text.GetText("work"), ProgramState.midScreenX, ProgramState.midScreenY + 10, 'o');
                             }
                             else
                             {
@@ -221,7 +221,7 @@ namespace Startron
                         }
 
                         // The headline marquee runs in the bar even when the interface is hidden.
-                        GeneralDrawUtil.DrawMarquee(GameState.headline, (int)(ProgramState.screenWidth - 33), 7, (int)(ProgramState.screenWidth - 18));
+                        GeneralDrawUtil.DrawMarquee(GameState.headline, ProgramState.screenWidth - 33, 7, ProgramState.screenWidth - 18);
                     }
                     break;
 
@@ -248,31 +248,31 @@ namespace Startron
                         if (ProgramState.showUi)
                         {
                             // Shop
-                            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, (int)(ProgramState.midScreenX - 40), (int)(ProgramState.midScreenY - 5), (int)(ProgramState.midScreenX + 20), (int)(ProgramState.midScreenY + 10));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("addonsShop"), (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY - 4));
-                            GeneralDrawUtil.DrawRightText("¢" + GameState.chits.ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY - 4));
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("buy"), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY - 2));
+                            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, ProgramState.midScreenX - 40, ProgramState.midScreenY - 5, ProgramState.midScreenX + 20, ProgramState.midScreenY + 10);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("addonsShop"), ProgramState.midScreenX - 39, ProgramState.midScreenY - 4);
+                            GeneralDrawUtil.DrawRightText("¢" + GameState.chits.ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY - 4);
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("buy"), ProgramState.midScreenX + 18, ProgramState.midScreenY - 2);
                             // The pointer row is midScreenY + menuChoice, matching the add-on rows
                             // below that start at midScreenY with choice 0.
-                            GeneralDrawUtil.DrawCharacter(4, '→', (int)(ProgramState.midScreenX - 23), (int)(ProgramState.midScreenY + GameState.menuChoice));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("grabberAddon"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY));
+                            GeneralDrawUtil.DrawCharacter(4, '→', ProgramState.midScreenX - 23, ProgramState.midScreenY + GameState.menuChoice);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("grabberAddon"), ProgramState.midScreenX - 22, ProgramState.midScreenY);
                             // Column 1 of ADDONS_MENU holds each add-on's price; the rows here
                             // must stay in the same order as the menu choices.
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[0, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("wormHoleAddon"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 1));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[1, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 1));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("pinkThrusters"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 2));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[2, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 2));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("mintThrusters"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 3));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[3, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 3));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("cyanThrusters"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 4));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[4, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 4));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("zoomDriveAddon"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 5));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[5, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 5));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("radiationNeutraliserAddon"), (int)(ProgramState.midScreenX - 22), (int)(ProgramState.midScreenY + 6));
-                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[6, 1].ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY + 6));
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[0, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("wormHoleAddon"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 1);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[1, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 1);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("pinkThrusters"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 2);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[2, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 2);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("mintThrusters"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 3);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[3, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 3);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("cyanThrusters"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 4);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[4, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 4);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("zoomDriveAddon"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 5);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[5, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 5);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("radiationNeutraliserAddon"), ProgramState.midScreenX - 22, ProgramState.midScreenY + 6);
+                            GeneralDrawUtil.DrawRightText("¢" + Constant.ADDONS_MENU[6, 1].ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY + 6);
 
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY + 8), 'l');
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), ProgramState.midScreenX - 39, ProgramState.midScreenY + 8, 'l');
                         }
                     }
                     break;
@@ -286,8 +286,8 @@ namespace Startron
                         if (ProgramState.showUi)
                         {
                             // Interface
-                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, (int)(ProgramState.midScreenX - 30), (int)(ProgramState.midScreenY - 10), (int)(ProgramState.midScreenX + 30), (int)(ProgramState.midScreenY + 10));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("database"), (int)(ProgramState.midScreenX) - 29, (int)(ProgramState.midScreenY - 9));
+                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, ProgramState.midScreenX - 30, ProgramState.midScreenY - 10, ProgramState.midScreenX + 30, ProgramState.midScreenY + 10);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("database"), ProgramState.midScreenX - 29, ProgramState.midScreenY - 9);
 
                             if (isPiratePort)
                             {
@@ -296,22 +296,22 @@ namespace Startron
                                 // database is shown.
                                 for (int i = 0; i < ProgramState.text.pirateDatabase.GetLength(1); i++) 
                                 {
-                                    GeneralDrawUtil.DrawText(ProgramState.text.pirateDatabase[GameState.page, i], (int)(ProgramState.midScreenX) - 29, (int)(ProgramState.midScreenY - 7 + i));
+                                    GeneralDrawUtil.DrawText(ProgramState.text.pirateDatabase[GameState.page, i], ProgramState.midScreenX - 29, ProgramState.midScreenY - 7 + i);
                                 }
                                 // Pages are shown counting from one, so page index 0 reads as page
                                 // 1.
-                                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("page") + (GameState.page + 1).ToString() + ProgramState.text.GetText("of") + ProgramState.text.pirateDatabase.GetLength(0).ToString(), (int)(ProgramState.midScreenX) + 28, (int)(ProgramState.midScreenY + 8));
+                                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("page") + (GameState.page + 1).ToString() + ProgramState.text.GetText("of") + ProgramState.text.pirateDatabase.GetLength(0).ToString(), ProgramState.midScreenX + 28, ProgramState.midScreenY + 8);
                             }
                             else
                             {
                                 for (int i = 0; i < ProgramState.text.database.GetLength(1); i++) 
                                 {
-                                    GeneralDrawUtil.DrawText(ProgramState.text.database[GameState.page, i], (int)(ProgramState.midScreenX) - 29, (int)(ProgramState.midScreenY - 7 + i));
+                                    GeneralDrawUtil.DrawText(ProgramState.text.database[GameState.page, i], ProgramState.midScreenX - 29, ProgramState.midScreenY - 7 + i);
                                 }
-                                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("page") + (GameState.page + 1).ToString() + ProgramState.text.GetText("of") + ProgramState.text.database.GetLength(0).ToString(), (int)(ProgramState.midScreenX) + 28, (int)(ProgramState.midScreenY + 8));
+                                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("page") + (GameState.page + 1).ToString() + ProgramState.text.GetText("of") + ProgramState.text.database.GetLength(0).ToString(), ProgramState.midScreenX + 28, ProgramState.midScreenY + 8);
                             }
 
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), (int)(ProgramState.midScreenX) - 29, (int)(ProgramState.midScreenY + 8), 'l');
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), ProgramState.midScreenX - 29, ProgramState.midScreenY + 8, 'l');
                         }
                     }
                     break;
@@ -357,16 +357,16 @@ namespace Startron
                         if (ProgramState.showUi)
                         {
                             // Interface
-                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, (int)(ProgramState.midScreenX - 20), (int)(ProgramState.midScreenY - 5), (int)(ProgramState.midScreenX + 20), (int)(ProgramState.midScreenY + 8));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("bank"), (int)(ProgramState.midScreenX - 19), (int)(ProgramState.midScreenY - 4));
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("you") + ": ¢" + GameState.chits.ToString(), (int)(ProgramState.midScreenX - 18), (int)(ProgramState.midScreenY - 1));
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("inBank") + ": ¢" + GameState.bankChits.ToString(), (int)(ProgramState.midScreenX + 18), (int)(ProgramState.midScreenY - 1));
-                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("increase"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 1, 'i');
-                            GeneralDrawUtil.DrawCentreText("¢" + GameState.bankTransactionSize.ToString(), (int)ProgramState.midScreenX, ProgramState.midScreenY + 2);
-                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("decrease"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 3, 'e');
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("withdraw"), (int)(ProgramState.midScreenX - 18), ProgramState.midScreenY + 4, 'w');
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("deposit"), (int)(ProgramState.midScreenX + 18), ProgramState.midScreenY + 4, 'd');
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), (int)(ProgramState.midScreenX - 19), (int)(ProgramState.midScreenY + 6), 'l');
+                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, ProgramState.midScreenX - 20, ProgramState.midScreenY - 5, ProgramState.midScreenX + 20, ProgramState.midScreenY + 8);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("bank"), ProgramState.midScreenX - 19, ProgramState.midScreenY - 4);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("you") + ": ¢" + GameState.chits.ToString(), ProgramState.midScreenX - 18, ProgramState.midScreenY - 1);
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("inBank") + ": ¢" + GameState.bankChits.ToString(), ProgramState.midScreenX + 18, ProgramState.midScreenY - 1);
+                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("increase"), ProgramState.midScreenX, ProgramState.midScreenY + 1, 'i');
+                            GeneralDrawUtil.DrawCentreText("¢" + GameState.bankTransactionSize.ToString(), ProgramState.midScreenX, ProgramState.midScreenY + 2);
+                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("decrease"), ProgramState.midScreenX, ProgramState.midScreenY + 3, 'e');
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("withdraw"), ProgramState.midScreenX - 18, ProgramState.midScreenY + 4, 'w');
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("deposit"), ProgramState.midScreenX + 18, ProgramState.midScreenY + 4, 'd');
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), ProgramState.midScreenX - 19, ProgramState.midScreenY + 6, 'l');
                         }
                     }
                     break;
@@ -381,21 +381,21 @@ namespace Startron
                         {
                             // The character frame is drawn before the boxes, so the boxes cover
                             // any part of it that overlaps them.
-                            ImageDrawUtil.DrawCharacterFrame(26, (int)ProgramState.midScreenX - 3, 16);
+                            ImageDrawUtil.DrawCharacterFrame(26, ProgramState.midScreenX - 3, 16);
 
                             // The outer box in colour 4 and the inner box one column and row in
                             // form a double border.
-                            GeneralDrawUtil.DrawBox(4, (int)(ProgramState.midScreenX - 42), (int)(ProgramState.midScreenY - 6), (int)(ProgramState.midScreenX + 42), (int)(ProgramState.midScreenY + 9));
-                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, (int)(ProgramState.midScreenX - 40), (int)(ProgramState.midScreenY - 5), (int)(ProgramState.midScreenX + 40), (int)(ProgramState.midScreenY + 8));
+                            GeneralDrawUtil.DrawBox(4, ProgramState.midScreenX - 42, ProgramState.midScreenY - 6, ProgramState.midScreenX + 42, ProgramState.midScreenY + 9);
+                            GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, ProgramState.midScreenX - 40, ProgramState.midScreenY - 5, ProgramState.midScreenX + 40, ProgramState.midScreenY + 8);
 
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("administration"), (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY - 4));
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("you") + ": ¢" + GameState.chits.ToString(), (int)(ProgramState.midScreenX + 38), (int)(ProgramState.midScreenY - 4));
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("yourBank") + ": ¢" + GameState.bankChits.ToString(), (int)(ProgramState.midScreenX + 38), (int)(ProgramState.midScreenY - 3));
-                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("fine1") + GameState.fine.ToString(), (int)ProgramState.midScreenX, ProgramState.midScreenY - 1);
-                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("fine2") + entity.name + ProgramState.text.GetText("fine3"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 1);
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("administration"), ProgramState.midScreenX - 39, ProgramState.midScreenY - 4);
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("you") + ": ¢" + GameState.chits.ToString(), ProgramState.midScreenX + 38, ProgramState.midScreenY - 4);
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("yourBank") + ": ¢" + GameState.bankChits.ToString(), ProgramState.midScreenX + 38, ProgramState.midScreenY - 3);
+                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("fine1") + GameState.fine.ToString(), ProgramState.midScreenX, ProgramState.midScreenY - 1);
+                            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("fine2") + entity.name + ProgramState.text.GetText("fine3"), ProgramState.midScreenX, ProgramState.midScreenY + 1);
 
-                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("pay"), (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY + 6), 'p');
-                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("leave"), (int)(ProgramState.midScreenX + 38), (int)(ProgramState.midScreenY + 6), 'l');
+                            GeneralDrawUtil.DrawText(ProgramState.text.GetText("pay"), ProgramState.midScreenX - 39, ProgramState.midScreenY + 6, 'p');
+                            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("leave"), ProgramState.midScreenX + 38, ProgramState.midScreenY + 6, 'l');
                         }
                     }
                     break;
@@ -610,14 +610,14 @@ namespace Startron
         /// </summary>
         private static void DrawShop(string title)
         {
-            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, (int)(ProgramState.midScreenX - 40), (int)(ProgramState.midScreenY - 10), (int)(ProgramState.midScreenX + 20), (int)(ProgramState.midScreenY + 12));
-            GeneralDrawUtil.DrawText(title, (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY - 9));
+            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, ProgramState.midScreenX - 40, ProgramState.midScreenY - 10, ProgramState.midScreenX + 20, ProgramState.midScreenY + 12);
+            GeneralDrawUtil.DrawText(title, ProgramState.midScreenX - 39, ProgramState.midScreenY - 9);
 
             string chitsText = ProgramState.text.GetText("chits") + ": ¢" + GameState.chits.ToString();
-            GeneralDrawUtil.DrawColouredText(chitsText, 4, (int)ProgramState.midScreenX + 18 - chitsText.Length, (int)ProgramState.midScreenY - 9);
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("you"), (int)(ProgramState.midScreenX + 7), ProgramState.midScreenY - 7);
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("buy"), (int)(ProgramState.midScreenX + 12), ProgramState.midScreenY - 7);
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("sell"), (int)(ProgramState.midScreenX + 18), ProgramState.midScreenY - 7);
+            GeneralDrawUtil.DrawColouredText(chitsText, 4, ProgramState.midScreenX + 18 - chitsText.Length, ProgramState.midScreenY - 9);
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("you"), ProgramState.midScreenX + 7, ProgramState.midScreenY - 7);
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("buy"), ProgramState.midScreenX + 12, ProgramState.midScreenY - 7);
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("sell"), ProgramState.midScreenX + 18, ProgramState.midScreenY - 7);
 
 
             // With no menu loaded only the frame, headings and help are drawn.
@@ -635,7 +635,7 @@ namespace Startron
                     GeneralDrawUtil.DrawText(ProgramState.text.GetResourceName((byte)GameState.currentMenu[loopIndex, 0]), ProgramState.midScreenX - 19, ProgramState.midScreenY - 2 + i * 2);
                     
                     // Lines between
-                    if (i > -2) GeneralDrawUtil.DrawLine(15, (int)ProgramState.midScreenX - 20, (int)ProgramState.midScreenY - 3 + i * 2, (int)ProgramState.midScreenX + 18, (int)ProgramState.midScreenY - 3 + i * 2);
+                    if (i > -2) GeneralDrawUtil.DrawLine(15, ProgramState.midScreenX - 20, ProgramState.midScreenY - 3 + i * 2, ProgramState.midScreenX + 18, ProgramState.midScreenY - 3 + i * 2);
                     
                     // Amount
                     int amount = InventoryUtil.GetAmount(GameState.inventory, (byte)GameState.currentMenu[loopIndex, 0]);
@@ -650,13 +650,13 @@ namespace Startron
                 }
 
                 // Pointer
-                GeneralDrawUtil.DrawCharacter(4, '→', (int)(ProgramState.midScreenX - 20), (int)(ProgramState.midScreenY - 2));
+                GeneralDrawUtil.DrawCharacter(4, '→', ProgramState.midScreenX - 20, ProgramState.midScreenY - 2);
 
                 // Image background
-                GeneralDrawUtil.DrawBox(0, (int)(ProgramState.midScreenX - 39), (int)(ProgramState.midScreenY - 5), (int)(ProgramState.midScreenX - 21), (int)(ProgramState.midScreenY + 3));
+                GeneralDrawUtil.DrawBox(0, ProgramState.midScreenX - 39, ProgramState.midScreenY - 5, ProgramState.midScreenX - 21, ProgramState.midScreenY + 3);
 
                 // Image
-                ImageDrawUtil.DrawImage(Resource.items[GameState.currentMenu[GameState.menuChoice, 0]], (int)(ProgramState.midScreenX - 38), (int)(ProgramState.midScreenY - 4));
+                ImageDrawUtil.DrawImage(Resource.items[GameState.currentMenu[GameState.menuChoice, 0]], ProgramState.midScreenX - 38, ProgramState.midScreenY - 4);
             }
 
             // The column dividers are drawn after the rows so they cross the horizontal lines
@@ -665,35 +665,35 @@ namespace Startron
             GeneralDrawUtil.DrawLine(15, ProgramState.midScreenX + 8, ProgramState.midScreenY - 7, ProgramState.midScreenX + 8, ProgramState.midScreenY + 4);
             GeneralDrawUtil.DrawLine(15, ProgramState.midScreenX + 13, ProgramState.midScreenY - 7, ProgramState.midScreenX + 13, ProgramState.midScreenY + 4);
 
-            GeneralDrawUtil.DrawColouredText(ProgramState.text.GetText("buyHelp"), 4, (int)ProgramState.midScreenX - 19, ProgramState.midScreenY + 6);
-            GeneralDrawUtil.DrawColouredText(ProgramState.text.GetText("sellHelp"), 4, (int)ProgramState.midScreenX + 18 - ProgramState.text.GetText("sellHelp").Length, ProgramState.midScreenY + 6);
-            GeneralDrawUtil.DrawLine(15, (int)ProgramState.midScreenX - 39, ProgramState.midScreenY + 8, (int)ProgramState.midScreenX + 18, ProgramState.midScreenY + 8);
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("leave"), (int)ProgramState.midScreenX + 18, ProgramState.midScreenY + 10, 'l');
+            GeneralDrawUtil.DrawColouredText(ProgramState.text.GetText("buyHelp"), 4, ProgramState.midScreenX - 19, ProgramState.midScreenY + 6);
+            GeneralDrawUtil.DrawColouredText(ProgramState.text.GetText("sellHelp"), 4, ProgramState.midScreenX + 18 - ProgramState.text.GetText("sellHelp").Length, ProgramState.midScreenY + 6);
+            GeneralDrawUtil.DrawLine(15, ProgramState.midScreenX - 39, ProgramState.midScreenY + 8, ProgramState.midScreenX + 18, ProgramState.midScreenY + 8);
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("leave"), ProgramState.midScreenX + 18, ProgramState.midScreenY + 10, 'l');
         }
 
         private static void DrawGeneralUi()
         {
             // Left bottom
-            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, 0, (int)ProgramState.screenHeight - 4, 16, (int)ProgramState.screenHeight);
+            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, 0, ProgramState.screenHeight - 4, 16, ProgramState.screenHeight);
             // The music option is shown only on Windows.
             if (ProgramUtil.isWindows) GeneralDrawUtil.DrawText(ProgramState.text.GetText("music"), 1, ProgramState.screenHeight - 3, 'm');
             GeneralDrawUtil.DrawText(ProgramState.text.GetText("quit"), 1, ProgramState.screenHeight - 2, 'q');
 
             // Right bottom
-            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, (int)ProgramState.screenWidth - 16, (int)ProgramState.screenHeight - 8, (int)ProgramState.screenWidth, ProgramState.screenHeight);
-            GeneralDrawUtil.DrawText(ProgramState.text.GetText("log"), (int)ProgramState.screenWidth - 15, ProgramState.screenHeight - 7, '`');
-            GeneralDrawUtil.DrawText(ProgramState.text.GetText("transmissions") + (GameState.flashTransmission ? "‼" : ""), (int)ProgramState.screenWidth - 15, ProgramState.screenHeight - 6, 'r');
+            GeneralDrawUtil.DrawBox(GameState.neutralInterfaceColour, ProgramState.screenWidth - 16, ProgramState.screenHeight - 8, ProgramState.screenWidth, ProgramState.screenHeight);
+            GeneralDrawUtil.DrawText(ProgramState.text.GetText("log"), ProgramState.screenWidth - 15, ProgramState.screenHeight - 7, '`');
+            GeneralDrawUtil.DrawText(ProgramState.text.GetText("transmissions") + (GameState.flashTransmission ? "‼" : ""), ProgramState.screenWidth - 15, ProgramState.screenHeight - 6, 'r');
             // The walk hint is only for the ring room, the one room that rotates.
-            if (GameState.room == 5) GeneralDrawUtil.DrawText(ProgramState.text.GetText("walk"), (int)ProgramState.screenWidth - 15, ProgramState.screenHeight - 2);
+            if (GameState.room == 5) GeneralDrawUtil.DrawText(ProgramState.text.GetText("walk"), ProgramState.screenWidth - 15, ProgramState.screenHeight - 2);
 
             // Right new transmission alert
             if (GameState.GetLastTransmission() != null && GameState.GetLastTransmission().seen == false) GeneralDrawUtil.DrawButton(GameState.flashTransmission ? ProgramState.text.GetText("incomingTransmission") : ProgramState.text.GetText("incomingTransmissionBlank"), GameState.actionInterfaceColour, ProgramState.midScreenX - 13, -1, 2, 'r');
 
             // Message and warning
-            if (ProgramState.message != null) GeneralDrawUtil.DrawButton(ProgramState.message, (short)9, 18, ProgramState.screenHeight - 8);
+            if (ProgramState.message != null) GeneralDrawUtil.DrawButton(ProgramState.message, 9, 18, ProgramState.screenHeight - 8);
             // A warning is drawn after a message at the same place, so it covers the message when
             // both are set.
-            if (ProgramState.warning != null) GeneralDrawUtil.DrawButton(ProgramState.warning, (short)4, 18, ProgramState.screenHeight - 8);
+            if (ProgramState.warning != null) GeneralDrawUtil.DrawButton(ProgramState.warning, 4, 18, ProgramState.screenHeight - 8);
         }
     }
 }

@@ -207,150 +207,150 @@ internal class TextEnUs : Text
         this.tile.Add(Tile.ANY_AIR_TILE, "Any air");
 
         // resources
-        this.resource.Add((byte)Tile.RAW_1, "Lithrogen liquid");
-        this.resource.Add((byte)Tile.RAW_2, "Calcygen powder");
-        this.resource.Add((byte)Tile.RAW_3, "Potanium ore");
-        this.resource.Add((byte)Tile.RAW_4, "Ranium ore");
-        this.resource.Add((byte)Tile.RAW_5, "Chronc ore");
-        this.resource.Add((byte)Tile.RAW_6, "Cobron chunks");
-        this.resource.Add((byte)Tile.RAW_7, "Ird ore");
-        this.resource.Add((byte)Tile.RAW_8, "Nipper ore");
-        this.resource.Add((byte)Tile.RAW_9, "Subalt ore");
-        this.resource.Add((byte)Tile.RAW_10, "Gomium ore");
-        this.resource.Add((byte)Tile.RAW_11, "Nitygen gas");
-        this.resource.Add((byte)Tile.RAW_12, "Silitz crystals");
-        this.resource.Add((byte)Tile.RAW_13, "Susnic powder");
-        this.resource.Add((byte)Tile.RAW_14, "Letin ore");
-        this.resource.Add((byte)Tile.RAW_15, "Oxorine gas");
-        this.resource.Add((byte)Tile.RAW_16, "Plasnon");
-        this.resource.Add((byte)Tile.PROCESSED_1, "Lithrogen canister");
-        this.resource.Add((byte)Tile.PROCESSED_2, "Condensed calcygen");
-        this.resource.Add((byte)Tile.PROCESSED_3, "Potanium lattice");
-        this.resource.Add((byte)Tile.PROCESSED_4, "Powdered ranium");
-        this.resource.Add((byte)Tile.PROCESSED_5, "Chronc bar");
-        this.resource.Add((byte)Tile.PROCESSED_6, "Refined cobron");
-        this.resource.Add((byte)Tile.PROCESSED_7, "Ird bar");
-        this.resource.Add((byte)Tile.PROCESSED_8, "Nipper bar");
-        this.resource.Add((byte)Tile.PROCESSED_9, "Subalt bar");
-        this.resource.Add((byte)Tile.PROCESSED_10, "Gomium bar");
-        this.resource.Add((byte)Tile.PROCESSED_11, "Nitygen canister");
-        this.resource.Add((byte)Tile.PROCESSED_12, "Silitz pellets");
-        this.resource.Add((byte)Tile.PROCESSED_13, "Refined susnic");
-        this.resource.Add((byte)Tile.PROCESSED_14, "Letin bar");
-        this.resource.Add((byte)Tile.PROCESSED_15, "Oxorine canister");
-        this.resource.Add((byte)Tile.PRODUCT_1, "Silird chunk");
-        this.resource.Add((byte)Tile.PRODUCT_2, "Calron chunk");
+        this.resource.Add(Tile.RAW_1, "Lithrogen liquid");
+        this.resource.Add(Tile.RAW_2, "Calcygen powder");
+        this.resource.Add(Tile.RAW_3, "Potanium ore");
+        this.resource.Add(Tile.RAW_4, "Ranium ore");
+        this.resource.Add(Tile.RAW_5, "Chronc ore");
+        this.resource.Add(Tile.RAW_6, "Cobron chunks");
+        this.resource.Add(Tile.RAW_7, "Ird ore");
+        this.resource.Add(Tile.RAW_8, "Nipper ore");
+        this.resource.Add(Tile.RAW_9, "Subalt ore");
+        this.resource.Add(Tile.RAW_10, "Gomium ore");
+        this.resource.Add(Tile.RAW_11, "Nitygen gas");
+        this.resource.Add(Tile.RAW_12, "Silitz crystals");
+        this.resource.Add(Tile.RAW_13, "Susnic powder");
+        this.resource.Add(Tile.RAW_14, "Letin ore");
+        this.resource.Add(Tile.RAW_15, "Oxorine gas");
+        this.resource.Add(Tile.RAW_16, "Plasnon");
+        this.resource.Add(Tile.PROCESSED_1, "Lithrogen canister");
+        this.resource.Add(Tile.PROCESSED_2, "Condensed calcygen");
+        this.resource.Add(Tile.PROCESSED_3, "Potanium lattice");
+        this.resource.Add(Tile.PROCESSED_4, "Powdered ranium");
+        this.resource.Add(Tile.PROCESSED_5, "Chronc bar");
+        this.resource.Add(Tile.PROCESSED_6, "Refined cobron");
+        this.resource.Add(Tile.PROCESSED_7, "Ird bar");
+        this.resource.Add(Tile.PROCESSED_8, "Nipper bar");
+        this.resource.Add(Tile.PROCESSED_9, "Subalt bar");
+        this.resource.Add(Tile.PROCESSED_10, "Gomium bar");
+        this.resource.Add(Tile.PROCESSED_11, "Nitygen canister");
+        this.resource.Add(Tile.PROCESSED_12, "Silitz pellets");
+        this.resource.Add(Tile.PROCESSED_13, "Refined susnic");
+        this.resource.Add(Tile.PROCESSED_14, "Letin bar");
+        this.resource.Add(Tile.PROCESSED_15, "Oxorine canister");
+        this.resource.Add(Tile.PRODUCT_1, "Silird chunk");
+        this.resource.Add(Tile.PRODUCT_2, "Calron chunk");
         // ORGANIC, PRODUCT_3 and METEOR_MATERIAL are listed here between the chunks and PRODUCT_4,
         // but each is still keyed by its own Tile value.
-        this.resource.Add((byte)Tile.ORGANIC, "Organics");
-        this.resource.Add((byte)Tile.PRODUCT_3, "Life forms");
-        this.resource.Add((byte)Tile.METEOR_MATERIAL, "Meteor");
-        this.resource.Add((byte)Tile.PRODUCT_4, "Juice");
-        this.resource.Add((byte)Tile.PRODUCT_5, "Fluff");
-        this.resource.Add((byte)Tile.PRODUCT_6, "Hard metal");
-        this.resource.Add((byte)Tile.PRODUCT_7, "Enriched ranium");
-        this.resource.Add((byte)Tile.PRODUCT_8, "Metal");
-        this.resource.Add((byte)Tile.PRODUCT_9, "Crayons");
-        this.resource.Add((byte)Tile.PRODUCT_10, "Metal plating");
-        this.resource.Add((byte)Tile.PRODUCT_11, "Conductor");
-        this.resource.Add((byte)Tile.PRODUCT_12, "Sunlight cup");
-        this.resource.Add((byte)Tile.PRODUCT_13, "Valuables");
-        this.resource.Add((byte)Tile.PRODUCT_14, "Fuel");
-        this.resource.Add((byte)Tile.PRODUCT_15, "Glass");
-        this.resource.Add((byte)Tile.PRODUCT_16, "Poison");
-        this.resource.Add((byte)Tile.PRODUCT_17, "Soft metal");
-        this.resource.Add((byte)Tile.PRODUCT_18, "Plasnon canister");
-        this.resource.Add((byte)Tile.PRODUCT_19, "Transparent plating");
+        this.resource.Add(Tile.ORGANIC, "Organics");
+        this.resource.Add(Tile.PRODUCT_3, "Life forms");
+        this.resource.Add(Tile.METEOR_MATERIAL, "Meteor");
+        this.resource.Add(Tile.PRODUCT_4, "Juice");
+        this.resource.Add(Tile.PRODUCT_5, "Fluff");
+        this.resource.Add(Tile.PRODUCT_6, "Hard metal");
+        this.resource.Add(Tile.PRODUCT_7, "Enriched ranium");
+        this.resource.Add(Tile.PRODUCT_8, "Metal");
+        this.resource.Add(Tile.PRODUCT_9, "Crayons");
+        this.resource.Add(Tile.PRODUCT_10, "Metal plating");
+        this.resource.Add(Tile.PRODUCT_11, "Conductor");
+        this.resource.Add(Tile.PRODUCT_12, "Sunlight cup");
+        this.resource.Add(Tile.PRODUCT_13, "Valuables");
+        this.resource.Add(Tile.PRODUCT_14, "Fuel");
+        this.resource.Add(Tile.PRODUCT_15, "Glass");
+        this.resource.Add(Tile.PRODUCT_16, "Poison");
+        this.resource.Add(Tile.PRODUCT_17, "Soft metal");
+        this.resource.Add(Tile.PRODUCT_18, "Plasnon canister");
+        this.resource.Add(Tile.PRODUCT_19, "Transparent plating");
         // PRODUCT_20 is the last resource entry, and the petroop upgrade strings below read this
         // name back.
-        this.resource.Add((byte)Tile.PRODUCT_20, "Hard plating");
+        this.resource.Add(Tile.PRODUCT_20, "Hard plating");
 
         // centres
-        this.centre.Add((byte)Centre.BLACK_HOLE, "Black hole");
-        this.centre.Add((byte)Centre.WHITE_HOLE, "White hole");
-        this.centre.Add((byte)Centre.WORM_HOLE, "Worm hole");
-        this.centre.Add((byte)Centre.NEUTRON_STAR, "Neutron star");
-        this.centre.Add((byte)Centre.PULSAR, "Pulsar");
-        this.centre.Add((byte)Centre.MAGNETAR, "Magnetar");
-        this.centre.Add((byte)Centre.NEBULA, "Nebula");
-        this.centre.Add((byte)Centre.BLACK_DWARF, "Black dwarf");
-        this.centre.Add((byte)Centre.BROWN_DWARF, "Brown dwarf");
-        this.centre.Add((byte)Centre.RED_DWARF, "Red dwarf");
-        this.centre.Add((byte)Centre.WHITE_DWARF, "White dwarf");
-        this.centre.Add((byte)Centre.YELLOW_MAIN_SEQUENCE, "Yellow main sequence");
-        this.centre.Add((byte)Centre.RED_MAIN_SEQUENCE, "Red main sequence");
-        this.centre.Add((byte)Centre.BLUE_MAIN_SEQUENCE, "Blue main sequence");
-        this.centre.Add((byte)Centre.RED_GIANT, "Red giant");
-        this.centre.Add((byte)Centre.BLUE_GIANT, "Blue giant");
+        this.centre.Add(Centre.BLACK_HOLE, "Black hole");
+        this.centre.Add(Centre.WHITE_HOLE, "White hole");
+        this.centre.Add(Centre.WORM_HOLE, "Worm hole");
+        this.centre.Add(Centre.NEUTRON_STAR, "Neutron star");
+        this.centre.Add(Centre.PULSAR, "Pulsar");
+        this.centre.Add(Centre.MAGNETAR, "Magnetar");
+        this.centre.Add(Centre.NEBULA, "Nebula");
+        this.centre.Add(Centre.BLACK_DWARF, "Black dwarf");
+        this.centre.Add(Centre.BROWN_DWARF, "Brown dwarf");
+        this.centre.Add(Centre.RED_DWARF, "Red dwarf");
+        this.centre.Add(Centre.WHITE_DWARF, "White dwarf");
+        this.centre.Add(Centre.YELLOW_MAIN_SEQUENCE, "Yellow main sequence");
+        this.centre.Add(Centre.RED_MAIN_SEQUENCE, "Red main sequence");
+        this.centre.Add(Centre.BLUE_MAIN_SEQUENCE, "Blue main sequence");
+        this.centre.Add(Centre.RED_GIANT, "Red giant");
+        this.centre.Add(Centre.BLUE_GIANT, "Blue giant");
 
         // Binary systems come after the single bodies. Each pairing is listed once, in a fixed
         // order, so a centre value maps to one name only.
-        this.centre.Add((byte)Centre.BLACK_HOLE_BINARY, "Black hole binary");
-        this.centre.Add((byte)Centre.BLACK_HOLE_BLACK_DWARF_BINARY, "Black hole & black dwarf binary");
-        this.centre.Add((byte)Centre.BLACK_HOLE_BROWN_DWARF_BINARY, "Black hole & brown dwarf binary");
-        this.centre.Add((byte)Centre.BLACK_HOLE_RED_DWARF_BINARY, "Black hole & red dwarf binary");
+        this.centre.Add(Centre.BLACK_HOLE_BINARY, "Black hole binary");
+        this.centre.Add(Centre.BLACK_HOLE_BLACK_DWARF_BINARY, "Black hole & black dwarf binary");
+        this.centre.Add(Centre.BLACK_HOLE_BROWN_DWARF_BINARY, "Black hole & brown dwarf binary");
+        this.centre.Add(Centre.BLACK_HOLE_RED_DWARF_BINARY, "Black hole & red dwarf binary");
         // The longer binary entries are only wrapped across lines. Key and text are still passed
         // as the two arguments.
         this.centre.Add(
-            (byte)Centre.BLACK_HOLE_WHITE_DWARF_BINARY,
+            Centre.BLACK_HOLE_WHITE_DWARF_BINARY,
             "Black hole & white dwarf binary");
         this.centre.Add(
-            (byte)Centre.BLACK_HOLE_YELLOW_MAIN_SEQUENCE_BINARY,
+            Centre.BLACK_HOLE_YELLOW_MAIN_SEQUENCE_BINARY,
             "Black hole & yellow main sequence binary");
         this.centre.Add(
-            (byte)Centre.BLACK_HOLE_RED_MAIN_SEQUENCE_BINARY,
+            Centre.BLACK_HOLE_RED_MAIN_SEQUENCE_BINARY,
             "Black hole & red main sequence binary");
         this.centre.Add(
-            (byte)Centre.BLACK_HOLE_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.BLACK_HOLE_BLUE_MAIN_SEQUENCE_BINARY,
             "Black hole & blue main sequence binary");
-        this.centre.Add((byte)Centre.BLACK_DWARF_BINARY, "Black dwarf binary");
-        this.centre.Add((byte)Centre.BLACK_DWARF_BROWN_DWARF_BINARY, "Black dwarf & brown dwarf binary");
-        this.centre.Add((byte)Centre.BLACK_DWARF_RED_DWARF_BINARY, "Black dwarf & red dwarf binary");
-        this.centre.Add((byte)Centre.BLACK_DWARF_WHITE_DWARF_BINARY, "Black dwarf & white dwarf binary");
+        this.centre.Add(Centre.BLACK_DWARF_BINARY, "Black dwarf binary");
+        this.centre.Add(Centre.BLACK_DWARF_BROWN_DWARF_BINARY, "Black dwarf & brown dwarf binary");
+        this.centre.Add(Centre.BLACK_DWARF_RED_DWARF_BINARY, "Black dwarf & red dwarf binary");
+        this.centre.Add(Centre.BLACK_DWARF_WHITE_DWARF_BINARY, "Black dwarf & white dwarf binary");
         this.centre.Add(
-            (byte)Centre.BLACK_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
+            Centre.BLACK_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
             "Black dwarf & yellow main sequence binary");
-        this.centre.Add((byte)Centre.BLACK_DWARF_RED_MAIN_SEQUENCE_BINARY, "Black dwarf & red main sequence binary");
+        this.centre.Add(Centre.BLACK_DWARF_RED_MAIN_SEQUENCE_BINARY, "Black dwarf & red main sequence binary");
         this.centre.Add(
-            (byte)Centre.BLACK_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.BLACK_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
             "Black dwarf & blue main sequence binary");
-        this.centre.Add((byte)Centre.BROWN_DWARF_BINARY, "Brown dwarf binary");
-        this.centre.Add((byte)Centre.BROWN_DWARF_RED_DWARF_BINARY, "Brown dwarf & red dwarf binary");
-        this.centre.Add((byte)Centre.BROWN_DWARF_WHITE_DWARF_BINARY, "Brown dwarf & white dwarf binary");
+        this.centre.Add(Centre.BROWN_DWARF_BINARY, "Brown dwarf binary");
+        this.centre.Add(Centre.BROWN_DWARF_RED_DWARF_BINARY, "Brown dwarf & red dwarf binary");
+        this.centre.Add(Centre.BROWN_DWARF_WHITE_DWARF_BINARY, "Brown dwarf & white dwarf binary");
         this.centre.Add(
-            (byte)Centre.BROWN_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
+            Centre.BROWN_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
             "Brown dwarf & yellow main sequence binary");
-        this.centre.Add((byte)Centre.BROWN_DWARF_RED_MAIN_SEQUENCE_BINARY, "Brown dwarf & red main sequence binary");
+        this.centre.Add(Centre.BROWN_DWARF_RED_MAIN_SEQUENCE_BINARY, "Brown dwarf & red main sequence binary");
         this.centre.Add(
-            (byte)Centre.BROWN_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.BROWN_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
             "Brown dwarf & blue main sequence binary");
-        this.centre.Add((byte)Centre.RED_DWARF_BINARY, "Red dwarf binary");
-        this.centre.Add((byte)Centre.RED_DWARF_WHITE_DWARF_BINARY, "Red dwarf & white dwarf binary");
-        this.centre.Add((byte)Centre.RED_DWARF_YELLOW_MAIN_SEQUENCE_BINARY, "Red dwarf & yellow main sequence binary");
-        this.centre.Add((byte)Centre.RED_DWARF_RED_MAIN_SEQUENCE_BINARY, "Red dwarf & red main sequence binary");
-        this.centre.Add((byte)Centre.RED_DWARF_BLUE_MAIN_SEQUENCE_BINARY, "Red dwarf & blue main sequence binary");
-        this.centre.Add((byte)Centre.WHITE_DWARF_BINARY, "White dwarf binary");
+        this.centre.Add(Centre.RED_DWARF_BINARY, "Red dwarf binary");
+        this.centre.Add(Centre.RED_DWARF_WHITE_DWARF_BINARY, "Red dwarf & white dwarf binary");
+        this.centre.Add(Centre.RED_DWARF_YELLOW_MAIN_SEQUENCE_BINARY, "Red dwarf & yellow main sequence binary");
+        this.centre.Add(Centre.RED_DWARF_RED_MAIN_SEQUENCE_BINARY, "Red dwarf & red main sequence binary");
+        this.centre.Add(Centre.RED_DWARF_BLUE_MAIN_SEQUENCE_BINARY, "Red dwarf & blue main sequence binary");
+        this.centre.Add(Centre.WHITE_DWARF_BINARY, "White dwarf binary");
         this.centre.Add(
-            (byte)Centre.WHITE_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
+            Centre.WHITE_DWARF_YELLOW_MAIN_SEQUENCE_BINARY,
             "White dwarf & yellow main sequence binary");
         this.centre.Add(
-            (byte)Centre.WHITE_DWARF_RED_MAIN_SEQUENCE_BINARY,
+            Centre.WHITE_DWARF_RED_MAIN_SEQUENCE_BINARY,
             "White dwarf & red main sequence binary");
         this.centre.Add(
-            (byte)Centre.WHITE_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.WHITE_DWARF_BLUE_MAIN_SEQUENCE_BINARY,
             "White dwarf & blue main sequence binary");
-        this.centre.Add((byte)Centre.YELLOW_MAIN_SEQUENCE_BINARY, "Yellow main sequence binary");
+        this.centre.Add(Centre.YELLOW_MAIN_SEQUENCE_BINARY, "Yellow main sequence binary");
         this.centre.Add(
-            (byte)Centre.YELLOW_MAIN_SEQUENCE_RED_MAIN_SEQUENCE_BINARY,
+            Centre.YELLOW_MAIN_SEQUENCE_RED_MAIN_SEQUENCE_BINARY,
             "Yellow main sequence & red main sequence binary");
         this.centre.Add(
-            (byte)Centre.YELLOW_MAIN_SEQUENCE_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.YELLOW_MAIN_SEQUENCE_BLUE_MAIN_SEQUENCE_BINARY,
             "Yellow main sequence & blue main sequence binary");
-        this.centre.Add((byte)Centre.RED_MAIN_SEQUENCE_BINARY, "Red main sequence binary");
+        this.centre.Add(Centre.RED_MAIN_SEQUENCE_BINARY, "Red main sequence binary");
         this.centre.Add(
-            (byte)Centre.RED_MAIN_SEQUENCE_BLUE_MAIN_SEQUENCE_BINARY,
+            Centre.RED_MAIN_SEQUENCE_BLUE_MAIN_SEQUENCE_BINARY,
             "Red main sequence & blue main sequence binary");
-        this.centre.Add((byte)Centre.BLUE_MAIN_SEQUENCE_BINARY, "Blue main sequence binary");
+        this.centre.Add(Centre.BLUE_MAIN_SEQUENCE_BINARY, "Blue main sequence binary");
 
         // text/speech
         this.text.Add("newGame", "New game");
@@ -697,12 +697,12 @@ internal class TextEnUs : Text
         // from the resource table filled above. Both are set once, when the table is built.
         this.text.Add(
             "fuelConvertWarning",
-            "This action requires " + 10.ToString() + " " + GetResourceName((byte)Tile.PRODUCT_14)
+            "This action requires " + 10.ToString() + " " + GetResourceName(Tile.PRODUCT_14)
                                  + " from the cargo bay");
 
         this.text.Add(
             "fuelConvertSuccess",
-            "Converted " + 10.ToString() + " " + GetResourceName((byte)Tile.PRODUCT_14)
+            "Converted " + 10.ToString() + " " + GetResourceName(Tile.PRODUCT_14)
                                                            + " from the cargo bay to petroop");
 
         // The upgrade cost is 10 of PRODUCT_20, named through GetResourceName, so it reads as the
@@ -710,13 +710,13 @@ internal class TextEnUs : Text
         this.text.Add(
             "petroopUpgradeWarning",
             "This action requires " + 10.ToString() + " "
-                                    + GetResourceName((byte)Tile.PRODUCT_20)
+                                    + GetResourceName(Tile.PRODUCT_20)
                                     + " from the cargo bay");
 
         this.text.Add(
             "petroopUpgradeSuccess",
             "Increased petroop storage using " + 10.ToString() + " "
-                                               + GetResourceName((byte)Tile.PRODUCT_20)
+                                               + GetResourceName(Tile.PRODUCT_20)
                                                + " from the cargo bay");
 
         this.text.Add("petroopEmpty", "Your ship cannot travel through interstellar space without petroop");
@@ -1182,7 +1182,7 @@ internal class TextEnUs : Text
             "<br/>" +
             "Petroop can be purchased from petroop stations<br/>" +
             "orbitting planets and moons or it can be converted<br/>" +
-            "from " + GetResourceName((byte)Tile.PRODUCT_14) + " in engineering.<br/>" +
+            "from " + GetResourceName(Tile.PRODUCT_14) + " in engineering.<br/>" +
             "<br/>" +
             "If you run out of petroop and have no way to refuel<br/>" +
             "you WILL become stranded so plan your journeys<br/>" +

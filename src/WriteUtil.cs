@@ -60,8 +60,8 @@ namespace Startron
 
                 WriteLine(file, "beeper", GameState.beeperOn ? "on" : "off");
 
-                WriteLine(file, "neutralInterfaceColour", (int)GameState.neutralInterfaceColour);
-                WriteLine(file, "actionInterfaceColour", (int)GameState.actionInterfaceColour);
+                WriteLine(file, "neutralInterfaceColour", GameState.neutralInterfaceColour);
+                WriteLine(file, "actionInterfaceColour", GameState.actionInterfaceColour);
             }
         }
 

@@ -9,10 +9,10 @@ namespace Startron.MazeBase {
     public static void Draw() {
       switch(MazeBaseGameState.state) {
         case 0:
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("newGame"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY, 'n');
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb0"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 2);
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb1"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 3);
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb2"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 4);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("newGame"), ProgramState.midScreenX, ProgramState.midScreenY, 'n');
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb0"), ProgramState.midScreenX, ProgramState.midScreenY + 2);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb1"), ProgramState.midScreenX, ProgramState.midScreenY + 3);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb2"), ProgramState.midScreenX, ProgramState.midScreenY + 4);
           break;
         case 1:
           DrawGame();
@@ -22,16 +22,16 @@ namespace Startron.MazeBase {
           DateTime today = DateTime.Today;
           // On the first of April the win screen shows the alternative blurb set.
           if(today.Month == 4 && today.Day == 1) {
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb0"), (int)ProgramState.midScreenX, ProgramState.midScreenY - 6);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb1"), (int)ProgramState.midScreenX, ProgramState.midScreenY - 4);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb2"), (int)ProgramState.midScreenX, ProgramState.midScreenY - 3);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb3"), (int)ProgramState.midScreenX, ProgramState.midScreenY - 1);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb4"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb5"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 2);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb6"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 3);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb0"), ProgramState.midScreenX, ProgramState.midScreenY - 6);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb1"), ProgramState.midScreenX, ProgramState.midScreenY - 4);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb2"), ProgramState.midScreenX, ProgramState.midScreenY - 3);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb3"), ProgramState.midScreenX, ProgramState.midScreenY - 1);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb4"), ProgramState.midScreenX, ProgramState.midScreenY);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb5"), ProgramState.midScreenX, ProgramState.midScreenY + 2);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinLolBlurb6"), ProgramState.midScreenX, ProgramState.midScreenY + 3);
           }
           else {
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinBlurb"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinBlurb"), ProgramState.midScreenX, ProgramState.midScreenY);
           }
           // The maximum score is the total of POINTS_PER_LEVEL. The completion message only
           // appears when every point was collected.
@@ -39,17 +39,17 @@ namespace Startron.MazeBase {
           foreach(int j in MazeBaseConstant.POINTS_PER_LEVEL) {
             maxPoints += j;
           }
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseAliensSaved") + MazeBaseGameState.points.ToString() + '/' + maxPoints.ToString(), (int)ProgramState.midScreenX, ProgramState.midScreenY + 8);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseAliensSaved") + MazeBaseGameState.points.ToString() + '/' + maxPoints.ToString(), ProgramState.midScreenX, ProgramState.midScreenY + 8);
           if(maxPoints == MazeBaseGameState.points) {
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinCookie0"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 10);
-            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinCookie1"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 11);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinCookie0"), ProgramState.midScreenX, ProgramState.midScreenY + 10);
+            GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseWinCookie1"), ProgramState.midScreenX, ProgramState.midScreenY + 11);
           }
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
           break;
         case 3:
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb0"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY);
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb1"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 2);
-          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), (int)ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb0"), ProgramState.midScreenX, ProgramState.midScreenY);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb1"), ProgramState.midScreenX, ProgramState.midScreenY + 2);
+          GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
           break;
       }
       ImageDrawUtil.DrawScene(Resource.arcadeScene);
@@ -125,35 +125,35 @@ namespace Startron.MazeBase {
       }
       // HUD strip along the bottom: health bar of 10 cells, keys below it, level and points on the
       // right.
-      GeneralDrawUtil.DrawBox((short)0b1000, ProgramState.midScreenX - 40, ProgramState.midScreenY + 16, ProgramState.midScreenX + 40, ProgramState.midScreenY + 20);
+      GeneralDrawUtil.DrawBox(0b1000, ProgramState.midScreenX - 40, ProgramState.midScreenY + 16, ProgramState.midScreenX + 40, ProgramState.midScreenY + 20);
       GeneralDrawUtil.DrawBox(0, ProgramState.midScreenX - 4, ProgramState.midScreenY + 16, ProgramState.midScreenX + 4, ProgramState.midScreenY + 20);
       ImageDrawUtil.DrawCharacterFrame(MazeBaseGameState.cattoFrame, ProgramState.midScreenX - 3, ProgramState.midScreenY + 16);
-      GeneralDrawUtil.DrawCharacter((short)0b0100, (short)0b1111, '+', ProgramState.midScreenX - 39, ProgramState.midScreenY + 17);
+      GeneralDrawUtil.DrawCharacter(0b0100, 0b1111, '+', ProgramState.midScreenX - 39, ProgramState.midScreenY + 17);
       for(int i = 0; i < 10; i++) {
         if(i < MazeBaseGameState.health) {
-          GeneralDrawUtil.DrawCharacter((short)0b0100, (short)0b0100, '█', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 17);
+          GeneralDrawUtil.DrawCharacter(0b0100, 0b0100, '█', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 17);
         }
         else {
-          GeneralDrawUtil.DrawCharacter((short)0, (short)0, '█', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 17);
+          GeneralDrawUtil.DrawCharacter(0, 0, '█', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 17);
         }
       }
       for(int i = 0; i < MazeBaseGameState.keys; i++) {
-        GeneralDrawUtil.DrawCharacter((short)0b0110, (short)0b0100, '¥', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 18);
+        GeneralDrawUtil.DrawCharacter(0b0110, 0b0100, '¥', ProgramState.midScreenX - 37 + i, ProgramState.midScreenY + 18);
       }
       GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("level") + (MazeBaseGameState.level + 1).ToString() + "/5", ProgramState.midScreenX + 38, ProgramState.midScreenY + 17);
       if(MazeBaseGameState.points > 0) {
         // At most 30 point icons are drawn so they stay within the strip. The exact count is
         // printed beside them.
         for(int i = 0; i < MazeBaseGameState.points && i < 30; i++) {
-          GeneralDrawUtil.DrawCharacter((short)0b1010, 'δ', ProgramState.midScreenX + 34 - i, ProgramState.midScreenY + 18);
+          GeneralDrawUtil.DrawCharacter(0b1010, 'δ', ProgramState.midScreenX + 34 - i, ProgramState.midScreenY + 18);
         }
         GeneralDrawUtil.DrawRightText('x' + MazeBaseGameState.points.ToString(), ProgramState.midScreenX + 38, ProgramState.midScreenY + 18);
       }
       if(MazeBaseGameState.swordPosition > 0) {
         // swordPosition raises the blade from the HUD edge. It is drawn only while the value is
         // above 0.
-        GeneralDrawUtil.DrawBox(GameState.engineColour, (int)ProgramState.midScreenX + 10, ProgramState.midScreenY + 16 - MazeBaseGameState.swordPosition, ProgramState.midScreenX + 20, (int)ProgramState.midScreenY + 16);
-        GeneralDrawUtil.DrawBox(0b1111, (int)ProgramState.midScreenX + 12, (int)ProgramState.midScreenY + 18 - MazeBaseGameState.swordPosition, ProgramState.midScreenX + 18, (int)ProgramState.midScreenY + 16);
+        GeneralDrawUtil.DrawBox(GameState.engineColour, ProgramState.midScreenX + 10, ProgramState.midScreenY + 16 - MazeBaseGameState.swordPosition, ProgramState.midScreenX + 20, ProgramState.midScreenY + 16);
+        GeneralDrawUtil.DrawBox(0b1111, ProgramState.midScreenX + 12, ProgramState.midScreenY + 18 - MazeBaseGameState.swordPosition, ProgramState.midScreenX + 18, ProgramState.midScreenY + 16);
       }
     }
   }

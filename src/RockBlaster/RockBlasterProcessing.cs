@@ -127,8 +127,8 @@ namespace Startron.RockBlaster
         private static void Steer(byte direction)
         {
             RockBlasterGameState.shipDirection = direction;
-            RockBlasterGameState.shipX = Math.Clamp(RockBlasterGameState.shipX + stepX[direction], 0, (int)RockBlasterConstant.ROCK_BLASTER_PLAY_AREA_WIDTH);
-            RockBlasterGameState.shipY = Math.Clamp(RockBlasterGameState.shipY + stepY[direction], 0, (int)RockBlasterConstant.ROCK_BLASTER_PLAY_AREA_HEIGHT);
+            RockBlasterGameState.shipX = Math.Clamp(RockBlasterGameState.shipX + stepX[direction], 0, RockBlasterConstant.ROCK_BLASTER_PLAY_AREA_WIDTH);
+            RockBlasterGameState.shipY = Math.Clamp(RockBlasterGameState.shipY + stepY[direction], 0, RockBlasterConstant.ROCK_BLASTER_PLAY_AREA_HEIGHT);
         }
 
         /// <summary>

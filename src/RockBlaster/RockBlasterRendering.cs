@@ -52,8 +52,8 @@ namespace Startron.RockBlaster
 
             // Ship, bullets and rocks use play-area coordinates with origin at the top-left of an
             // 80 by 40 box centred on screen, so offsets of 40 and 20 map them to screen cells.
-            var shiftedMidScreenX = (int)ProgramState.midScreenX - 40;
-            var shiftedMidScreenY = (int)ProgramState.midScreenY - 20;
+            var shiftedMidScreenX = ProgramState.midScreenX - 40;
+            var shiftedMidScreenY = ProgramState.midScreenY - 20;
 
             if (RockBlasterGameState.alive)
             {
@@ -79,24 +79,24 @@ namespace Startron.RockBlaster
             }
             else
             {
-                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("gameOver"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY - 4);
+                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("gameOver"), ProgramState.midScreenX, ProgramState.midScreenY - 4);
                 if (RockBlasterGameState.points > 0)
                 {
-                    GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("score") + RockBlasterGameState.points.ToString(), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY - 2);
+                    GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("score") + RockBlasterGameState.points.ToString(), ProgramState.midScreenX, ProgramState.midScreenY - 2);
                 }
-                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("pressSpace"), (int)ProgramState.midScreenX, (int)ProgramState.midScreenY + 6);
+                GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("pressSpace"), ProgramState.midScreenX, ProgramState.midScreenY + 6);
             }
 
             // The arcade frame is drawn after the play area so it overlays anything that strays
             // outside it.
             ImageDrawUtil.DrawScene(Resource.arcadeScene);
 
-            GeneralDrawUtil.DrawText(ProgramState.text.GetText("rockBlaster"), (int)ProgramState.midScreenX - 40, (int)ProgramState.midScreenY - 22);
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("score") + RockBlasterGameState.points.ToString(), (int)ProgramState.midScreenX + 39, (int)ProgramState.midScreenY - 22);
+            GeneralDrawUtil.DrawText(ProgramState.text.GetText("rockBlaster"), ProgramState.midScreenX - 40, ProgramState.midScreenY - 22);
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("score") + RockBlasterGameState.points.ToString(), ProgramState.midScreenX + 39, ProgramState.midScreenY - 22);
             // High score comes from the shared game state, so it outlives a single Rock Blaster
             // session.
-            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("highScore") + GameState.rockBlasterHighScore.ToString(), (int)ProgramState.midScreenX + 39, (int)ProgramState.midScreenY + 21);
-            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), (int)ProgramState.midScreenX - 40, (int)ProgramState.midScreenY + 21, 'l');
+            GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("highScore") + GameState.rockBlasterHighScore.ToString(), ProgramState.midScreenX + 39, ProgramState.midScreenY + 21);
+            GeneralDrawUtil.DrawText(ProgramState.text.GetText("leave"), ProgramState.midScreenX - 40, ProgramState.midScreenY + 21, 'l');
         }
     }
 }
