@@ -9,7 +9,7 @@ namespace Startron
         {
             if (ProgramState.keyLock)
             {
-                GameState.mode = 4;
+                GameState.mode = GameState.Mode.Playing;
             }
 
             long now = ProgramUtil.GetMillis();
@@ -24,7 +24,7 @@ namespace Startron
                 // Tested before indexing, so running past the last slide ends the cutscene.
                 if (GameState.cutsceneSlide >= Resource.cutsceneSlides.Length)
                 {
-                    GameState.mode = 4;
+                    GameState.mode = GameState.Mode.Playing;
                 }
                 else if (frameCount > Resource.cutsceneSlides[GameState.cutsceneSlide].displayFor)
                 {

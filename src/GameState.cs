@@ -8,8 +8,7 @@ namespace Startron
     class GameState
     {
         /// <summary>
-        /// Values of mode. They are byte constants rather than an enum, because mode is also set
-        /// by number (CutsceneProcessing writes 4 for Playing).
+        /// Values of mode.
         /// </summary>
         public static class Mode
         {

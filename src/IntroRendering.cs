@@ -21,7 +21,7 @@ namespace Startron {
                         GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
                         GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
-                    case 1:
+                    case Slide.mode_animate:
                         // Mode 1 alternates two images on even and odd intro frames, and draws no
                         // image at all unless both are present.
                         if (slide.hasImage1 && slide.hasImage2) {
@@ -31,7 +31,7 @@ namespace Startron {
                         GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
                         GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
-                    case 2:
+                    case Slide.mode_sequence:
                         // Mode 2 cycles three images by introFrame modulo 3, for example frame 7
                         // shows image2; all three must be present or none is drawn.
                         if (slide.hasImage1 && slide.hasImage2 && slide.hasImage3) {
@@ -51,7 +51,7 @@ namespace Startron {
                         GeneralDrawUtil.DrawCentreText(slide.middleLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 1);
                         GeneralDrawUtil.DrawCentreText(slide.bottomLine, ProgramState.midScreenX, ProgramState.midScreenY + 8 + 2);
                         break;
-                    case 3:
+                    case Slide.mode_interleave:
                         // Mode 3 shows two images side by side, image1 at 26 left of centre and
                         // image2 at 6 left, 20 columns apart.
                         if (slide.hasImage2) {

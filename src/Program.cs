@@ -39,8 +39,8 @@ namespace Startron
             beepThread.Start();
 
             GeneralDrawUtil.CreateScreen();
-            // The game loop runs until mode becomes 0.
-            while (GameState.mode != 0)
+            // The game loop runs until mode becomes Quit.
+            while (GameState.mode != GameState.Mode.Quit)
             {
                 game.Process(input, beeper);
                 GeneralDrawUtil.ClearScreenBuffer();

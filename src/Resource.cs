@@ -342,38 +342,38 @@ namespace Startron
             items[252] = ReadUtil.LoadImage("item/footprint");
             items[253] = ReadUtil.LoadImage("item/flag");
             // Built after the intro images, because each slide keeps the array references that
-            // exist at this point. The explicit (short[,])null cast picks the two-image
-            // constructor and leaves its first image empty.
+            // exist at this point. The null passed to the two-image constructor leaves its first
+            // image empty.
             introSlides = new Slide[] {
-                new Slide(0, "IN A.D. 2101", "", "", 40),
-                new Slide(0, "IN A.D. 2101", "", "", introShip, 20),
-                new Slide(0, "", "", "", introShip, 10),
-                new Slide(0, "WAR WAS BEGINNING", "", "", introShip, 10),
-                new Slide(2, "WAR WAS BEGINNING", "", "", introShipExplode1, introShipExplode2, introShipExplode3, 20),
-                new Slide(0, "WAR WAS BEGINNING", "", "", 5),
-                new Slide(1, "", "", "", introCockpit1, introCockpit2, 15),
-                new Slide(1, "CAPTAIN: WHAT HAPPEN ?", "", "", introCockpit1, introCockpit2, 20),
-                new Slide(1, "MECHANIC: SOMEBODY SET UP US", "THE BOMB.", "", introCockpit1, introCockpit2, 20),
-                new Slide(0, "OPERATOR: WE GET SIGNAL.", "", "", introOperator, 20),
-                new Slide(0, "OPERATOR: WE GET SIGNAL.", "", "CAPTAIN: WHAT !", introOperator, 10),
-                new Slide(1, "", "", "", introCockpit1, introCockpit2, 5),
-                new Slide(1, "OPERATOR: MAIN SCREEN TURN ON.", "", "", introCockpit1, introCockpit2, 15),
-                new Slide(1, "CAPTAIN: IT'S YOU !!", "", "", introCockpit3, introCockpit4, 40),
-                new Slide(0, "CATTO: HOW ARE YOU GENTLEMEN !!", "", "", introCatto, 20),
-                new Slide(0, "CATTO: I CAN HAS ALL YOUR BASES.", "", "", introCatto, 30),
-                new Slide(0, "CATTO: YOU ARE ON THE WAY TO", "DESTRUCTION.", "", introCatto, 30),
-                new Slide(3, "CAPTAIN: WHAT YOU SAY !!", "", "", null, introCaptain1, 40),
-                new Slide(3, "CATTO: YOU HAVE NO CHANCE TO", "SURVIVE MAKE YOUR TIME.", "", introCatto, introCaptain1, 60),
-                new Slide(1, "CATTO: HA HA HA HA ....", "", "", introCockpit3, introCockpit4, 40),
-                new Slide(0, "", "", "", introCaptain2, 20),
-                new Slide(0, "", "", "", introCaptain3, 10)
+                new Slide(Slide.mode_image, "IN A.D. 2101", "", "", 40),
+                new Slide(Slide.mode_image, "IN A.D. 2101", "", "", introShip, 20),
+                new Slide(Slide.mode_image, "", "", "", introShip, 10),
+                new Slide(Slide.mode_image, "WAR WAS BEGINNING", "", "", introShip, 10),
+                new Slide(Slide.mode_sequence, "WAR WAS BEGINNING", "", "", introShipExplode1, introShipExplode2, introShipExplode3, 20),
+                new Slide(Slide.mode_image, "WAR WAS BEGINNING", "", "", 5),
+                new Slide(Slide.mode_animate, "", "", "", introCockpit1, introCockpit2, 15),
+                new Slide(Slide.mode_animate, "CAPTAIN: WHAT HAPPEN ?", "", "", introCockpit1, introCockpit2, 20),
+                new Slide(Slide.mode_animate, "MECHANIC: SOMEBODY SET UP US", "THE BOMB.", "", introCockpit1, introCockpit2, 20),
+                new Slide(Slide.mode_image, "OPERATOR: WE GET SIGNAL.", "", "", introOperator, 20),
+                new Slide(Slide.mode_image, "OPERATOR: WE GET SIGNAL.", "", "CAPTAIN: WHAT !", introOperator, 10),
+                new Slide(Slide.mode_animate, "", "", "", introCockpit1, introCockpit2, 5),
+                new Slide(Slide.mode_animate, "OPERATOR: MAIN SCREEN TURN ON.", "", "", introCockpit1, introCockpit2, 15),
+                new Slide(Slide.mode_animate, "CAPTAIN: IT'S YOU !!", "", "", introCockpit3, introCockpit4, 40),
+                new Slide(Slide.mode_image, "CATTO: HOW ARE YOU GENTLEMEN !!", "", "", introCatto, 20),
+                new Slide(Slide.mode_image, "CATTO: I CAN HAS ALL YOUR BASES.", "", "", introCatto, 30),
+                new Slide(Slide.mode_image, "CATTO: YOU ARE ON THE WAY TO", "DESTRUCTION.", "", introCatto, 30),
+                new Slide(Slide.mode_interleave, "CAPTAIN: WHAT YOU SAY !!", "", "", null, introCaptain1, 40),
+                new Slide(Slide.mode_interleave, "CATTO: YOU HAVE NO CHANCE TO", "SURVIVE MAKE YOUR TIME.", "", introCatto, introCaptain1, 60),
+                new Slide(Slide.mode_animate, "CATTO: HA HA HA HA ....", "", "", introCockpit3, introCockpit4, 40),
+                new Slide(Slide.mode_image, "", "", "", introCaptain2, 20),
+                new Slide(Slide.mode_image, "", "", "", introCaptain3, 10)
             };
             // Same rule as introSlides: the cutscene images loaded above must already be set when
             // these slides are built.
             cutsceneSlides = new Slide[] {
-                new Slide(0, "", "", "", cutsceneShip, 10),
-                new Slide(2, "POW", "", "", cutsceneShipExplode1, cutsceneShipExplode2, cutsceneShipExplode3, 20),
-                new Slide(0, "...", "", "", cutsceneDebris, 5)
+                new Slide(Slide.mode_image, "", "", "", cutsceneShip, 10),
+                new Slide(Slide.mode_sequence, "POW", "", "", cutsceneShipExplode1, cutsceneShipExplode2, cutsceneShipExplode3, 20),
+                new Slide(Slide.mode_image, "...", "", "", cutsceneDebris, 5)
             };
         }
     }

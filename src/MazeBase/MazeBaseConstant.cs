@@ -25,7 +25,7 @@ namespace Startron.MazeBase
         /// <summary>
         /// The same codes by the names the maze generator uses; BADDIE2 takes the unused 6.
         /// </summary>
-        public const byte EMPTY_TILE = NOTHING, WALL_TILE = TILE_WALL, ITEM = TILE_POINTS, EXIT = TILE_GOAL, BADDIE = TILE_BADDY, BADDIE1 = TILE_BADDY_ATTACK, BADDIE2 = 6, DOOR = TILE_DOOR, KEY = TILE_KEY, WERID = TILE_OPEN_DOOR;
+        public const byte EMPTY_TILE = NOTHING, WALL_TILE = TILE_WALL, ITEM = TILE_POINTS, EXIT = TILE_GOAL, BADDIE = TILE_BADDY, BADDIE2 = 6, DOOR = TILE_DOOR, KEY = TILE_KEY;
         public const byte MAP_X_MOD = 5;
         public const byte MAP_Z_MOD = 2;
         public const byte VIGNETTE_TIME = 25;

@@ -59,7 +59,7 @@ namespace Startron.MazeBase
 
             // The walk always runs exactly 1000 steps, and AttemptToPlaceDoor ignores anything
             // before step 500, so doors only ever appear on the later, outer branches.
-            for (int i = 0; i < 1000; i++)
+            for (int i = 0; i < MazeBaseConstant.MAP_DIG_ITERATIONS; i++)
             {
                 direction = (byte)random.Next(4);
 
@@ -250,7 +250,7 @@ namespace Startron.MazeBase
                             break;
                         case MazeBaseConstant.EMPTY_TILE:
                         case MazeBaseConstant.BADDIE:
-                        case MazeBaseConstant.BADDIE1:
+                        case MazeBaseConstant.TILE_BADDY_ATTACK:
                         case MazeBaseConstant.BADDIE2:
                             Resource.textures[20].bitmap[25 - i, j + 6] = 15;
                             break;
@@ -273,7 +273,7 @@ namespace Startron.MazeBase
             CalculateGeometry();
 
             // The state is set only after the tiles, minimap and geometry are all ready.
-            MazeBaseGameState.state = 1;
+            MazeBaseGameState.state = MazeBaseConstant.STATE_GAME;
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace Startron.MazeBase
                             // Walls on rows divisible by 5 and even columns use texture 20, which
                             // also carries the minimap, so the map shows up on those walls.
                             AddWallTile(i, j, MazeBaseGameState.tileCount * 4,
-                                (i % 5) == 0 && (j % 2) == 0
+                                (i % MazeBaseConstant.MAP_X_MOD) == 0 && (j % MazeBaseConstant.MAP_Z_MOD) == 0
                                     ? (byte)20
                                     : (byte)17);
                             break;
@@ -308,7 +308,7 @@ namespace Startron.MazeBase
                         case MazeBaseConstant.BADDIE:
                             AddCrossTile(i, j, MazeBaseGameState.tileCount * 4, 21);
                             break;
-                        case MazeBaseConstant.BADDIE1:
+                        case MazeBaseConstant.TILE_BADDY_ATTACK:
                             AddCrossTile(i, j, MazeBaseGameState.tileCount * 4, 22);
                             break;
                         case MazeBaseConstant.DOOR:
@@ -317,7 +317,7 @@ namespace Startron.MazeBase
                         case MazeBaseConstant.KEY:
                             AddCrossTile(i, j, MazeBaseGameState.tileCount * 4, 24);
                             break;
-                        case MazeBaseConstant.WERID:
+                        case MazeBaseConstant.TILE_OPEN_DOOR:
                             AddWallTile(i, j, MazeBaseGameState.tileCount * 4, 25);
                             break;
                         // Floor and every other unlisted value add no nodes and leave tileCount
@@ -486,7 +486,7 @@ namespace Startron.MazeBase
         {
             // A door needs a straight one-cell corridor: walls on two opposite sides and floor on
             // the other two.
-            if (iterations > 500 && random.Next(2) == 0)
+            if (iterations > MazeBaseConstant.HALF_MAP_DIG_ITERATIONS && random.Next(2) == 0)
             {
                 // Keeps the doors off entrances in the playing centre...
                 if (MazeBaseGameState.diggerX <= MazeBaseGameState.halfMapSize + MazeBaseGameState.halfMapSize / 2

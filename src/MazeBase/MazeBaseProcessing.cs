@@ -19,14 +19,14 @@ namespace Startron.MazeBase {
         return;
       }
       switch(MazeBaseGameState.state) {
-        case 0:
+        case MazeBaseConstant.STATE_MENU:
           HandleMenu(input, beeper);
           break;
-        case 1:
+        case MazeBaseConstant.STATE_GAME:
           HandleGame(input, beeper);
           break;
-        case 2:
-        case 3:
+        case MazeBaseConstant.STATE_WIN:
+        case MazeBaseConstant.STATE_LOSE:
           HandleEnd(input, beeper);
           break;
       }
@@ -48,7 +48,7 @@ namespace Startron.MazeBase {
     }
     private static void HandleEnd(Input input, Beeper beeper) {
       if(input.bKey) {
-        MazeBaseGameState.state = 0;
+        MazeBaseGameState.state = MazeBaseConstant.STATE_MENU;
       }
     }
     private static void HandleMovement(Input input, Beeper beeper) {
@@ -163,28 +163,28 @@ namespace Startron.MazeBase {
               switch(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1]) {
                 // Tile 4 and tile 2 are both cleared to 0 when struck. Geometry must be rebuilt
                 // after any tile change, or the rendered walls no longer match the map.
-                case 4:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = 0;
+                case MazeBaseConstant.TILE_BADDY:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
                 // Striking tile 5 costs the player health instead.
-                case 5:
+                case MazeBaseConstant.TILE_BADDY_ATTACK:
                   TakeHealth(beeper);
                   break;
-                case 2:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = 0;
+                case MazeBaseConstant.TILE_POINTS:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
                 // Attacking tile 3 advances to the next level.
-                case 3:
+                case MazeBaseConstant.TILE_GOAL:
                   NextLevel();
                   break;
-                case 7:
+                case MazeBaseConstant.TILE_DOOR:
                   // Tile 7 turns into tile 9 only if a key is spent. With no keys it stays closed
                   // and the player gets a message.
                   if(MazeBaseGameState.keys > 0) {
                     MazeBaseGameState.keys--;
-                    MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = 9;
+                    MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = MazeBaseConstant.TILE_OPEN_DOOR;
                     MazeBaseGenerationUtil.CalculateGeometry();
                   }
                   else {
@@ -196,24 +196,24 @@ namespace Startron.MazeBase {
               break;
             case 1:
               switch(MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ]) {
-                case 4:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = 0;
+                case MazeBaseConstant.TILE_BADDY:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 5:
+                case MazeBaseConstant.TILE_BADDY_ATTACK:
                   TakeHealth(beeper);
                   break;
-                case 2:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = 0;
+                case MazeBaseConstant.TILE_POINTS:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 3:
+                case MazeBaseConstant.TILE_GOAL:
                   NextLevel();
                   break;
-                case 7:
+                case MazeBaseConstant.TILE_DOOR:
                   if(MazeBaseGameState.keys > 0) {
                     MazeBaseGameState.keys--;
-                    MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = 9;
+                    MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = MazeBaseConstant.TILE_OPEN_DOOR;
                     MazeBaseGenerationUtil.CalculateGeometry();
                   }
                   else {
@@ -225,24 +225,24 @@ namespace Startron.MazeBase {
               break;
             case 2:
               switch(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1]) {
-                case 4:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = 0;
+                case MazeBaseConstant.TILE_BADDY:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 5:
+                case MazeBaseConstant.TILE_BADDY_ATTACK:
                   TakeHealth(beeper);
                   break;
-                case 2:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = 0;
+                case MazeBaseConstant.TILE_POINTS:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 3:
+                case MazeBaseConstant.TILE_GOAL:
                   NextLevel();
                   break;
-                case 7:
+                case MazeBaseConstant.TILE_DOOR:
                   if(MazeBaseGameState.keys > 0) {
                     MazeBaseGameState.keys--;
-                    MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = 9;
+                    MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = MazeBaseConstant.TILE_OPEN_DOOR;
                     MazeBaseGenerationUtil.CalculateGeometry();
                   }
                   else {
@@ -254,24 +254,24 @@ namespace Startron.MazeBase {
               break;
             case 3:
               switch(MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ]) {
-                case 4:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = 0;
+                case MazeBaseConstant.TILE_BADDY:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 5:
+                case MazeBaseConstant.TILE_BADDY_ATTACK:
                   TakeHealth(beeper);
                   break;
-                case 2:
-                  MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = 0;
+                case MazeBaseConstant.TILE_POINTS:
+                  MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
                   MazeBaseGenerationUtil.CalculateGeometry();
                   break;
-                case 3:
+                case MazeBaseConstant.TILE_GOAL:
                   NextLevel();
                   break;
-                case 7:
+                case MazeBaseConstant.TILE_DOOR:
                   if(MazeBaseGameState.keys > 0) {
                     MazeBaseGameState.keys--;
-                    MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = 9;
+                    MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = MazeBaseConstant.TILE_OPEN_DOOR;
                     MazeBaseGenerationUtil.CalculateGeometry();
                   }
                   else {
@@ -368,28 +368,28 @@ namespace Startron.MazeBase {
       }
       // Once a second, each enemy (tile 4) beside the player switches to its attacking tile 5 and
       // deals one damage. Up to four hits can land in a single tick.
-      if(now >= lastBaddyAttackTime + 1000) {
+      if(now >= lastBaddyAttackTime + MazeBaseConstant.BADDY_ATTACK_TICK) {
         bool playerDamaged = false;
-        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] == 4) {
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = 5;
+        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] == MazeBaseConstant.TILE_BADDY) {
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX - 1, MazeBaseGameState.positionZ] = MazeBaseConstant.TILE_BADDY_ATTACK;
           TakeHealth(beeper);
           MazeBaseGenerationUtil.CalculateGeometry();
           playerDamaged = true;
         }
-        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] == 4) {
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = 5;
+        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] == MazeBaseConstant.TILE_BADDY) {
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX + 1, MazeBaseGameState.positionZ] = MazeBaseConstant.TILE_BADDY_ATTACK;
           TakeHealth(beeper);
           MazeBaseGenerationUtil.CalculateGeometry();
           playerDamaged = true;
         }
-        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] == 4) {
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = 5;
+        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] == MazeBaseConstant.TILE_BADDY) {
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ - 1] = MazeBaseConstant.TILE_BADDY_ATTACK;
           TakeHealth(beeper);
           MazeBaseGenerationUtil.CalculateGeometry();
           playerDamaged = true;
         }
-        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] == 4) {
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = 5;
+        if(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] == MazeBaseConstant.TILE_BADDY) {
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1] = MazeBaseConstant.TILE_BADDY_ATTACK;
           TakeHealth(beeper);
           MazeBaseGenerationUtil.CalculateGeometry();
           playerDamaged = true;
@@ -400,8 +400,8 @@ namespace Startron.MazeBase {
           bool baddyReset = false;
           for(int i = 0; i < MazeBaseGameState.mapSize; i++) {
             for(int j = 0; j < MazeBaseGameState.mapSize; j++) {
-              if(MazeBaseGameState.tiles[i, j] == 5) {
-                MazeBaseGameState.tiles[i, j] = 4;
+              if(MazeBaseGameState.tiles[i, j] == MazeBaseConstant.TILE_BADDY_ATTACK) {
+                MazeBaseGameState.tiles[i, j] = MazeBaseConstant.TILE_BADDY;
                 baddyReset = true;
               }
             }
@@ -414,7 +414,7 @@ namespace Startron.MazeBase {
       }
       // The sword lowers one unit and the vignette fades one tick every 5 ms. From 20, the sword
       // is fully down after about 100 ms. A frame takes every tick that has passed since the last.
-      for(long tick = Math.Min((now - lastPlayerAttackTime) / 5, 25); tick > 0; tick--) {
+      for(long tick = Math.Min((now - lastPlayerAttackTime) / MazeBaseConstant.PLAYER_ATTACK_TICK, 25); tick > 0; tick--) {
         if(MazeBaseGameState.swordPosition > 0) {
           MazeBaseGameState.swordPosition--;
         }
@@ -432,16 +432,16 @@ namespace Startron.MazeBase {
     /// </summary>
     private static void CheckFeet(Beeper beeper) {
       switch(MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ]) {
-        case 2:
+        case MazeBaseConstant.TILE_POINTS:
           beeper.BeepAcknowledge();
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ] = 0;
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
           MazeBaseGenerationUtil.CalculateGeometry();
           MazeBaseGameState.points++;
           Vignette(10);
           break;
-        case 8:
+        case MazeBaseConstant.TILE_KEY:
           beeper.BeepAcknowledge();
-          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ] = 0;
+          MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ] = MazeBaseConstant.NOTHING;
           MazeBaseGenerationUtil.CalculateGeometry();
           MazeBaseGameState.keys++;
           Vignette(10);
@@ -454,11 +454,11 @@ namespace Startron.MazeBase {
     /// </summary>
     private static bool IsPassable(byte tile) {
       switch(tile) {
-        case 1:
-        case 3:
-        case 4:
-        case 5:
-        case 7:
+        case MazeBaseConstant.TILE_WALL:
+        case MazeBaseConstant.TILE_GOAL:
+        case MazeBaseConstant.TILE_BADDY:
+        case MazeBaseConstant.TILE_BADDY_ATTACK:
+        case MazeBaseConstant.TILE_DOOR:
           return false;
       }
       return true;
@@ -478,7 +478,7 @@ namespace Startron.MazeBase {
       }
       else {
         beeper.Beep(220, 50);
-        MazeBaseGameState.state = 3;
+        MazeBaseGameState.state = MazeBaseConstant.STATE_LOSE;
       }
     }
     private static void NextLevel() {
@@ -489,13 +489,13 @@ namespace Startron.MazeBase {
         MazeBaseGenerationUtil.CreateNewMap();
       }
       else {
-        MazeBaseGameState.state = 2;
+        MazeBaseGameState.state = MazeBaseConstant.STATE_WIN;
       }
     }
     private static void Vignette(short vignetteColour) {
       MazeBaseGameState.vignetteColour = vignetteColour;
       // The vignette lasts 25 timer ticks, about 125 ms at the 5 ms step.
-      MazeBaseGameState.vignetteTicks = 25;
+      MazeBaseGameState.vignetteTicks = MazeBaseConstant.VIGNETTE_TIME;
     }
   }
 }

@@ -8,17 +8,17 @@ namespace Startron.MazeBase {
     /// </summary>
     public static void Draw() {
       switch(MazeBaseGameState.state) {
-        case 0:
+        case MazeBaseConstant.STATE_MENU:
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("newGame"), ProgramState.midScreenX, ProgramState.midScreenY, 'n');
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb0"), ProgramState.midScreenX, ProgramState.midScreenY + 2);
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb1"), ProgramState.midScreenX, ProgramState.midScreenY + 3);
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseBlurb2"), ProgramState.midScreenX, ProgramState.midScreenY + 4);
           break;
-        case 1:
+        case MazeBaseConstant.STATE_GAME:
           DrawGame();
           DrawUi();
           break;
-        case 2:
+        case MazeBaseConstant.STATE_WIN:
           DateTime today = DateTime.Today;
           // On the first of April the win screen shows the alternative blurb set.
           if(today.Month == 4 && today.Day == 1) {
@@ -46,7 +46,7 @@ namespace Startron.MazeBase {
           }
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
           break;
-        case 3:
+        case MazeBaseConstant.STATE_LOSE:
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb0"), ProgramState.midScreenX, ProgramState.midScreenY);
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("mazeBaseLoseBlurb1"), ProgramState.midScreenX, ProgramState.midScreenY + 2);
           GeneralDrawUtil.DrawCentreText(ProgramState.text.GetText("back"), ProgramState.midScreenX, ProgramState.midScreenY + 14, 'b');
@@ -66,7 +66,7 @@ namespace Startron.MazeBase {
           node.angleToNode = GameState.cam3DAY + Math.Atan2(GameState.cam3DX - node.x, node.z - GameState.cam3DZ) * (180 / Math.PI);
           double sine = Math.Sin(node.angleToNode * (Math.PI / 180));
           double scale = 1 - sine * 0.1;
-          node.drawX = (int)(Graphics3DUtil.midScreenX - sine * 108);
+          node.drawX = (int)(Graphics3DUtil.midScreenX - sine * MazeBaseConstant.HORIZONTAL_SCALE_3D);
           // Apparent height falls off with log10 of the distance. For example, at distance 10 the
           // height is 45 - 25 = 20 before scaling. Past about 63 units the value goes negative, so
           // it is clamped to 0.

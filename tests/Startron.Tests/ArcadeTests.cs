@@ -242,7 +242,7 @@ namespace Startron.Tests
 
             MazeBaseGameState.direction = 0;
             MazeBaseGameState.camAngle = 0;
-            Ahead(MazeBaseConstant.BADDIE1);
+            Ahead(MazeBaseConstant.TILE_BADDY_ATTACK);
             TestGame.Press(i => i.spaceKey = true);
             Assert.Equal(9, MazeBaseGameState.health);
             frames = 0;
@@ -264,7 +264,7 @@ namespace Startron.Tests
             Settle();
             Ahead(MazeBaseConstant.DOOR);
             TestGame.Press(i => i.spaceKey = true);
-            Assert.Equal(MazeBaseConstant.WERID, MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1]);
+            Assert.Equal(MazeBaseConstant.TILE_OPEN_DOOR, MazeBaseGameState.tiles[MazeBaseGameState.positionX, MazeBaseGameState.positionZ + 1]);
             Assert.Equal(0, MazeBaseGameState.keys);
             int z = MazeBaseGameState.positionZ;
             TestGame.Press(i => i.upKey = true);
