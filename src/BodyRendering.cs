@@ -396,19 +396,19 @@ namespace Startron {
                 int end = (int)(((360 - entity.angle + 90) / 360f) * width);
                 start += 20;
                 end += 40;
-                const int radi = 4900;
+                const int radiusSquared = 4900;
                 for (int column = 0; column < 160; column++) {
                     // The front layer shows the same half as the terrain and the back layer shows
                     // the other half. XOR via != swaps the half when flipSide is set.
                     int columnOffset = column + (GameState.flipSide != front ? 160 : 0);
-                    int columnX = (80 - column) * (80 - column);
+                    int columnDistanceSquared = (80 - column) * (80 - column);
                     for (int row = 0; row < 80; row++) {
                         bool shadow = false;
                         // Doubling the row distance squashes the circle of radius 70 (70^2 = 4900)
                         // into an oval about 35 rows tall.
-                        int improveOval = (40 - row) * 2;
-                        int rowY = improveOval * improveOval;
-                        if (columnX + rowY < radi && GameState.cloudMap[columnOffset, row]) {
+                        int rowDistance = (40 - row) * 2;
+                        int rowDistanceSquared = rowDistance * rowDistance;
+                        if (columnDistanceSquared + rowDistanceSquared < radiusSquared && GameState.cloudMap[columnOffset, row]) {
                             // A cloud cell with cloud on all four sides is drawn denser. The range
                             // checks keep the neighbour reads inside the 320x80 map.
                             if (columnOffset > 0 && columnOffset < 319 && row > 0 && row < 79 && GameState.cloudMap[columnOffset - 1, row] && GameState.cloudMap[columnOffset + 1, row] && GameState.cloudMap[columnOffset, row - 1] && GameState.cloudMap[columnOffset, row + 1]) {

@@ -73,7 +73,7 @@ namespace Startron
             {
                 switch (entity.type)
                 {
-                    case 1: //Planet
+                    case 1: //Rocks
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX - 20, ProgramState.drawOffsetY - 9, 5, 135, 10);
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX - 25, ProgramState.drawOffsetY - 7, 5, 135, 10);
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX + 14, ProgramState.drawOffsetY - 15, 3, 135, 10);
@@ -82,10 +82,10 @@ namespace Startron
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX - 19, ProgramState.drawOffsetY - 20, 3, 135, 10);
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX + 35, ProgramState.drawOffsetY - 20, 5, 135, 10);
                         break;
-                    case 2: //Asteroids
+                    case 2: //Moon
                         SpaceDrawUtil.DrawSphere(7, 8, ProgramState.drawOffsetX - 30, ProgramState.drawOffsetY - 10, 12, 135, 10);
                         break;
-                    case 3: //Station
+                    case 3: //Planet
                         switch (entity.subType)
                         {
                             case 1: //Normal
@@ -105,7 +105,7 @@ namespace Startron
                                 break;
                         }
                         break;
-                    case 4: //Force field
+                    case 4: //Gas giant
                         // The sphere is drawn first and the stepped rows of ≡ are written over it.
                         // Each row is offset left so the bars widen downward.
                         SpaceDrawUtil.DrawSphere(10, 2, ProgramState.drawOffsetX - 30, ProgramState.drawOffsetY - 10, 20, 135, 10);
@@ -118,7 +118,7 @@ namespace Startron
                         GeneralDrawUtil.DrawText("≡≡≡≡≡≡≡≡≡≡≡", ProgramState.drawOffsetX - 22, ProgramState.drawOffsetY - 8);
                         GeneralDrawUtil.DrawText("≡≡≡≡≡≡≡≡≡≡≡≡≡≡≡≡", ProgramState.drawOffsetX - 38, ProgramState.drawOffsetY - 7);
                         break;
-                    case 5: //Normal ship
+                    case 5: //Debris
                         // Two overlapping boxes, the second one cell left and down, give the hull
                         // a shadowed edge. The text rows are then written inside the top box.
                         GeneralDrawUtil.DrawBox(7, ProgramState.drawOffsetX - 5, ProgramState.drawOffsetY - 13, ProgramState.drawOffsetX + 8, ProgramState.drawOffsetY - 7);
@@ -146,7 +146,7 @@ namespace Startron
                             ImageDrawUtil.DrawCharacterFrame(pirate, ProgramState.drawOffsetX - 2, ProgramState.drawOffsetY - 15);
                         }
                         break;
-                    case 7: //Planetoid
+                    case 7: //Space station
                         int outerXCoord = ProgramState.drawOffsetX - 30, outerYCoord = ProgramState.drawOffsetY - 18;
                         // Walks a 32 by 16 tile grid, so entity.map must be at least that size.
                         // The top-left corner sits at 30 left and 18 up from the draw offset.
@@ -154,10 +154,10 @@ namespace Startron
                         {
                             for (int y = 0; y < 16; y++)
                             {
-                                // The outline effect is used only when the system type is not 1, 3
-                                // or 7. Otherwise every tile is drawn plain.
-                                bool innerSphere = system.type != 1 && system.type != 7 && system.type != 3;
-                                bool outerSphere;
+                                // Tiles are lit only when the system type is not 1, 3 or 7.
+                                // Otherwise every tile is drawn plain.
+                                bool systemLit = system.type != 1 && system.type != 7 && system.type != 3;
+                                bool showLight;
 
                                 // Maps the entity angle to one of four headings through 360 -
                                 // angle. For example, angle 30 gives 330 and Down (3), angle 300
@@ -171,35 +171,34 @@ namespace Startron
                                 switch (heading)
                                 {
                                     // Any heading value not listed falls back to Up, so
-                                    // outerSphere is always assigned before use.
+                                    // showLight is always assigned before use.
                                     default: //Up
                                         // The x == 31 test comes first so the map is never read at
                                         // x + 1 past its last column. The same short-circuit
                                         // guards x - 1 at column 0 in the other cases.
-                                        outerSphere = x == 31 || entity.map[x + 1, y] == 0;
+                                        showLight = x == 31 || entity.map[x + 1, y] == 0;
                                         break;
                                     case 1: //Left
-                                        outerSphere = x != 0 && entity.map[x - 1, y] != 0;
+                                        showLight = x != 0 && entity.map[x - 1, y] != 0;
                                         break;
                                     case 2: //Right
-                                        outerSphere = x != 31 && entity.map[x + 1, y] != 0;
+                                        showLight = x != 31 && entity.map[x + 1, y] != 0;
                                         break;
                                     case 3: //Down
-                                        outerSphere = x == 0 || entity.map[x - 1, y] == 0;
+                                        showLight = x == 0 || entity.map[x - 1, y] == 0;
                                         break;
                                 }
 
-                                // A tile gets the outline flag only when both the system allows it
-                                // and the neighbour test for the current heading marks it as an
-                                // edge.
-                                SpaceDrawUtil.DrawTile(entity.map[x, y], outerXCoord + x, outerYCoord + y, innerSphere && outerSphere);
+                                // A tile is drawn lit only when both the system allows it and the
+                                // neighbour test for the current heading marks it as an edge.
+                                SpaceDrawUtil.DrawTile(entity.map[x, y], outerXCoord + x, outerYCoord + y, systemLit && showLight);
                             }
                         }
                         break;
                     // Each pair of circles draws a colour 12 disc with a colour 4 disc offset one
                     // cell right and down, which leaves a rim. Later shapes overwrite earlier
                     // ones.
-                    case 8: //Helmsman
+                    case 8: //MegaCore
                         SpaceDrawUtil.DrawFilledCircle(12, ProgramState.drawOffsetX + 23, ProgramState.drawOffsetY - 15, 6);
                         SpaceDrawUtil.DrawFilledCircle(4, ProgramState.drawOffsetX + 24, ProgramState.drawOffsetY - 14, 6);
 
@@ -242,7 +241,7 @@ namespace Startron
                         GeneralDrawUtil.DrawText("████", ProgramState.drawOffsetX + 5, ProgramState.drawOffsetY - 9);
                         GeneralDrawUtil.DrawText("███", ProgramState.drawOffsetX + 4, ProgramState.drawOffsetY - 8);
                         break;
-                    case 9: //Statsman
+                    case 9: //Space Castle
                         SpaceDrawUtil.DrawFilledCircle(9, ProgramState.drawOffsetX + 23, ProgramState.drawOffsetY - 15, 6);
                         SpaceDrawUtil.DrawFilledCircle(8, ProgramState.drawOffsetX + 24, ProgramState.drawOffsetY - 14, 6);
 

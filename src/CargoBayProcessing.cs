@@ -22,14 +22,14 @@ namespace Startron
                     // plus the vertical distance to the tile row where cargo is placed.
                     int x;
                     int y;
-                    int pipeYOffset;
+                    int airRowOffset;
 
                     switch (e.type)
                     {
                         case 4:
                             x = GameState.bodyPosX + 64;
                             y = GameState.bodyPosY + 32;
-                            pipeYOffset = 64;
+                            airRowOffset = 64;
 
                             if (x >= 0 && x < e.width && y >= 0 && y < e.height)
                             {
@@ -58,7 +58,7 @@ namespace Startron
                         case 1:
                             x = GameState.bodyPosX + 32;
                             y = GameState.bodyPosY + 16;
-                            pipeYOffset = 32;
+                            airRowOffset = 32;
 
                             if (x >= 0 && x < e.width && y >= 0 && y < e.height)
                             {
@@ -86,7 +86,7 @@ namespace Startron
                             // view further along the map (64 or 128).
                             x = GameState.bodyPosX + 64 + (GameState.flipSide ? 64 : 0);
                             y = GameState.bodyPosY + 16;
-                            pipeYOffset = 32;
+                            airRowOffset = 32;
 
                             if (x >= 0 && x < e.width && y >= 0 && y < e.height)
                             {
@@ -112,7 +112,7 @@ namespace Startron
                         default:
                             x = GameState.bodyPosX + 128 + (GameState.flipSide ? 128 : 0);
                             y = GameState.bodyPosY + 32;
-                            pipeYOffset = 64;
+                            airRowOffset = 64;
 
                             if (x >= 0 && x < e.width && y >= 0 && y < e.height)
                             {
@@ -150,15 +150,15 @@ namespace Startron
                             if (GameState.inventory[GameState.cargoChoice, 0] != 0 && GameState.inventory[GameState.cargoChoice, 1] > 0)
                             {
                                 // A beam point outside the map, read above as 0, has no site.
-                                if (x < 0 || x >= e.width || y < 0 || y + pipeYOffset >= e.height)
+                                if (x < 0 || x >= e.width || y < 0 || y + airRowOffset >= e.height)
                                 {
                                     GameUtil.SetWarning(ProgramState.text.GetText("noBeamSite"));
                                 }
                                 // Resource 97 placed on tile 103 turns it into a supply ship, and
                                 // only there; elsewhere it follows the normal placement rule.
-                                else if (GameState.inventory[GameState.cargoChoice, 0] == 97 && e.map[x, y + pipeYOffset] == 103)
+                                else if (GameState.inventory[GameState.cargoChoice, 0] == 97 && e.map[x, y + airRowOffset] == 103)
                                 {
-                                    e.map[x, y + pipeYOffset] = 121; // supplyship
+                                    e.map[x, y + airRowOffset] = 121; // supplyship
                                     InventoryUtil.Take(GameState.inventory, (byte)GameState.inventory[GameState.cargoChoice, 0]); // essential for beaming supply ships
                                     TileUtil.ClearSupply(e, x, y);
                                     GameState.supplyTicks = 8;
@@ -170,9 +170,9 @@ namespace Startron
                                         GameState.headline = ProgramState.text.GetText("eventColony") + e.name; // colony is established
                                     }
                                 }
-                                else if (e.map[x, y + pipeYOffset] == 0 || e.map[x, y + pipeYOffset] == 15 || e.map[x, y + pipeYOffset] == 17) // no supply ship/pump/pump smoking
+                                else if (e.map[x, y + airRowOffset] == 0 || e.map[x, y + airRowOffset] == 15 || e.map[x, y + airRowOffset] == 17) // no supply ship/pump/pump smoking
                                 {
-                                    e.map[x, y + pipeYOffset] = TileUtil.GetTileFromResource((byte)GameState.inventory[GameState.cargoChoice, 0]);
+                                    e.map[x, y + airRowOffset] = TileUtil.GetTileFromResource((byte)GameState.inventory[GameState.cargoChoice, 0]);
                                     InventoryUtil.Take(GameState.inventory, (byte)GameState.inventory[GameState.cargoChoice, 0]);
                                 }
                                 else

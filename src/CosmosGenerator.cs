@@ -108,10 +108,10 @@ namespace Startron
             }
 
             // Find the 10011001s
-            bool found1001 = false;
+            bool foundBeeboops = false;
             // The scan starts at the midpoint and walks down. Systems are numbered in creation
             // order, so this favours earlier, inner gens. The Lintorian system is passed over.
-            for (int i = systemIndex / 2; i > 0 && !found1001; i--)
+            for (int i = systemIndex / 2; i > 0 && !foundBeeboops; i--)
             {
                 if (systems[i] != null && !(foundLintorians && i == GameState.lintorianSystem))
                 {
@@ -122,7 +122,7 @@ namespace Startron
                             systems[i].name = "10011001";
                             e.name = "Beep bop";
                             GameState.beeboopSystem = i;
-                            found1001 = true;
+                            foundBeeboops = true;
                             break;
                         }
                     }
@@ -136,7 +136,7 @@ namespace Startron
             // rocky planets (type 3). Only that system is renamed and given type 1.
             for (int i = systemIndex / 2; i < systemIndex && !foundGrog; i++)
             {
-                if (systems[i] != null && !(foundLintorians && i == GameState.lintorianSystem) && !(found1001 && i == GameState.beeboopSystem))
+                if (systems[i] != null && !(foundLintorians && i == GameState.lintorianSystem) && !(foundBeeboops && i == GameState.beeboopSystem))
                 {
                     // A byte counter is enough here because a system holds at most 11 generated
                     // entities plus one extra.
@@ -266,7 +266,7 @@ namespace Startron
             if (!placedRobuddy) GameState.cosmosReadout += "No collectible robuddy though :(<br/>";
             if (!placedFootprint) GameState.cosmosReadout += "No collectible footprint to find though :(<br/>";
             if (!foundLintorians) GameState.cosmosReadout += "No Lintorian homeworld though :(<br/>";
-            if (!found1001) GameState.cosmosReadout += "No Beeboop homeworld though :(<br/>";
+            if (!foundBeeboops) GameState.cosmosReadout += "No Beeboop homeworld though :(<br/>";
             if (!foundGrog) GameState.cosmosReadout += "No antagonist homeworld though :(<br/>";
 
             // The save thread is started only after GameState holds the finished systems and
@@ -659,13 +659,13 @@ namespace Startron
             switch (type)
             {
                 default: return random.Next(4, 12); // Random
-                case 1: return random.Next(0, 8); // Rocks
-                case 2: return random.Next(0, 8); // Rocks with moons
+                case 1: return random.Next(0, 8); // Black hole
+                case 2: return random.Next(0, 8); // White hole
                 case 3: return random.Next(0, 2); // Wormhole
-                case 7: // Station
-                case 4: // Gas giant
-                case 5: // Ship
-                case 6: // Debris
+                case 7: // Nebula
+                case 4: // Neutron star
+                case 5: // Pulsar
+                case 6: // Magnetar
                     return random.Next(0, 8);
             }
         }
@@ -692,10 +692,10 @@ namespace Startron
             {
                 default: // Random
                     return d;
-                case 1: // Rocks
-                case 2: // Rocky System
-                    // Rock systems reject planets and gas giants and reroll. Each reroll is a
-                    // fresh roll, so the 80 of 100 that are kept make deep recursion rare.
+                case 1: // Black hole
+                case 2: // White hole
+                    // Black and white holes reject planets and gas giants and reroll. Each reroll is
+                    // a fresh roll, so the 80 of 100 that are kept make deep recursion rare.
                     if (d == 3 || d == 4) return GetEntityForSystem(type);
                     else return d;
                 case 3: // Wormhole
@@ -704,14 +704,14 @@ namespace Startron
                     // wormhole has at most one entity.
                     if (d == 6 || d == 7) return d;
                     else return GetEntityForSystem(type);
-                case 7: // Station
+                case 7: // Nebula
                     if (d == 2 || d == 3) return GetEntityForSystem(type);
                     else return d;
-                case 4: // Gas giant
-                case 5: // Ship
-                case 6: // Debris
-                    // Gas giant, ship and debris systems keep only rocks or debris, 40 of 100
-                    // rolls.
+                case 4: // Neutron star
+                case 5: // Pulsar
+                case 6: // Magnetar
+                    // Neutron star, pulsar and magnetar systems keep only rocks or debris, 40 of
+                    // 100 rolls.
                     switch (d)
                     {
                         case 1:
@@ -762,13 +762,13 @@ namespace Startron
         /// </summary>
         static void GenerateRocksMap(Entity entity)
         {
-            int waterLevels = 2;
+            int materialCount = 2;
             // Two material values, each from 1..14, each used for 10 rings of scatter.
-            byte[] water = new byte[waterLevels];
-            for (byte i = 0; i < waterLevels; i++)
-                water[i] = (byte)random.Next(1, 15);
+            byte[] materials = new byte[materialCount];
+            for (byte i = 0; i < materialCount; i++)
+                materials[i] = (byte)random.Next(1, 15);
 
-            foreach (byte w in water)
+            foreach (byte material in materials)
             {
                 for (byte l = 0; l < 10; l++)
                 {
@@ -801,11 +801,11 @@ namespace Startron
                                 }
                                 else if (m < 60)
                                 {
-                                    entity.map[xPos, yPos] = w;
+                                    entity.map[xPos, yPos] = material;
                                     // Material 1 marks the entity as having lithrogen.
                                     // PlaceCollectibles uses this flag for the urchin and the
                                     // trash.
-                                    if (w == 1) entity.hasLithrogen = true;
+                                    if (material == 1) entity.hasLithrogen = true;
                                 }
                                 else entity.map[xPos, yPos] = 98;
                             }
@@ -820,15 +820,15 @@ namespace Startron
             // Dev mode fills the moon with tile values 1..210 in turn and skips normal generation.
             if (ProgramState.devMode)
             {
-                byte tileslol = 1;
+                byte tile = 1;
                 for (int x = 0; x < 64; x++)
                 {
                     for (int y = 0; y < 32; y++)
                     {
-                        entity.map[x, y] = tileslol;
-                        tileslol += 1;
-                        if (tileslol > 210)
-                            tileslol = 1;
+                        entity.map[x, y] = tile;
+                        tile += 1;
+                        if (tile > 210)
+                            tile = 1;
                     }
                 }
                 return;
@@ -869,29 +869,29 @@ namespace Startron
                 }
             }
 
-            const int waterLevels = 4;
-            byte[] water = new byte[waterLevels];
-            for (int i = 0; i < waterLevels; i++)
-                water[i] = (byte)random.Next(1, 15);
+            const int materialCount = 4;
+            byte[] materials = new byte[materialCount];
+            for (int i = 0; i < materialCount; i++)
+                materials[i] = (byte)random.Next(1, 15);
 
-            int numberOfMaps = 5;
+            int walkCount = 5;
 
-            foreach (byte w in water)
+            foreach (byte material in materials)
             {
                 // Material 1 walks 8 times as far, 160 steps. The step counter is a byte, so the
                 // length must stay below 256.
-                int radius = 20;
-                if (w == 1)
-                    radius *= 8;
-                for (byte l = 0; l < numberOfMaps; l++)
+                int walkLength = 20;
+                if (material == 1)
+                    walkLength *= 8;
+                for (byte l = 0; l < walkCount; l++)
                 {
                     int xPos = random.Next(0, 128);
                     int yPos = random.Next(0, 32);
                     // For material 1 the walk keeps one heading for the first 8 steps, then turns
                     // at random every step. Other materials turn every step from the start.
-                    int lava = w == 1 ? 8 : 1;
+                    int stepsBeforeTurning = material == 1 ? 8 : 1;
                     byte direction = (byte)random.Next(4);
-                    for (byte i = 0; i < radius; i++)
+                    for (byte i = 0; i < walkLength; i++)
                     {
                         switch (direction)
                         {
@@ -922,11 +922,11 @@ namespace Startron
                         // tile 102 stay.
                         if (entity.map[xPos, yPos] == 98)
                         {
-                            entity.map[xPos, yPos] = w;
-                            if (w == 1) entity.hasLithrogen = true;
+                            entity.map[xPos, yPos] = material;
+                            if (material == 1) entity.hasLithrogen = true;
                         }
-                        lava--;
-                        if (lava <= 0)
+                        stepsBeforeTurning--;
+                        if (stepsBeforeTurning <= 0)
                         {
                             direction = (byte)random.Next(4);
                         }
@@ -997,33 +997,33 @@ namespace Startron
                 }
             }
 
-            const int waterLevels = 12;
-            byte[] water = new byte[waterLevels];
-            for (int i = 0; i < waterLevels; i++)
+            const int materialCount = 12;
+            byte[] materials = new byte[materialCount];
+            for (int i = 0; i < materialCount; i++)
             {
-                water[i] = (byte)random.Next(1, 15);
+                materials[i] = (byte)random.Next(1, 15);
                 // Both overrides are tested in order, so 100 wins when both hit. 100 and 101 walk
                 // as far as material 1 but never set lithrogen.
                 if (random.Next(10) == 0)
-                    water[i] = 101;
+                    materials[i] = 101;
                 if (random.Next(10) == 0)
-                    water[i] = 100;
+                    materials[i] = 100;
             }
 
-            int numberOfMaps = 5;
+            int walkCount = 5;
 
-            foreach (byte w in water)
+            foreach (byte material in materials)
             {
-                int radius = 30;
-                if (w == 1 || w == 101 || w == 100)
-                    radius *= 8;
-                for (byte l = 0; l < numberOfMaps; l++)
+                int walkLength = 30;
+                if (material == 1 || material == 101 || material == 100)
+                    walkLength *= 8;
+                for (byte l = 0; l < walkCount; l++)
                 {
                     int xPos = random.Next(0, 256);
                     int yPos = random.Next(0, 64);
-                    int lava = w == 1 ? 8 : 1;
+                    int stepsBeforeTurning = material == 1 ? 8 : 1;
                     byte direction = (byte)random.Next(4);
-                    for (byte i = 0; i < radius; i++)
+                    for (byte i = 0; i < walkLength; i++)
                     {
                         switch (direction)
                         {
@@ -1052,11 +1052,11 @@ namespace Startron
                         // stay.
                         if (entity.map[xPos, yPos] == 99)
                         {
-                            entity.map[xPos, yPos] = w;
-                            if (w == 1) entity.hasLithrogen = true;
+                            entity.map[xPos, yPos] = material;
+                            if (material == 1) entity.hasLithrogen = true;
                         }
-                        lava--;
-                        if (lava <= 0)
+                        stepsBeforeTurning--;
+                        if (stepsBeforeTurning <= 0)
                         {
                             direction = (byte)random.Next(4);
                         }
@@ -1214,17 +1214,17 @@ namespace Startron
             for (int i = 0; i < rayCount; i++)
                 rayColors[i] = (byte)random.Next(1, 15);
 
-            int numberOfMaps = 8;
-            int radius = 60;
+            int walkCount = 8;
+            int walkLength = 60;
 
             foreach (byte rayColor in rayColors)
             {
-                for (byte l = 0; l < numberOfMaps; l++)
+                for (byte l = 0; l < walkCount; l++)
                 {
                     int xPos = random.Next(0, 128);
                     int yPos = random.Next(0, 64);
                     byte direction = (byte)random.Next(4);
-                    for (byte i = 0; i < radius; i++)
+                    for (byte i = 0; i < walkLength; i++)
                     {
                         switch (direction)
                         {

@@ -36,17 +36,17 @@ namespace Startron
         /// </summary>
         private static void DrawStars()
         {
-            int coronaTick = 0;
+            int starCounter = 0;
 
             for (short screenX = 0; screenX < ProgramState.screenWidth; screenX++)
             {
                 // The counter also steps once per column, so which stars pass the % 13 test shifts
                 // from column to column instead of repeating in straight rows.
-                coronaTick++;
+                starCounter++;
                 for (short screenY = 0; screenY < ProgramState.screenHeight; screenY++)
                 {
-                    coronaTick++;
-                    if (stars[screenX, screenY] > 0 && coronaTick % 13 == 0)
+                    starCounter++;
+                    if (stars[screenX, screenY] > 0 && starCounter % 13 == 0)
                     {
                         // Subtracting the camera position scrolls the field. The loops below wrap
                         // it back inside the screen so the star field tiles without end, e.g. with
@@ -72,7 +72,7 @@ namespace Startron
 
                         // The same counter picks colour (mod 8) and glyph (mod 10), so each star
                         // keeps its look from frame to frame.
-                        GeneralDrawUtil.DrawCharacter(SpaceDrawUtil.GetGalaxyColour(coronaTick % 8), GameState.wipeColour, SpaceDrawUtil.GetGalaxyCharacter(coronaTick % 10), x, y);
+                        GeneralDrawUtil.DrawCharacter(SpaceDrawUtil.GetGalaxyColour(starCounter % 8), GameState.wipeColour, SpaceDrawUtil.GetGalaxyCharacter(starCounter % 10), x, y);
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace Startron
         }
 
         /// <summary>
-        /// The scene art is not part of the game files, so the flag changes nothing.
+        /// Draws the scene as DrawScene(scene) does; the flag is not read.
         /// </summary>
         public static void DrawScene(string[] scene, bool flag)
         {

@@ -138,7 +138,7 @@ namespace Startron {
                 int realX = x + (front ? screenWidth : 0);
                 int baseDistX = ((screenWidth / 2) - x) * ((screenWidth / 2) - x);
                 for (int y = 0; y < screenWidth / 2; y++) {
-                    bool border = false;
+                    bool interior = false;
                     int distY = ((screenWidth / 4) - y) * 2;
                     distY *= distY;
                     if (baseDistX + distY < baseRadius && GameState.cloudMap[realX, y]) {
@@ -146,11 +146,11 @@ namespace Startron {
                         // the denser glyph; the bounds checks keep the neighbour lookups inside
                         // the map.
                         if (realX > 0 && realX < screenWidth*2-1 && y > 0 && y < (screenWidth/2)-1 && GameState.cloudMap[realX - 1, y] && GameState.cloudMap[realX + 1, y] && GameState.cloudMap[realX, y - 1] && GameState.cloudMap[realX, y + 1]) {
-                            border = true;
+                            interior = true;
                         }
                         // The lit check is negated, so unlit cells get colours 15 or 11 and lit
                         // cells get 8 or 1.
-                        GeneralDrawUtil.DrawCharacter(!((realX > minPos && realX < maxPos) || (realX > mapWidth + minPos || realX < maxPos - mapWidth)) ? (front ? (short) 15 : (short) 11) : (front ? (short) 8 : (short) 1), front ? (border ? '█' : '▓') : (border ? '▓' : '▒'), (int) ((front ? frontX + x : frontX + screenWidth - x) * ProgramState.menuZoom), (int) ((frontY + y) * ProgramState.menuZoom));
+                        GeneralDrawUtil.DrawCharacter(!((realX > minPos && realX < maxPos) || (realX > mapWidth + minPos || realX < maxPos - mapWidth)) ? (front ? (short) 15 : (short) 11) : (front ? (short) 8 : (short) 1), front ? (interior ? '█' : '▓') : (interior ? '▓' : '▒'), (int) ((front ? frontX + x : frontX + screenWidth - x) * ProgramState.menuZoom), (int) ((frontY + y) * ProgramState.menuZoom));
                     }
                 }
             }
@@ -280,47 +280,46 @@ namespace Startron {
             GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, ProgramState.halfMidScreenY, ProgramState.midScreenY - 10, ProgramState.screenWidth - ProgramState.halfMidScreenY, ProgramState.midScreenY + 10);
             GeneralDrawUtil.DrawText(ProgramState.text.GetText("options"), ProgramState.halfMidScreenY + 1, ProgramState.midScreenY - 9, 'o');
 
-            int optionsNum = 0;
-            int actionInterfaceColourOption = 0;
+            int neutralInterfaceColourOption = 0;
             string[] options = ProgramUtil.isWindows ? Constant.WINDOWS_OPTIONS : Constant.LINUX_OPTIONS;
             // Each option takes two rows, starting 8 rows above centre; which list is used depends
             // on the platform.
-            for (int i = 0; i < options.Length; i++, optionsNum++) {
+            for (int i = 0; i < options.Length; i++) {
                 string option = options[i];
-                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText(option), ProgramState.midScreenX - 1, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                GeneralDrawUtil.DrawRightText(ProgramState.text.GetText(option), ProgramState.midScreenX - 1, ProgramState.midScreenY + (i * 2) - 8);
                 switch(option) {
                     case "language": 
-                        GeneralDrawUtil.DrawText(ProgramState.text.GetText(ProgramState.language), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(ProgramState.text.GetText(ProgramState.language), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "autosave": 
                         // Autosave counts as on only when the interval is above 10000.
-                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.autosaveInterval > 10000), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.autosaveInterval > 10000), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "obfuscateSave": 
-                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.obfuscatePlayerData), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.obfuscatePlayerData), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "transitionCinematics": 
-                        GeneralDrawUtil.DrawText(GetOnOffString(GameState.transitionCinematics), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(GetOnOffString(GameState.transitionCinematics), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "interfaceBeep":
-                        GeneralDrawUtil.DrawText(GetOnOffString(GameState.beeperOn), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(GetOnOffString(GameState.beeperOn), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "linuxWindowRefresh":
-                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.refreshLinuxTerminalOnDraw), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(GetOnOffString(ProgramState.refreshLinuxTerminalOnDraw), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                     case "neutralInterfaceColour":
-                        GeneralDrawUtil.DrawText(ProgramState.text.GetColourName(GameState.neutralInterfaceColour), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(ProgramState.text.GetColourName(GameState.neutralInterfaceColour), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         // The sample text row is recorded at the neutralInterfaceColour option.
-                        actionInterfaceColourOption = optionsNum;
+                        neutralInterfaceColourOption = i;
                         break;
                     case "actionInterfaceColour":
-                        GeneralDrawUtil.DrawText(ProgramState.text.GetColourName(GameState.actionInterfaceColour), ProgramState.midScreenX + 3, ProgramState.midScreenY + (optionsNum * 2) - 8);
+                        GeneralDrawUtil.DrawText(ProgramState.text.GetColourName(GameState.actionInterfaceColour), ProgramState.midScreenX + 3, ProgramState.midScreenY + (i * 2) - 8);
                         break;
                 }
             }
 
-            if (ProgramState.optionsChoice == actionInterfaceColourOption) {
-                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("sampleText"), GameState.neutralInterfaceColour, ProgramState.screenWidth - ProgramState.halfMidScreenY, ProgramState.midScreenY + (actionInterfaceColourOption * 2) - 8);
+            if (ProgramState.optionsChoice == neutralInterfaceColourOption) {
+                GeneralDrawUtil.DrawButton(ProgramState.text.GetText("sampleText"), GameState.neutralInterfaceColour, ProgramState.screenWidth - ProgramState.halfMidScreenY, ProgramState.midScreenY + (neutralInterfaceColourOption * 2) - 8);
             }
 
             // The arrow is placed just left of the selected option's right-aligned label, so it

@@ -415,12 +415,12 @@ namespace Startron
 
                         // A random patron line, 0 to 24. Line 0 always uses speaker 4, and the
                         // others use a random speaker from 0 to 15.
-                        int iend = random.Next(25);
-                        byte target = (byte)random.Next(16);
+                        int line = random.Next(25);
+                        byte speaker = (byte)random.Next(16);
 
-                        if (iend == 0) { target = 4; }
+                        if (line == 0) { speaker = 4; }
 
-                        GameState.conversation = new Transmission(target, -1, -1, -1, -1, ProgramState.text.GetText("patronConversation" + iend.ToString()));
+                        GameState.conversation = new Transmission(speaker, -1, -1, -1, -1, ProgramState.text.GetText("patronConversation" + line.ToString()));
                     }
 
                     if (input.pKey)

@@ -22,7 +22,7 @@ namespace Startron
 
             // True when exactly one of the four links n, s, e and w exists (is above -1), meaning
             // the system is a dead end with one connection.
-            bool isPiratePotBasedOnConnections = (
+            bool isDeadEnd = (
                 (system.n > -1 && system.s == -1 && system.e == -1 && system.w == -1) ||
                 (system.n == -1 && system.s > -1 && system.e == -1 && system.w == -1) ||
                 (system.n == -1 && system.s == -1 && system.e > -1 && system.w == -1) ||
@@ -31,7 +31,7 @@ namespace Startron
 
             // A station is a pirate port only in a dead-end system of type 1, 3 or 7; this choice
             // picks the pirate map and the pirate database.
-            bool isPiratePort = isPiratePotBasedOnConnections && (
+            bool isPiratePort = isDeadEnd && (
                 system.type == 1 ||
                 system.type == 3 ||
                 system.type == 7

@@ -36,8 +36,8 @@ namespace Startron
 
             if (GameState.storyPoint == 2)
             {
-                bool isRichInGold = false;
-                bool hasCrabs = false;
+                bool hasMine = false;
+                bool hasMineOnDeposit = false;
 
                 Startron.Entity entity = GameUtil.GetCurrentEntity();
 
@@ -45,21 +45,21 @@ namespace Startron
                 {
                     int height = entity.height / 2;
 
-                    // Each map is stored as two layers of height/2 rows. Gold (105) is looked for
+                    // Each map is stored as two layers of height/2 rows. A mine (105) is looked for
                     // in the lower layer, and the cell at the same position in the upper layer is
-                    // checked for the crab tile ranges 2–10 or 12–14.
-                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 105) { isRichInGold = true; byte t = entity.map[x, y]; if ((t >= 2 && t <= 10) || (t >= 12 && t <= 14)) { hasCrabs = true; } } } }
+                    // checked for the deposit ranges 2–10 or 12–14.
+                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 105) { hasMine = true; byte t = entity.map[x, y]; if ((t >= 2 && t <= 10) || (t >= 12 && t <= 14)) { hasMineOnDeposit = true; } } } }
 
-                    if (isRichInGold)
+                    if (hasMine)
                     {
-                        if (hasCrabs)
+                        if (hasMineOnDeposit)
                         {
                             GameUtil.SendTransmission(0, ProgramState.text.GetText("story4"));
                             GameState.storyPoint++;
                         }
                         else if (GameState.GetLastTransmission() == null || !GameState.GetLastTransmission().text.Equals(ProgramState.text.GetText("story4N")))
                         {
-                            // With gold but no crabs, a hint is sent and storyPoint stays the
+                            // With a mine but none over a deposit, a hint is sent and storyPoint stays the
                             // same; it is not sent again while it is the last transmission.
                             GameUtil.SendTransmission(0, ProgramState.text.GetText("story4N"));
                         }
@@ -75,7 +75,7 @@ namespace Startron
 
             if (GameState.storyPoint == 4)
             {
-                bool hasCOreProcessor = false;
+                bool hasRefinery = false;
 
                 Startron.Entity entity = GameUtil.GetCurrentEntity();
 
@@ -84,9 +84,9 @@ namespace Startron
                     int height = entity.height / 2;
 
                     // Only the lower layer, where buildings stand, is searched for tile 107.
-                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 107) { hasCOreProcessor = true; } } }
+                    for (int x = 0; x < entity.width; x++) { for (int y = 0; y < height; y++) { if (entity.map[x, y + height] == 107) { hasRefinery = true; } } }
 
-                    if (hasCOreProcessor)
+                    if (hasRefinery)
                     {
                         GameUtil.SendTransmission(0, ProgramState.text.GetText("story6"));
                         GameState.storyPoint++;

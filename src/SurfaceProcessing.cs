@@ -92,9 +92,9 @@ namespace Startron
         /// </summary>
         public static void SupplyPass(Entity entity, bool sunlit)
         {
-            // A cone sits in the overlay half, so initialPoint (height / 2, 64 for a planet)
-            // maps it back to its base tile.
-            int initialPoint = entity.height / 2;
+            // A cone sits in the overlay half, so height (half of entity.height, 64 for a
+            // planet) maps it back to its base tile.
+            int height = entity.height / 2;
             // Cells written earlier in a pass can be read again later in the same pass, so
             // spread per pass depends on scan order.
             for (int x = 0; x < entity.width; x++)
@@ -104,38 +104,38 @@ namespace Startron
                     byte tile = entity.tempMap[x, y];
                     if (tile == 121) /* Cone */
                     {
-                        if (TileUtil.IsRoad(entity, x - 1, y - initialPoint))
+                        if (TileUtil.IsRoad(entity, x - 1, y - height))
                         {
-                            entity.tempMap[x - 1, y - initialPoint] = 195;
+                            entity.tempMap[x - 1, y - height] = 195;
                         }
-                        if (TileUtil.IsRoad(entity, x + 1, y - initialPoint))
+                        if (TileUtil.IsRoad(entity, x + 1, y - height))
                         {
-                            entity.tempMap[x + 1, y - initialPoint] = 195;
+                            entity.tempMap[x + 1, y - height] = 195;
                         }
-                        if (TileUtil.IsRoad(entity, x, y - 1 - initialPoint))
+                        if (TileUtil.IsRoad(entity, x, y - 1 - height))
                         {
-                            entity.tempMap[x, y - 1 - initialPoint] = 195;
+                            entity.tempMap[x, y - 1 - height] = 195;
                         }
-                        if (TileUtil.IsRoad(entity, x, y + 1 - initialPoint))
+                        if (TileUtil.IsRoad(entity, x, y + 1 - height))
                         {
-                            entity.tempMap[x, y + 1 - initialPoint] = 195;
+                            entity.tempMap[x, y + 1 - height] = 195;
                         }
 
-                        if (TileUtil.IsMonorail(entity, x - 1, y - initialPoint))
+                        if (TileUtil.IsMonorail(entity, x - 1, y - height))
                         {
-                            entity.tempMap[x - 1, y - initialPoint] = 191;
+                            entity.tempMap[x - 1, y - height] = 191;
                         }
-                        if (TileUtil.IsMonorail(entity, x + 1, y - initialPoint))
+                        if (TileUtil.IsMonorail(entity, x + 1, y - height))
                         {
-                            entity.tempMap[x + 1, y - initialPoint] = 191;
+                            entity.tempMap[x + 1, y - height] = 191;
                         }
-                        if (TileUtil.IsMonorail(entity, x, y - 1 - initialPoint))
+                        if (TileUtil.IsMonorail(entity, x, y - 1 - height))
                         {
-                            entity.tempMap[x, y - 1 - initialPoint] = 191;
+                            entity.tempMap[x, y - 1 - height] = 191;
                         }
-                        if (TileUtil.IsMonorail(entity, x, y + 1 - initialPoint))
+                        if (TileUtil.IsMonorail(entity, x, y + 1 - height))
                         {
-                            entity.tempMap[x, y + 1 - initialPoint] = 191;
+                            entity.tempMap[x, y + 1 - height] = 191;
                         }
                     }
                     else if (tile >= 193 && tile <= 195) /* Road */
@@ -182,21 +182,21 @@ namespace Startron
                     {
                         // An absorber gives 400p (200) only under a sun, a chamber 700p (203).
                         byte power = tile == 111 ? (byte)203 : sunlit ? (byte)200 : (byte)196;
-                        if (TileUtil.IsLesserConduit(entity, x - 1, y - initialPoint, (byte)(power + 1)))
+                        if (TileUtil.IsLesserConduit(entity, x - 1, y - height, (byte)(power + 1)))
                         {
-                            entity.tempMap[x - 1, y - initialPoint] = power;
+                            entity.tempMap[x - 1, y - height] = power;
                         }
-                        if (TileUtil.IsLesserConduit(entity, x + 1, y - initialPoint, (byte)(power + 1)))
+                        if (TileUtil.IsLesserConduit(entity, x + 1, y - height, (byte)(power + 1)))
                         {
-                            entity.tempMap[x + 1, y - initialPoint] = power;
+                            entity.tempMap[x + 1, y - height] = power;
                         }
-                        if (TileUtil.IsLesserConduit(entity, x, y - 1 - initialPoint, (byte)(power + 1)))
+                        if (TileUtil.IsLesserConduit(entity, x, y - 1 - height, (byte)(power + 1)))
                         {
-                            entity.tempMap[x, y - 1 - initialPoint] = power;
+                            entity.tempMap[x, y - 1 - height] = power;
                         }
-                        if (TileUtil.IsLesserConduit(entity, x, y + 1 - initialPoint, (byte)(power + 1)))
+                        if (TileUtil.IsLesserConduit(entity, x, y + 1 - height, (byte)(power + 1)))
                         {
-                            entity.tempMap[x, y + 1 - initialPoint] = power;
+                            entity.tempMap[x, y + 1 - height] = power;
                         }
                     }
                     else if (tile >= 197 && tile <= 203) /* Conduit */

@@ -185,7 +185,7 @@ namespace Startron
 
                         switch (entity.type)
                         {
-                            // Planets
+                            // Moons
                             case 2:
                                 // The highlight is drawn first, a little larger than the body, so
                                 // it shows as a ring around it.
@@ -209,7 +209,7 @@ namespace Startron
                                 }
                                 break;
 
-                            // Moons
+                            // Planets
                             case 3:
                                 if (GameState.GetLastTransmission() != null && GameState.GetLastTransmission().systemIndex == GameState.inSystem && GameState.GetLastTransmission().entityIndex == e && ProgramState.showUi)
                                 {
@@ -218,7 +218,7 @@ namespace Startron
                                 if (spheres)
                                 {
                                     SpaceDrawUtil.DrawSphere(9, 1, x, y, 10, entity.angle, entity.distance / 10);
-                                    // The moon is redrawn one size smaller in the colours of its
+                                    // The planet is redrawn one size smaller in the colours of its
                                     // subType, leaving a thin outer rim in the base colour.
                                     // Unknown subTypes use the ruins colours.
                                     switch (entity.subType)

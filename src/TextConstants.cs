@@ -3,7 +3,6 @@ namespace Startron
     /// <summary>
     /// Tile ids. The same ids key the tile names and, for resources, the resource names in the
     /// text tables. The ids have gaps (18–31, 48–63, 66–92, 127, 145–183, 206–211, 218–239).
-    /// Values come from the numeric keys in TextEnGb.cs, matched entry by entry with TextEnUs.cs.
     /// </summary>
     class Tile
     {
@@ -84,7 +83,7 @@ namespace Startron
         public const byte BUILDING_BIOSPHERE = 122;
         public const byte BUILDING_HOTEL = 123;
         public const byte BUILDING_LABORATORY = 124;
-        public const byte RESONATONATING_CRYSTAL = 125;
+        public const byte RESONATING_CRYSTAL = 125;
         public const byte BUILDING_FUEL_PUMP = 126;
 
         // Products.
@@ -138,12 +137,12 @@ namespace Startron
         public const byte BUILDING_SHIP_FACTORY = 214;
         public const byte BUILDING_TERRAFORMER = 215;
         public const byte BUILDING_ENERGY_FUNNEL = 216;
-        public const byte RESONATONATING_INJECTOR = 217;
+        public const byte BUILDING_ENERGY_FUNNEL_CHARGED = 217;
 
         // Collectibles.
         public const byte URCHIN = 240;
         public const byte SOCKS = 241;
-        public const byte RESOURCE_PICKUP = 242;
+        public const byte GOLDEN_RECORD = 242;
         public const byte SHIP = 243;
         public const byte RELIC = 244;
         public const byte CODEPAGE_437 = 245;
@@ -154,7 +153,7 @@ namespace Startron
         public const byte BLADE = 250;
         public const byte ROBUDDY = 251;
         public const byte FOOTPRINT = 252;
-        public const byte LOST_CAT_FLAG = 253;
+        public const byte PIRATE_FLAG = 253;
 
         // Wildcards.
         public const byte ANY_GROUND_TILE = 254;
@@ -164,7 +163,6 @@ namespace Startron
     /// <summary>
     /// Terminal colour codes 0 to 16, which key the colour names in the text tables. 16 is
     /// transparent. WHITE (7) is shown as light grey and LIGHT_GRAY (15) as white.
-    /// Values come from the numeric keys in TextEnGb.cs, matched entry by entry with TextEnUs.cs.
     /// </summary>
     class Color
     {
@@ -190,7 +188,6 @@ namespace Startron
     /// <summary>
     /// Star-system centre ids 1 to 52, which key the centre names in the text tables. 1–16 are
     /// single bodies and 17–52 are binaries.
-    /// Values come from the numeric keys in TextEnGb.cs, matched entry by entry with TextEnUs.cs.
     /// </summary>
     class Centre
     {

@@ -126,7 +126,7 @@ internal class TextEnUs : Text
         this.tile.Add(Tile.BUILDING_BIOSPHERE, "Biosphere");
         this.tile.Add(Tile.BUILDING_HOTEL, "Hotel");
         this.tile.Add(Tile.BUILDING_LABORATORY, "Laboratory");
-        this.tile.Add(Tile.RESONATONATING_CRYSTAL, "Resonating crystal");
+        this.tile.Add(Tile.RESONATING_CRYSTAL, "Resonating crystal");
         this.tile.Add(Tile.BUILDING_FUEL_PUMP, "Fuel pump");
 
         this.tile.Add(Tile.PRODUCT_4, "Juice");
@@ -181,15 +181,15 @@ internal class TextEnUs : Text
         this.tile.Add(Tile.BUILDING_SHIP_FACTORY, "Ship factory");
         this.tile.Add(Tile.BUILDING_TERRAFORMER, "Terraformer");
         this.tile.Add(Tile.BUILDING_ENERGY_FUNNEL, "Energy funnel");
-        // RESONATONATING_INJECTOR is a different Tile key from BUILDING_ENERGY_FUNNEL, so both
-        // lines can be added even though they carry the same text.
-        this.tile.Add(Tile.RESONATONATING_INJECTOR, "Energy funnel");
+        // BUILDING_ENERGY_FUNNEL_CHARGED is a different Tile key from BUILDING_ENERGY_FUNNEL, so
+        // both lines can be added even though they carry the same text.
+        this.tile.Add(Tile.BUILDING_ENERGY_FUNNEL_CHARGED, "Energy funnel");
 
         // These collectible names are what "collectedCollectible" ("You found ") is followed by,
         // so each starts with its own article where one reads naturally.
         this.tile.Add(Tile.URCHIN, "A purple sea urchin");
         this.tile.Add(Tile.SOCKS, "A matching pair of socks");
-        this.tile.Add(Tile.RESOURCE_PICKUP, "A golden record");
+        this.tile.Add(Tile.GOLDEN_RECORD, "A golden record");
         this.tile.Add(Tile.SHIP, "A toy spaceship");
         this.tile.Add(Tile.RELIC, "A subterranean relic");
         this.tile.Add(Tile.CODEPAGE_437, "Codepage 437");
@@ -200,7 +200,7 @@ internal class TextEnUs : Text
         this.tile.Add(Tile.BLADE, "A blade");
         this.tile.Add(Tile.ROBUDDY, "Ro-Buddy");
         this.tile.Add(Tile.FOOTPRINT, "A footprint");
-        this.tile.Add(Tile.LOST_CAT_FLAG, "The pirate's flag");
+        this.tile.Add(Tile.PIRATE_FLAG, "The pirate's flag");
         // ANY_GROUND_TILE and ANY_AIR_TILE also get names, so a display that lists tiles has text
         // for them too.
         this.tile.Add(Tile.ANY_GROUND_TILE, "Any ground");

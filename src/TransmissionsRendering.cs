@@ -35,7 +35,7 @@ namespace Startron
                 }
                 // Extra text rows below the base layout. It stays 0 for the empty panel, so the
                 // footer lands on row 17.
-                var num = 0;
+                var extraRows = 0;
                 if (transmission == null)
                 {
                     GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, 1, 10, 67, 19);
@@ -48,11 +48,11 @@ namespace Startron
                 {
                     // The panel grows with the message. For example, lineCount 2 gives an outer
                     // box ending at row 21, an inner box ending at 18, and the footer on row 19.
-                    num = transmission.lineCount;
-                    GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, 1, 10, 67, 19 + num);
+                    extraRows = transmission.lineCount;
+                    GeneralDrawUtil.DrawBox(GameState.actionInterfaceColour, 1, 10, 67, 19 + extraRows);
                     GeneralDrawUtil.DrawText(ProgramState.text.GetText("transmissions"), 2, 11, 'r');
                     GeneralDrawUtil.DrawBox(0, 2, 13, 10, 17);
-                    GeneralDrawUtil.DrawBox(0, 11, 13, 65, 16 + num);
+                    GeneralDrawUtil.DrawBox(0, 11, 13, 65, 16 + extraRows);
                     // Shows frames 24 and 25, switching with ProgramState.flash, when the message
                     // itself uses one of those frames, when damage 3 is present, or while
                     // transmissionStaticUpdate is still ahead of the current time.
@@ -68,7 +68,7 @@ namespace Startron
                     // black hole without addon 7, garbles the text.
                     if (AttributeUtil.Contains(GameState.damages, 3) || (GameUtil.SystemHasBlackHole(GameState.systems[GameState.inSystem]) && !AttributeUtil.Contains(GameState.addons, 7)))
                     {
-                        var @string = "";
+                        var scrambled = "";
                         // Splitting on "<br/>" keeps the line-break tags out of the scramble so
                         // the line layout survives. The tag is added back after every piece,
                         // including the last, so the result ends with one extra "<br/>".
@@ -83,25 +83,25 @@ namespace Startron
                                 switch (random.Next(10))
                                 {
                                     default:
-                                        @string += c;
+                                        scrambled += c;
                                         break;
                                     case 0:
                                         // 65 plus 0..25 gives 'A'..'Z'.
-                                        @string += (char)(65 + random.Next(26));
+                                        scrambled += (char)(65 + random.Next(26));
                                         break;
                                     case 1:
                                         // 97 plus 0..25 gives 'a'..'z'.
-                                        @string += (char)(97 + random.Next(26));
+                                        scrambled += (char)(97 + random.Next(26));
                                         break;
                                     case 2:
                                         // 48 plus 0..9 gives '0'..'9'.
-                                        @string += (char)(48 + random.Next(10));
+                                        scrambled += (char)(48 + random.Next(10));
                                         break;
                                 }
                             }
-                            @string += "<br/>";
+                            scrambled += "<br/>";
                         }
-                        GeneralDrawUtil.DrawMultilineText(@string, 12, 14);
+                        GeneralDrawUtil.DrawMultilineText(scrambled, 12, 14);
                     }
                     else
                     {
@@ -112,11 +112,11 @@ namespace Startron
                 {
                     // The counter is shown 1-based. Viewing index 0 of 3 messages prints "1", then
                     // the "of" text, then "3".
-                    GeneralDrawUtil.DrawText((GameState.viewingTransmission + 1) + ProgramState.text.GetText("of") + GameState.transmissions.Count, 11, 17 + num);
+                    GeneralDrawUtil.DrawText((GameState.viewingTransmission + 1) + ProgramState.text.GetText("of") + GameState.transmissions.Count, 11, 17 + extraRows);
                     // The scroll hint appears only when there is another message to scroll to.
                     if (GameState.transmissions.Count > 1)
                     {
-                        GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("scrollTransmissions"), 65, 17 + num);
+                        GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("scrollTransmissions"), 65, 17 + extraRows);
                     }
                 }
             }

@@ -190,14 +190,14 @@ namespace Startron
             ProgramState.savingTick = (short)(ProgramUtil.isWindows ? 15 : 40);
         }
 
-        private static void ObfuscateLine(StreamWriter file, string delimiter, long number)
+        private static void ObfuscateLine(StreamWriter file, string key, long number)
         {
-            ObfuscateLine(file, delimiter, number.ToString() ?? "");
+            ObfuscateLine(file, key, number.ToString() ?? "");
         }
 
-        private static void ObfuscateLine(StreamWriter file, string delimiter, string line)
+        private static void ObfuscateLine(StreamWriter file, string key, string line)
         {
-            ObfuscateLine(file, delimiter + ":" + line);
+            ObfuscateLine(file, key + ":" + line);
         }
 
         /// <summary>
@@ -215,14 +215,14 @@ namespace Startron
             }
         }
         
-        private static void WriteLine(StreamWriter file, string delimiter, int number)
+        private static void WriteLine(StreamWriter file, string key, int number)
         {
-            WriteLine(file, delimiter, number.ToString());
+            WriteLine(file, key, number.ToString());
         }
         
-        private static void WriteLine(StreamWriter file, string delimiter, string line)
+        private static void WriteLine(StreamWriter file, string key, string line)
         {
-            file.WriteLine(delimiter + ":" + line);
+            file.WriteLine(key + ":" + line);
         }
     }
 }
