@@ -382,7 +382,7 @@ namespace Startron {
 
         /// <summary>
         /// Draws one of two cloud layers over a type 3 body. The cloud map is 320 columns wide:
-        /// each layer shows 160 of them inside an ellipse 80 wide by 40 tall. The back layer is
+        /// each layer shows 160 of them inside an ellipse 140 wide by 70 tall. The back layer is
         /// mirrored horizontally so it reads as the far side.
         /// </summary>
         private static void DrawClouds(Entity entity, bool systemLit, bool front) {
@@ -405,7 +405,7 @@ namespace Startron {
                     for (int row = 0; row < 80; row++) {
                         bool shadow = false;
                         // Doubling the row distance squashes the circle of radius 70 (70^2 = 4900)
-                        // into an oval about 35 rows tall.
+                        // into an oval about 70 rows tall.
                         int rowDistance = (40 - row) * 2;
                         int rowDistanceSquared = rowDistance * rowDistance;
                         if (columnDistanceSquared + rowDistanceSquared < radiusSquared && GameState.cloudMap[columnOffset, row]) {

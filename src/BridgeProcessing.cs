@@ -82,7 +82,7 @@ namespace Startron
                         }
                     }
 
-                    // Once the countdown is running, leaving is allowed, but not to location 0,
+                    // Once the countdown is running, leaving is allowed, but not to perspective 0,
                     // which the other rooms also refuse while the destruction system is on.
                     if (GameState.destructionCountdown > 0)
                     {

@@ -207,7 +207,7 @@ namespace Startron
                 int toY = GameState.systems[from.n].y - GameState.cosmosPosY + ProgramState.midScreenY;
 
                 // A link coming into the current system is also drawn in colour 1, and its arrow
-                // at the far end points back toward the current system.
+                // at the far end points away from the current system.
                 if (from.n == GameState.inSystem && ProgramState.showUi)
                 {
                     GeneralDrawUtil.DrawLine(1, fromX, fromY, toX, toY, 0);

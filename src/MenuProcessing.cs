@@ -215,8 +215,7 @@ namespace Startron {
                   InitialisationUtil.SwitchLanguage(Constant.LANGUAGES[ProgramState.languageSelector]);
                   break;
                 case "autosave":
-                  // Autosave has two settings, 10000 and 600000 milliseconds (ten seconds and ten
-                  // minutes), if the interval is in milliseconds like GetMillis.
+                  // Autosave has two settings, 10000 milliseconds (off) and 600000 (ten minutes).
                   ProgramState.autosaveInterval = 10000;
                   break;
                 case "obfuscateSave":

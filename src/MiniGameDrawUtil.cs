@@ -82,13 +82,12 @@ namespace Startron
                     break;
                 case 13: cardSymbol = 'K';
                     break;
-                // Only ranks 2 to 9 reach this branch, so the first digit is the whole rank. Ten
-                // is drawn as two characters further down.
+                // Ranks 2 to 10 reach this branch, and the first digit stands for the rank. Ten
+                // gets its second character further down.
                 default: cardSymbol = cardValue.ToString()[0];
                     break;
             }
 
-            char cardCharacter = cardSymbol;
             char suitCharacter;
 
             // The suit comes from the range the id falls in. Hearts and diamonds use colour 4, and
@@ -129,8 +128,8 @@ namespace Startron
                     GeneralDrawUtil.DrawCharacter(suitColour, suitCharacter, x + width - 2, y + height - 3);
                 }
 
-                GeneralDrawUtil.DrawCharacter(suitColour, cardCharacter, x + 1, y + 1);
-                GeneralDrawUtil.DrawCharacter(suitColour, cardCharacter, x + width - 3, y + height - 2);
+                GeneralDrawUtil.DrawCharacter(suitColour, cardSymbol, x + 1, y + 1);
+                GeneralDrawUtil.DrawCharacter(suitColour, cardSymbol, x + width - 3, y + height - 2);
 
                 GeneralDrawUtil.DrawCharacter(suitColour, '0', x + 2, y + 1);
                 GeneralDrawUtil.DrawCharacter(suitColour, '0', x + width - 2, y + height - 2);
@@ -148,8 +147,8 @@ namespace Startron
                     GeneralDrawUtil.DrawCharacter(suitColour, suitCharacter, x + width - 2, y + height - 3);
                 }
                     
-                GeneralDrawUtil.DrawCharacter(suitColour, cardCharacter, x + 1, y + 1);
-                GeneralDrawUtil.DrawCharacter(suitColour, cardCharacter, x + width - 2, y + height - 2);
+                GeneralDrawUtil.DrawCharacter(suitColour, cardSymbol, x + 1, y + 1);
+                GeneralDrawUtil.DrawCharacter(suitColour, cardSymbol, x + width - 2, y + height - 2);
             }
         }
 

@@ -12,7 +12,7 @@ namespace Startron
         {
             if (!ProgramState.keyLock && !GameState.captainsLogOpen)
             {
-                // Going to location 4 from here clears both bridge chat logs and lowers the
+                // Going to perspective 4 from here clears both bridge chat logs and lowers the
                 // shields before the transition.
                 if (input.bKey)
                 {

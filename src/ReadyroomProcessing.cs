@@ -19,7 +19,7 @@ namespace Startron
                 }
                 else if (input.vKey)
                 {
-                    // Location 0 cannot be reached while the destruction system is on.
+                    // Perspective 0 cannot be reached while the destruction system is on.
                     if (!GameState.destructionSystemOn)
                     {
                         GameUtil.Transition(GameState.location, 0);

@@ -72,8 +72,8 @@ namespace Startron
         public static Texture[] textures;
         /// <summary>
         /// Loads every asset in a set order. The images must be read before the building table and
-        /// slide lists below take references to them. Each call also adds again to
-        /// Constant.BUILDING_IMAGES.
+        /// slide lists below take references to them. It also fills Constant.BUILDING_IMAGES, so
+        /// it runs once.
         /// </summary>
         public static void Load()
         {
@@ -144,9 +144,9 @@ namespace Startron
             // Texture slots are looked up by index, not by load order, so they are filled out of
             // sequence. Slots 26–31 are never assigned and stay null.
             textures = new Texture[32];
-            // Slots built with false as the fifth argument set useFloorOverride instead of their
-            // own floor and ceiling values. Slots with true set lightFloor, darkFloor,
-            // lightCeiling and darkCeiling directly.
+            // Slots built with false as the fifth argument, but for 7 and 12, set useFloorOverride
+            // instead of their own floor and ceiling values. Slots with true set lightFloor,
+            // darkFloor, lightCeiling and darkCeiling directly.
             textures[0] = new Texture(ReadUtil.LoadImage("textures/station/wall"), 32, 32, 0, false, true);
             textures[0].useFloorOverride = true;
             textures[5] = new Texture(ReadUtil.LoadImage("textures/station/closedDoor"), 32, 32, 0, false, true);
@@ -331,7 +331,6 @@ namespace Startron
             items[242] = ReadUtil.LoadImage("item/record");
             items[243] = ReadUtil.LoadImage("item/ship");
             items[244] = ReadUtil.LoadImage("item/relic");
-            // The file name is "437", used as it stands, like the other item names.
             items[245] = ReadUtil.LoadImage("item/437");
             items[246] = ReadUtil.LoadImage("item/scrolls");
             items[247] = ReadUtil.LoadImage("item/beandog");

@@ -409,7 +409,7 @@ namespace Startron
             // depend on the map and node positions chosen and computed here.
             GameState.currentMap = isPiratePort ? GameState.pirateSpaceStationMap : GameState.spaceStationMap;
             // The index is taken modulo Length, so every entry of each colour table can be
-            // chosen; with 8 entries and inSystem + inEntity = 17, 17 % 8 = 1 picks the second
+            // chosen; with 6 entries and inSystem + inEntity = 13, 13 % 6 = 1 picks the second
             // colour.
             GameState.stationFloorDarkColourOverride = Constant.STATION_FLOOR_DARK_COLOURS[(GameState.inSystem + GameState.inEntity) % Constant.STATION_FLOOR_DARK_COLOURS.Length];
             GameState.stationFloorLightColourOverride = Constant.STATION_FLOOR_LIGHT_COLOURS[(GameState.inSystem + GameState.inEntity) % Constant.STATION_FLOOR_LIGHT_COLOURS.Length];

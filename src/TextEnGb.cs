@@ -43,7 +43,7 @@ namespace Startron
 			colour.Add(16, "Transparent");
 
 			// Tile names share their numeric ids with the resource table below. The ids have
-			// deliberate gaps (18–31, 48–63, 66–92, 145–183, 206–211, 218–239), and the keys, not
+			// deliberate gaps (18–31, 48–63, 66–92, 127, 145–183, 206–211, 218–239), and the keys, not
 			// list positions, carry the meaning.
 			tile.Add(0, "Space");
 			tile.Add(1, "Lithrogen liquid");

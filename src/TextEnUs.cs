@@ -33,7 +33,7 @@ internal class TextEnUs : Text
         this.colour.Add(Color.MAGENTA, "Purple");
         this.colour.Add(Color.YELLOW, "Gold");
         // Color.WHITE is shown as "Light gray" and Color.LIGHT_GRAY as "White". These are the
-        // names the player sees for each terminal colour, and the enum names do not follow them.
+        // names the player sees for each terminal colour, and the constant names do not follow them.
         this.colour.Add(Color.WHITE, "Light gray");
         this.colour.Add(Color.GRAY, "Dark gray");
         this.colour.Add(Color.LIGHT_CYAN, "Cyan");

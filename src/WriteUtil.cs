@@ -192,7 +192,7 @@ namespace Startron
 
         private static void ObfuscateLine(StreamWriter file, string key, long number)
         {
-            ObfuscateLine(file, key, number.ToString() ?? "");
+            ObfuscateLine(file, key, number.ToString());
         }
 
         private static void ObfuscateLine(StreamWriter file, string key, string line)

@@ -243,8 +243,8 @@ namespace Startron.MazeBase
                     switch (MazeBaseGameState.tiles[i, j])
                     {
                         case MazeBaseConstant.WALL_TILE:
-                            // The minimap is drawn into texture 20 with rows flipped (25 - i) and
-                            // columns shifted by 6, so mapSize must stay within the bitmap bounds
+                            // The minimap is drawn into texture 20 with columns flipped (25 - i) and
+                            // rows shifted by 6, so mapSize must stay within the bitmap bounds
                             // that these offsets allow.
                             Resource.textures[20].bitmap[25 - i, j + 6] = 0;
                             break;
