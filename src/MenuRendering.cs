@@ -36,7 +36,7 @@ namespace Startron {
         static void DrawPlanet(Entity entity) {
             int mapWidth = 256;                                                                                                                             
             int mapHeight = 64;                                                                                                                 
-            int screenWidth = 128;
+            int visibleWidth = 128;
 
             // Ground colours are shared state read by the tile drawers, so they are reset each
             // call in case the entity is not type 3 or its subType matches no case.
@@ -76,12 +76,12 @@ namespace Startron {
                 }
                 // Only type 3 entities get an atmosphere, centred on the middle of the visible
                 // planet area and scaled by menuZoom like the tiles.
-                SpaceDrawUtil.DrawAtmosphere(9, (int)((posX + (screenWidth/2)) * ProgramState.menuZoom), (int)((posY + (mapHeight/2)) * ProgramState.menuZoom), (int)(31 * 2 * ProgramState.menuZoom), (int)(34 * 2 * ProgramState.menuZoom));
+                SpaceDrawUtil.DrawAtmosphere(9, (int)((posX + (visibleWidth/2)) * ProgramState.menuZoom), (int)((posY + (mapHeight/2)) * ProgramState.menuZoom), (int)(31 * 2 * ProgramState.menuZoom), (int)(34 * 2 * ProgramState.menuZoom));
             }
             
             // Only the first 128 of the 256 map columns are drawn, since the visible face is half
             // the map width.
-            for (int x = 0; x < screenWidth; x++) {
+            for (int x = 0; x < visibleWidth; x++) {
 
                 int realX = x;
                 for (int y = 0; y < mapHeight; y++) {
@@ -120,7 +120,7 @@ namespace Startron {
         static void DrawClouds(Entity entity, bool front) {
             int mapWidth = 256;
             int mapHeight = 64;
-            int screenWidth = 160;
+            int layerWidth = 160;
             int frontX = ProgramState.midScreenX + 128 - 6 - 80 - GameState.camPosX - mapHeight;
             int frontY = ProgramState.midScreenY + 32 - 40 - GameState.camPosY;
 
@@ -134,23 +134,23 @@ namespace Startron {
             // Only cells inside an ellipse of radius 70 are drawn; y distance is doubled so the
             // 80-row half height gives a round shape in tall text cells.
             int baseRadius = (70 * 70);
-            for (int x = 0; x < screenWidth; x++) {
-                int realX = x + (front ? screenWidth : 0);
-                int baseDistX = ((screenWidth / 2) - x) * ((screenWidth / 2) - x);
-                for (int y = 0; y < screenWidth / 2; y++) {
+            for (int x = 0; x < layerWidth; x++) {
+                int realX = x + (front ? layerWidth : 0);
+                int baseDistX = ((layerWidth / 2) - x) * ((layerWidth / 2) - x);
+                for (int y = 0; y < layerWidth / 2; y++) {
                     bool interior = false;
-                    int distY = ((screenWidth / 4) - y) * 2;
+                    int distY = ((layerWidth / 4) - y) * 2;
                     distY *= distY;
                     if (baseDistX + distY < baseRadius && GameState.cloudMap[realX, y]) {
                         // Cells whose four neighbours are all cloud are marked as interior and get
                         // the denser glyph; the bounds checks keep the neighbour lookups inside
                         // the map.
-                        if (realX > 0 && realX < screenWidth*2-1 && y > 0 && y < (screenWidth/2)-1 && GameState.cloudMap[realX - 1, y] && GameState.cloudMap[realX + 1, y] && GameState.cloudMap[realX, y - 1] && GameState.cloudMap[realX, y + 1]) {
+                        if (realX > 0 && realX < layerWidth*2-1 && y > 0 && y < (layerWidth/2)-1 && GameState.cloudMap[realX - 1, y] && GameState.cloudMap[realX + 1, y] && GameState.cloudMap[realX, y - 1] && GameState.cloudMap[realX, y + 1]) {
                             interior = true;
                         }
                         // The lit check is negated, so unlit cells get colours 15 or 11 and lit
                         // cells get 8 or 1.
-                        GeneralDrawUtil.DrawCharacter(!((realX > minPos && realX < maxPos) || (realX > mapWidth + minPos || realX < maxPos - mapWidth)) ? (front ? (short) 15 : (short) 11) : (front ? (short) 8 : (short) 1), front ? (interior ? '█' : '▓') : (interior ? '▓' : '▒'), (int) ((front ? frontX + x : frontX + screenWidth - x) * ProgramState.menuZoom), (int) ((frontY + y) * ProgramState.menuZoom));
+                        GeneralDrawUtil.DrawCharacter(!((realX > minPos && realX < maxPos) || (realX > mapWidth + minPos || realX < maxPos - mapWidth)) ? (front ? (short) 15 : (short) 11) : (front ? (short) 8 : (short) 1), front ? (interior ? '█' : '▓') : (interior ? '▓' : '▒'), (int) ((front ? frontX + x : frontX + layerWidth - x) * ProgramState.menuZoom), (int) ((frontY + y) * ProgramState.menuZoom));
                     }
                 }
             }
